@@ -1,0 +1,241 @@
+namespace Zenletia.Aggiorno.XHtml {
+	using System.Xml;
+	
+	public class BoldElement : BaseInlineElement {
+		public override bool Equals(object obj) {
+			return obj != null && typeof(BoldElement).IsAssignableFrom(obj.GetType()) &&
+				MyUtils.CheckEqualObjects(_id, ((BoldElement)obj)._id) &&
+				MyUtils.CheckEqualObjects(_class, ((BoldElement)obj)._class) &&
+				MyUtils.CheckEqualObjects(_style, ((BoldElement)obj)._style) &&
+				MyUtils.CheckEqualObjects(_title, ((BoldElement)obj)._title) &&
+				MyUtils.CheckEqualObjects(_lang, ((BoldElement)obj)._lang) &&
+				MyUtils.CheckEqualObjects(_dir, ((BoldElement)obj)._dir) &&
+				MyUtils.CheckEqualObjects(_onclick, ((BoldElement)obj)._onclick) &&
+				MyUtils.CheckEqualObjects(_ondblclick, ((BoldElement)obj)._ondblclick) &&
+				MyUtils.CheckEqualObjects(_onmousedown, ((BoldElement)obj)._onmousedown) &&
+				MyUtils.CheckEqualObjects(_onmouseup, ((BoldElement)obj)._onmouseup) &&
+				MyUtils.CheckEqualObjects(_onmouseover, ((BoldElement)obj)._onmouseover) &&
+				MyUtils.CheckEqualObjects(_onmousemove, ((BoldElement)obj)._onmousemove) &&
+				MyUtils.CheckEqualObjects(_onmouseout, ((BoldElement)obj)._onmouseout) &&
+				MyUtils.CheckEqualObjects(_onkeypress, ((BoldElement)obj)._onkeypress) &&
+				MyUtils.CheckEqualObjects(_onkeydown, ((BoldElement)obj)._onkeydown) &&
+				MyUtils.CheckEqualObjects(_onkeyup, ((BoldElement)obj)._onkeyup);
+		}
+
+		public override int GetHashCode() {
+			return base.GetHashCode();
+		}
+
+		public override void WriteTo(XmlWriter w) {
+			w.WriteStartElement("b", "urn:xhtml.ais");
+			if (_id != null)
+				w.WriteAttributeString("id", _id.ToString());
+			if (_class != null)
+				w.WriteAttributeString("class", _class.ToString());
+			if (_style != null)
+				w.WriteAttributeString("style", _style.ToString());
+			if (_title != null)
+				w.WriteAttributeString("title", _title.ToString());
+			if (_lang != null)
+				w.WriteAttributeString("lang", _lang.ToString());
+			if (_dir != null)
+				w.WriteAttributeString("dir", _dir.ToString());
+			if (_onclick != null)
+				w.WriteAttributeString("onclick", _onclick.ToString());
+			if (_ondblclick != null)
+				w.WriteAttributeString("ondblclick", _ondblclick.ToString());
+			if (_onmousedown != null)
+				w.WriteAttributeString("onmousedown", _onmousedown.ToString());
+			if (_onmouseup != null)
+				w.WriteAttributeString("onmouseup", _onmouseup.ToString());
+			if (_onmouseover != null)
+				w.WriteAttributeString("onmouseover", _onmouseover.ToString());
+			if (_onmousemove != null)
+				w.WriteAttributeString("onmousemove", _onmousemove.ToString());
+			if (_onmouseout != null)
+				w.WriteAttributeString("onmouseout", _onmouseout.ToString());
+			if (_onkeypress != null)
+				w.WriteAttributeString("onkeypress", _onkeypress.ToString());
+			if (_onkeydown != null)
+				w.WriteAttributeString("onkeydown", _onkeydown.ToString());
+			if (_onkeyup != null)
+				w.WriteAttributeString("onkeyup", _onkeyup.ToString());
+			if (this.UnknownAttributes != null)
+				this.UnknownAttributes.WriteTo(w);
+			if (this.Decs != null)
+				this.Decs.WriteTo(w);
+			MyUtils.WriteAllTo<BaseHtmlElement>(_BaseHtmlElementCollection, w);
+			w.WriteEndElement();
+		}
+
+		#region Ctor
+
+		public BoldElement() {
+		}
+
+		public BoldElement(System.String _id, System.String _class, System.String _style, System.String _title, System.String _lang, System.String _dir, System.String _onclick, System.String _ondblclick, System.String _onmousedown, System.String _onmouseup, System.String _onmouseover, System.String _onmousemove, System.String _onmouseout, System.String _onkeypress, System.String _onkeydown, System.String _onkeyup) {
+			this._id = _id;
+			this._class = _class;
+			this._style = _style;
+			this._title = _title;
+			this._lang = _lang;
+			this._dir = _dir;
+			this._onclick = _onclick;
+			this._ondblclick = _ondblclick;
+			this._onmousedown = _onmousedown;
+			this._onmouseup = _onmouseup;
+			this._onmouseover = _onmouseover;
+			this._onmousemove = _onmousemove;
+			this._onmouseout = _onmouseout;
+			this._onkeypress = _onkeypress;
+			this._onkeydown = _onkeydown;
+			this._onkeyup = _onkeyup;
+		}
+		#endregion Ctor
+
+		#region ReadFrom
+		public static AbstractSyntaxNode ReadFrom(XmlElement element) {
+			BoldElement S_BoldElement_Unique = new BoldElement();
+			int lastReadIndex = 0;
+			S_BoldElement_Unique.Id = (System.String)MyUtils.GetAttributeValue(element.Attributes["id"]);
+			S_BoldElement_Unique.Class = (System.String)MyUtils.GetAttributeValue(element.Attributes["class"]);
+			S_BoldElement_Unique.Style = (System.String)MyUtils.GetAttributeValue(element.Attributes["style"]);
+			S_BoldElement_Unique.Title = (System.String)MyUtils.GetAttributeValue(element.Attributes["title"]);
+			S_BoldElement_Unique.Lang = (System.String)MyUtils.GetAttributeValue(element.Attributes["lang"]);
+			S_BoldElement_Unique.Dir = (System.String)MyUtils.GetAttributeValue(element.Attributes["dir"]);
+			S_BoldElement_Unique.Onclick = (System.String)MyUtils.GetAttributeValue(element.Attributes["onclick"]);
+			S_BoldElement_Unique.Ondblclick = (System.String)MyUtils.GetAttributeValue(element.Attributes["ondblclick"]);
+			S_BoldElement_Unique.Onmousedown = (System.String)MyUtils.GetAttributeValue(element.Attributes["onmousedown"]);
+			S_BoldElement_Unique.Onmouseup = (System.String)MyUtils.GetAttributeValue(element.Attributes["onmouseup"]);
+			S_BoldElement_Unique.Onmouseover = (System.String)MyUtils.GetAttributeValue(element.Attributes["onmouseover"]);
+			S_BoldElement_Unique.Onmousemove = (System.String)MyUtils.GetAttributeValue(element.Attributes["onmousemove"]);
+			S_BoldElement_Unique.Onmouseout = (System.String)MyUtils.GetAttributeValue(element.Attributes["onmouseout"]);
+			S_BoldElement_Unique.Onkeypress = (System.String)MyUtils.GetAttributeValue(element.Attributes["onkeypress"]);
+			S_BoldElement_Unique.Onkeydown = (System.String)MyUtils.GetAttributeValue(element.Attributes["onkeydown"]);
+			S_BoldElement_Unique.Onkeyup = (System.String)MyUtils.GetAttributeValue(element.Attributes["onkeyup"]);
+			if (lastReadIndex < element.ChildNodes.Count && element.ChildNodes[lastReadIndex].LocalName == "unknownAttributes") {
+				S_BoldElement_Unique.UnknownAttributes = (UnknownAttributes)MyUtils.ReadSingleFrom(element.ChildNodes[lastReadIndex]);
+				lastReadIndex ++;
+			}
+			if (lastReadIndex < element.ChildNodes.Count && element.ChildNodes[lastReadIndex].LocalName == "decs") {
+				S_BoldElement_Unique.Decs = (Decs)MyUtils.ReadSingleFrom(element.ChildNodes[lastReadIndex]);
+				lastReadIndex ++;
+			}
+			S_BoldElement_Unique.Children = MyUtils.ReadManyFromChilds<BaseHtmlElement>(element, lastReadIndex);
+			return S_BoldElement_Unique;
+		}
+		#endregion ReadFrom
+
+		public virtual System.String Id {
+			get { return _id; }
+			set { this._id = value; }
+		}
+
+		public virtual System.String Class {
+			get { return _class; }
+			set { this._class = value; }
+		}
+
+		public virtual System.String Style {
+			get { return _style; }
+			set { this._style = value; }
+		}
+
+		public virtual System.String Title {
+			get { return _title; }
+			set { this._title = value; }
+		}
+
+		public virtual System.String Lang {
+			get { return _lang; }
+			set { this._lang = value; }
+		}
+
+		public virtual System.String Dir {
+			get { return _dir; }
+			set { this._dir = value; }
+		}
+
+		public virtual System.String Onclick {
+			get { return _onclick; }
+			set { this._onclick = value; }
+		}
+
+		public virtual System.String Ondblclick {
+			get { return _ondblclick; }
+			set { this._ondblclick = value; }
+		}
+
+		public virtual System.String Onmousedown {
+			get { return _onmousedown; }
+			set { this._onmousedown = value; }
+		}
+
+		public virtual System.String Onmouseup {
+			get { return _onmouseup; }
+			set { this._onmouseup = value; }
+		}
+
+		public virtual System.String Onmouseover {
+			get { return _onmouseover; }
+			set { this._onmouseover = value; }
+		}
+
+		public virtual System.String Onmousemove {
+			get { return _onmousemove; }
+			set { this._onmousemove = value; }
+		}
+
+		public virtual System.String Onmouseout {
+			get { return _onmouseout; }
+			set { this._onmouseout = value; }
+		}
+
+		public virtual System.String Onkeypress {
+			get { return _onkeypress; }
+			set { this._onkeypress = value; }
+		}
+
+		public virtual System.String Onkeydown {
+			get { return _onkeydown; }
+			set { this._onkeydown = value; }
+		}
+
+		public virtual System.String Onkeyup {
+			get { return _onkeyup; }
+			set { this._onkeyup = value; }
+		}
+
+		protected System.String _id;
+
+		protected System.String _class;
+
+		protected System.String _style;
+
+		protected System.String _title;
+
+		protected System.String _lang;
+
+		protected System.String _dir;
+
+		protected System.String _onclick;
+
+		protected System.String _ondblclick;
+
+		protected System.String _onmousedown;
+
+		protected System.String _onmouseup;
+
+		protected System.String _onmouseover;
+
+		protected System.String _onmousemove;
+
+		protected System.String _onmouseout;
+
+		protected System.String _onkeypress;
+
+		protected System.String _onkeydown;
+
+		protected System.String _onkeyup;
+	}
+}

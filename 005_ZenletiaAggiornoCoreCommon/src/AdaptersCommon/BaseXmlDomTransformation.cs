@@ -1,0 +1,9 @@
+namespace Zenletia.Aggiorno.Core.Common.AdaptersCommon
+{
+	public abstract class BaseXmlDomTransformation
+	{
+		protected BaseXmlDomTransformation()
+		{
+		}
+	}
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace Zenletia.Aggiorno.Core.Common.SiteContextInterfaces.Context
+{
+    /// <summary>
+    /// Its enum name forms part of each SymbolTable key, so renaming a member breaks lookups of
+    /// saved tables.
+    /// </summary>
+    [Serializable()]
+    public enum SymbolCategory 
+    {
+        ElementId,
+        ClassId
+    }
+}

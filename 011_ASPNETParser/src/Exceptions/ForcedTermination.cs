@@ -1,0 +1,11 @@
+using System;
+
+namespace ASPNETParser.Exceptions
+{
+    /// <summary>
+    /// Carries no data; its type alone signals the termination.
+    /// </summary>
+    public class ForcedTermination : Exception
+    {
+    }
+}

@@ -1,0 +1,12 @@
+namespace ASPNETParser.ListMatchers
+{
+	public interface IListMatcher
+	{
+		string[] Pattern{get;}
+
+		/// <summary>
+		/// Compiles Pattern into a reusable matcher.
+		/// </summary>
+		ICompiledMatcher Compile(); 
+	}
+}

@@ -1,0 +1,27 @@
+using Zenletia.Syrinex.Core.Common.Utils;
+using Zenletia.Syrinex.SimpleHtml;
+using Zenletia.Syrinex.XHtml;
+
+namespace Zenletia.Syrinex.Transformers.Containment.ContainmentSolvers
+{
+    /// <summary>
+    /// Same split as the base solver, but the listed tags are also propagated into the split parts.
+    /// </summary>
+    public class SplitBadContainmentWithPropagationExceptionsSolver : SplitBadContainmentSolver
+    {
+        string tagName;
+        string[] tagsToPropagate;
+        public SplitBadContainmentWithPropagationExceptionsSolver(string tagName, TagContainmentInformationHelper containmentHelper, MessageLoggingHelper messageLoggingHelper, params string[] tagsToPropagate)
+            : base(tagName, containmentHelper, messageLoggingHelper) 
+        {
+            this.tagName = tagName;
+            this.tagsToPropagate = tagsToPropagate;
+        }
+
+        public override bool Solve(HtmlElement parent)
+        {
+            PropagationUtilities.SplitTagWithInitialValidElementsAndPropagate(parent, ValidElementsPredicate, tagsToPropagate);
+            return true;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+
+namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.MatchingUtils
+{
+	public interface ISequenceMatchResult<T>: ISingleMatchResult
+	{
+		IList<T> MatchedNodes{get;}
+		/// <summary>
+		/// Index of the first element not consumed by this match.
+		/// </summary>
+		int NextIndex{ get;}
+	}
+}

@@ -1,0 +1,71 @@
+using System.Collections.Generic;
+using Zenletia.Syrinex.AspNet;
+using Zenletia.Syrinex.SmartSearchAndReplaceEngine.Matchers;
+using Zenletia.Syrinex.SmartSearchAndReplaceEngine.MatchingUtils;
+using Zenletia.Syrinex.XHtml;
+
+namespace Zenletia.Syrinex.SmartSearchAndReplaceEngine.TreeTraversal
+{
+    /// <summary>
+    /// Search a pattern in a tree using breadth first strategy
+    /// </summary>
+    internal class BreadthFirstTreeTraverser : SearchTreeTraverser
+    {
+        /// <summary>
+        /// Creates a <see cref="BreadthFirstTreeTraverser"/> for find matches in a tree
+        /// </summary>
+        /// <param name="matcher">Search pattern</param>
+        /// <param name="referent">Where the pattern must be found</param>
+        public BreadthFirstTreeTraverser
+        (
+            ISequenceMatcher<BaseHtmlElement> matcher,
+            AspNetElement referent
+        ) : base(matcher, referent)
+        {
+        }
+
+        /// <summary>
+        /// Search de matches in a referent reference.
+        /// </summary>
+        /// <param name="seqReferent">Elements to search on</param>
+        /// <param name="index">The stating index</param>
+        protected override IEnumerable<ISequenceMatchResult<BaseHtmlElement>>
+            GetMatchesRec
+            (
+                IList<BaseHtmlElement> seqReferent,
+                int index
+            )
+        {
+            var unMatchedNodes = new Queue<BaseHtmlElement>();
+            int currentIndex = index;
+            // Matched runs are skipped as a whole, so matches at one level never overlap and their
+            // inner nodes are not searched again.
+            while (currentIndex < seqReferent.Count)
+            {
+                ISequenceMatchResult<BaseHtmlElement> matchResult =
+                    Matcher.Match(seqReferent, currentIndex);
+                if (matchResult.Matched)
+                {
+                    yield return matchResult;
+                    currentIndex = matchResult.NextIndex;
+                }
+                else
+                {
+                    unMatchedNodes.Enqueue(seqReferent[currentIndex]);
+                    currentIndex++;
+                }
+            }
+
+            // Only unmatched nodes are searched further, and only after every sibling has been
+            // tried, which gives the breadth-first order.
+            foreach (BaseHtmlElement node in unMatchedNodes)
+            {
+                foreach (ISequenceMatchResult<BaseHtmlElement> result
+                    in GetMatchesRec(GetChildNodes(node), 0))
+                {
+                    yield return result;
+                }
+            }
+        }
+    }
+}

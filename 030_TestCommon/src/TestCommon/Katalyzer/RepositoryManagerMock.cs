@@ -1,0 +1,13 @@
+namespace TestCommon.Katalyzer
+{
+    /// <summary>
+    /// Empty placeholder types.
+    /// </summary>
+    public class RepositoryManagerMock
+    {
+    }
+
+    public class RepositoryMemberMock
+    {
+    }
+}

@@ -1,0 +1,55 @@
+using System;
+using System.IO;
+using Zenletia.Aggiorno.Core.Common.Katalight;
+using Zenletia.Aggiorno.Core.Common.MemoryStorage;
+using Zenletia.Aggiorno.TextChanges;
+
+namespace Zenletia.Aggiorno.PrettyPrinters
+{
+	[Serializable]
+	public class SimpleTextReplacementsPrinterAdapter : BaseFileSystemExporterAdapter
+	{ 
+		private string baseInputPath;
+		private bool addedFiles;
+	
+		public SimpleTextReplacementsPrinterAdapter()
+		{
+			ReadCodeReg.RegisterElements();
+		} 
+		
+		public void setBaseInputPath(string directoryName)
+		{
+			this.baseInputPath = directoryName;
+		}
+
+		/// <summary>
+		/// Only the exact lowercase string "true" turns this on; any other value, null included,
+		/// turns it off.
+		/// </summary>
+		public void setAddedFiles(string addedFilesString)
+		{
+			this.addedFiles = (addedFilesString == "true");
+		}
+
+		public static void GenerateTargetFile(TextChangeSet changeSet, TextReader input, TextWriter output)
+		{
+			TextChangesApplier changesApplier = new TextChangesApplier(changeSet, input, output);
+			changesApplier.ApplyChanges();
+		} 
+
+		/// <summary>
+		/// With addedFiles set, output goes to an "addedfiles" subfolder of BaseOutputPath,
+		/// otherwise straight to BaseOutputPath.
+		/// </summary>
+		private string CreateAddedFilesOutputDirectory()
+		{
+			string outputDir = BaseOutputPath;
+			if (this.addedFiles)
+			{
+				outputDir = MemoryStorageUtils.PathCombine(outputDir, "addedfiles");
+			}
+
+			return outputDir;
+		}
+	}
+}
