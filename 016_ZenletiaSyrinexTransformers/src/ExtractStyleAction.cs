@@ -1,15 +1,15 @@
-using Zenletia.Syrinex.Core.Common.AdaptersCommon;
-using Zenletia.Syrinex.Core.Common.Katalight;
-using Zenletia.Syrinex.Core.Common.Schemas;
-using Zenletia.Syrinex.Core.Common.Utils;
-using Zenletia.Syrinex.Core.HtmlAttributesToCss.Styles;
-using Zenletia.Syrinex.PrettyPrinters;
-using Zenletia.Syrinex.TextChanges;
+using Zenletia.Aggiorno.Core.Common.AdaptersCommon;
+using Zenletia.Aggiorno.Core.Common.Katalight;
+using Zenletia.Aggiorno.Core.Common.Schemas;
+using Zenletia.Aggiorno.Core.Common.Utils;
+using Zenletia.Aggiorno.Core.HtmlAttributesToCss.Styles;
+using Zenletia.Aggiorno.PrettyPrinters;
+using Zenletia.Aggiorno.TextChanges;
 using System;
 using System.Collections.Generic;
 using System.Xml;
 
-namespace Zenletia.Syrinex.Transformers
+namespace Zenletia.Aggiorno.Transformers
 {
     [Serializable]
     public class ExtractStyleAction : BaseStyleGenerationWorkflowAction
@@ -23,7 +23,7 @@ namespace Zenletia.Syrinex.Transformers
             // Arguments come from the context attributes; unset ones keep their defaults.
             args.LoadFromDictionary(executionState.Context.GenAttributes);
 
-            XmlNamespaceManager nm = NSManagerFactory.CreateSyrinexSchemasNSManager(doc.NameTable);
+            XmlNamespaceManager nm = NSManagerFactory.CreateAggiornoSchemasNSManager(doc.NameTable);
             XmlDomFileLocationUtils.SetCurrentFilePathToLogger(doc, executionState.MessagingManager);
 
             XmlNode docElem = doc.DocumentElement;

@@ -1,11 +1,11 @@
 using System;
-using Zenletia.Syrinex.Core.Common.Transformation;
+using Zenletia.Aggiorno.Core.Common.Transformation;
 using System.ComponentModel;
 
-namespace Zenletia.Syrinex.Transformers
+namespace Zenletia.Aggiorno.Transformers
 {
     [Serializable]
-    [SyrinexRequiredArgument]
+    [AggiornoRequiredArgument]
     public class ExtractStyleArgs : CommonOptions
     {
         /// <summary>
@@ -15,8 +15,8 @@ namespace Zenletia.Syrinex.Transformers
 
         [Description("This Syrinex transformation can be applied recursively to the nested tags in the current selection.")]
         [Category("Execution")]
-        [SyrinexRequiredArgument]
-        [SyrinexArgumentName("ProcessChildElements")]
+        [AggiornoRequiredArgument]
+        [AggiornoArgumentName("ProcessChildElements")]
         [DisplayName("Process Nested Tags")]
         public bool ProcessChildElements
         {

@@ -1,12 +1,12 @@
-using Zenletia.Syrinex.Core.Common.Katalight;
-using Zenletia.Syrinex.Adapters;
-using Zenletia.Syrinex.PrettyPrinters;
+using Zenletia.Aggiorno.Core.Common.Katalight;
+using Zenletia.Aggiorno.Adapters;
+using Zenletia.Aggiorno.PrettyPrinters;
 
 
 
-namespace Zenletia.Syrinex.Transformers
+namespace Zenletia.Aggiorno.Transformers
 {
-    public class ExtractStyleWorkflow : ISyrinexTransformation
+    public class ExtractStyleWorkflow : IAggiornoTransformation
     {
         public IWorkflowCombinator CreateWorkflow()
         {

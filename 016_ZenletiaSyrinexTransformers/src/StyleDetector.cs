@@ -1,8 +1,8 @@
 using System;
 using System.Xml;
-using Zenletia.Syrinex.Core.Common.Collections;
+using Zenletia.Aggiorno.Core.Common.Collections;
 
-namespace Zenletia.Syrinex.Transformers
+namespace Zenletia.Aggiorno.Transformers
 {
     public static class StyleDetector
     {

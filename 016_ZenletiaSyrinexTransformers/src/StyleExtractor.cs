@@ -1,18 +1,18 @@
-using Zenletia.Syrinex.Core.Common.SiteContextInterfaces.Queriers;
-using Zenletia.Syrinex.Core.Common.Utils;
-using Zenletia.Syrinex.Core.HtmlAttributesToCss.Styles;
-using Zenletia.Syrinex.HtmlAttributesToCss;
-using Zenletia.Syrinex.HtmlAttributesToCss.Formatters;
-using Zenletia.Syrinex.HtmlAttributesToCss.Styles;
-using Zenletia.Syrinex.SharedCommon.Logging;
-using Zenletia.Syrinex.SpecialNodes;
+using Zenletia.Aggiorno.Core.Common.SiteContextInterfaces.Queriers;
+using Zenletia.Aggiorno.Core.Common.Utils;
+using Zenletia.Aggiorno.Core.HtmlAttributesToCss.Styles;
+using Zenletia.Aggiorno.HtmlAttributesToCss;
+using Zenletia.Aggiorno.HtmlAttributesToCss.Formatters;
+using Zenletia.Aggiorno.HtmlAttributesToCss.Styles;
+using Zenletia.Aggiorno.SharedCommon.Logging;
+using Zenletia.Aggiorno.SpecialNodes;
 using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Xml;
 
-namespace Zenletia.Syrinex.Transformers
+namespace Zenletia.Aggiorno.Transformers
 {
     /// <summary>
     /// Moves presentation attributes and inline styles of the given nodes into generated classes,
@@ -28,7 +28,7 @@ namespace Zenletia.Syrinex.Transformers
         private StyleMappingsWarningsReporter warningsReporter;
         private MessagingManager messagingManager;
 
-        public StyleExtractor(IList<XmlNode> nodes, XmlNamespaceManager nm, ISyrinexServiceProvider serviceProvider, MessagingManager messagingManager)
+        public StyleExtractor(IList<XmlNode> nodes, XmlNamespaceManager nm, IAggiornoServiceProvider serviceProvider, MessagingManager messagingManager)
         {
             this.nodes = nodes;
             this.warningsReporter = new StyleMappingsWarningsReporter(messagingManager);

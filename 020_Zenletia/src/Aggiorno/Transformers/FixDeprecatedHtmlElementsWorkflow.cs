@@ -1,6 +1,5 @@
 using Zenletia.Aggiorno.Adapters;
 using Zenletia.Aggiorno.Core.Common.Katalight;
-using com.katalyooo.katalight.engine.api;
 using Zenletia.Aggiorno.SharedCommon;
 using Zenletia.Aggiorno.Transformers.Syntax;
 using Zenletia.Aggiorno.Decorations;

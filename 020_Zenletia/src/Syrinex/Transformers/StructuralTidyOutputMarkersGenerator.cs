@@ -1,16 +1,16 @@
 using System.IO;
-using Zenletia.Syrinex.Decorations;
-using Zenletia.Syrinex.Core.Common.Utils;
-using Zenletia.Syrinex.Navigation;
-using Zenletia.Syrinex.PrettyPrinters;
-using Zenletia.Syrinex.SharedCommon.DesignPatterns;
-using Zenletia.Syrinex.PrettyPrinters.Markers;
-using Zenletia.Syrinex.XHtml;
+using Zenletia.Aggiorno.Decorations;
+using Zenletia.Aggiorno.Core.Common.Utils;
+using Zenletia.Aggiorno.Navigation;
+using Zenletia.Aggiorno.PrettyPrinters;
+using Zenletia.Aggiorno.SharedCommon.DesignPatterns;
+using Zenletia.Aggiorno.PrettyPrinters.Markers;
+using Zenletia.Aggiorno.XHtml;
 using System;
 using System.Xml;
 using System.Text;
 
-namespace Zenletia.Syrinex.Transformers
+namespace Zenletia.Aggiorno.Transformers
 {
     /// <summary>
     /// Pretty printer that writes removed nodes as their original text fragments and adds

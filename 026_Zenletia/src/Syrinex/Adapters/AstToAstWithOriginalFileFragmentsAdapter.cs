@@ -3,23 +3,23 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Xml;
 
-using Zenletia.Syrinex.Xml.ASTXml;
-using Zenletia.Syrinex.PrettyPrinters.Aspx;
-using Zenletia.Syrinex.ASTBuilders;
-using Zenletia.Syrinex.ASTBuilders.ASPNET;
-using Zenletia.Syrinex.ASTBuilders.STXml;
-using Zenletia.Syrinex.Preprocessors;
-using Zenletia.Syrinex.Core.Common.Utils;
-using Zenletia.Syrinex.Core.Common.Katalight;
-using Zenletia.Syrinex.Core.Common.MemoryStorage;
-using Zenletia.Syrinex.Core.Common.SiteContextInterfaces.Queriers;
-using Zenletia.Syrinex.PrettyPrinters;
-using Zenletia.Syrinex.Transformations;
-using Zenletia.Syrinex.Xml.ASTXml.Expressions;
-using Zenletia.Syrinex.PrettyPrinters.CSharp;
-using Zenletia.Syrinex.Core.Common.SiteContextInterfaces.Context;
+using Zenletia.Aggiorno.Xml.ASTXml;
+using Zenletia.Aggiorno.PrettyPrinters.Aspx;
+using Zenletia.Aggiorno.ASTBuilders;
+using Zenletia.Aggiorno.ASTBuilders.ASPNET;
+using Zenletia.Aggiorno.ASTBuilders.STXml;
+using Zenletia.Aggiorno.Preprocessors;
+using Zenletia.Aggiorno.Core.Common.Utils;
+using Zenletia.Aggiorno.Core.Common.Katalight;
+using Zenletia.Aggiorno.Core.Common.MemoryStorage;
+using Zenletia.Aggiorno.Core.Common.SiteContextInterfaces.Queriers;
+using Zenletia.Aggiorno.PrettyPrinters;
+using Zenletia.Aggiorno.Transformations;
+using Zenletia.Aggiorno.Xml.ASTXml.Expressions;
+using Zenletia.Aggiorno.PrettyPrinters.CSharp;
+using Zenletia.Aggiorno.Core.Common.SiteContextInterfaces.Context;
 
-namespace Zenletia.Syrinex.Adapters
+namespace Zenletia.Aggiorno.Adapters
 {
 	/// <summary>
 	/// This adapter will take and AST as input and add to each node the respective original
@@ -30,7 +30,7 @@ namespace Zenletia.Syrinex.Adapters
 	{
 		private static XmlDocument PerformTransformation(XmlDocument doc)
 		{
-			return Zenletia.Syrinex.PrettyPrinters.AstToAstWithOriginalTextFragment.AstToAstWithOriginalTextFragmentConverter.ConvertAstToAstWithOriginalTextFragments(doc);
+			return Zenletia.Aggiorno.PrettyPrinters.AstToAstWithOriginalTextFragment.AstToAstWithOriginalTextFragmentConverter.ConvertAstToAstWithOriginalTextFragments(doc);
 		}
 	
 		/// <summary>

@@ -1,12 +1,12 @@
 using System;
 using System.IO;
-using Zenletia.Syrinex.Core.Common.MemoryStorage;
-using Zenletia.Syrinex.Core.Common.Utils;
-using Zenletia.Syrinex.PrettyPrinters;
-using Zenletia.Syrinex.Services.Interaction.Engine;
-using Zenletia.Syrinex.TextChanges;
+using Zenletia.Aggiorno.Core.Common.MemoryStorage;
+using Zenletia.Aggiorno.Core.Common.Utils;
+using Zenletia.Aggiorno.PrettyPrinters;
+using Zenletia.Aggiorno.Services.Interaction.Engine;
+using Zenletia.Aggiorno.TextChanges;
 
-namespace Zenletia.Syrinex.Adapters
+namespace Zenletia.Aggiorno.Adapters
 {
 	/// <summary>
 	/// Base class for text fragments merger for given text files

@@ -2,16 +2,16 @@ using System;
 using System.IO;
 using System.Text;
 using System.Xml;
-using Zenletia.Syrinex.Core.Common;
-using Zenletia.Syrinex.Core.Common.Katalight;
-using Zenletia.Syrinex.Core.Common.MemoryStorage;
-using Zenletia.Syrinex.Core.Common.Utils;
-using Zenletia.Syrinex.Navigation;
-using Zenletia.Syrinex.PrettyPrinters;
-using Zenletia.Syrinex.SharedCommon.DesignPatterns;
+using Zenletia.Aggiorno.Core.Common;
+using Zenletia.Aggiorno.Core.Common.Katalight;
+using Zenletia.Aggiorno.Core.Common.MemoryStorage;
+using Zenletia.Aggiorno.Core.Common.Utils;
+using Zenletia.Aggiorno.Navigation;
+using Zenletia.Aggiorno.PrettyPrinters;
+using Zenletia.Aggiorno.SharedCommon.DesignPatterns;
 
 
-namespace Zenletia.Syrinex.Adapters
+namespace Zenletia.Aggiorno.Adapters
 {
     /// <summary>
     /// Pretty-prints one parsed page into the output folder. When the page carries a fileName, it

@@ -1,11 +1,11 @@
 using System.Collections.Generic;
 using System.IO;
-using Zenletia.Syrinex.Core.Common.MemoryStorage;
-using Zenletia.Syrinex.Navigation;
-using Zenletia.Syrinex.PrettyPrinters;
-using Zenletia.Syrinex.Services.Interaction.Engine;
+using Zenletia.Aggiorno.Core.Common.MemoryStorage;
+using Zenletia.Aggiorno.Navigation;
+using Zenletia.Aggiorno.PrettyPrinters;
+using Zenletia.Aggiorno.Services.Interaction.Engine;
 
-namespace Zenletia.Syrinex.Adapters
+namespace Zenletia.Aggiorno.Adapters
 {
     /// <summary>
     /// Rebuilds whole-file navigation data from the navigation data of each fragment. Fragment

@@ -1,14 +1,14 @@
 using System;
-using Zenletia.Syrinex.Core.Common;
-using Zenletia.Syrinex.Core.Common.Katalight;
-using Zenletia.Syrinex.Core.Common.MemoryStorage;
-using Zenletia.Syrinex.Core.Common.Utils;
-using Zenletia.Syrinex.Navigation;
-using Zenletia.Syrinex.PrettyPrinters;
-using Zenletia.Syrinex.Services.Interaction.Engine;
-using Zenletia.Syrinex.SharedCommon.DesignPatterns;
+using Zenletia.Aggiorno.Core.Common;
+using Zenletia.Aggiorno.Core.Common.Katalight;
+using Zenletia.Aggiorno.Core.Common.MemoryStorage;
+using Zenletia.Aggiorno.Core.Common.Utils;
+using Zenletia.Aggiorno.Navigation;
+using Zenletia.Aggiorno.PrettyPrinters;
+using Zenletia.Aggiorno.Services.Interaction.Engine;
+using Zenletia.Aggiorno.SharedCommon.DesignPatterns;
 
-namespace Zenletia.Syrinex.Adapters
+namespace Zenletia.Aggiorno.Adapters
 {
     /// <summary>
     /// Marked serializable with no members.

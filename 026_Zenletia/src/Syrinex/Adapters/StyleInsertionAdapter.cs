@@ -2,18 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 
-using Zenletia.Syrinex.Core.Common.Katalight;
-using Zenletia.Syrinex.Core.Common.MemoryStorage;
-using Zenletia.Syrinex.Core.Common.Utils;
-using Zenletia.Syrinex.Core.Common.SiteContextInterfaces.Queriers;
-using Zenletia.Syrinex.Core.Common.SiteContextInterfaces.Context;
-using Zenletia.Syrinex.SpecialNodes;
-using Zenletia.Syrinex.Navigation;
-using Zenletia.Syrinex.Services.Interaction.Engine;
-using Zenletia.Syrinex.PrettyPrinters;
-using Zenletia.Syrinex.Core.Common.SyrinexMessagesErrors;
+using Zenletia.Aggiorno.Core.Common.Katalight;
+using Zenletia.Aggiorno.Core.Common.MemoryStorage;
+using Zenletia.Aggiorno.Core.Common.Utils;
+using Zenletia.Aggiorno.Core.Common.SiteContextInterfaces.Queriers;
+using Zenletia.Aggiorno.Core.Common.SiteContextInterfaces.Context;
+using Zenletia.Aggiorno.SpecialNodes;
+using Zenletia.Aggiorno.Navigation;
+using Zenletia.Aggiorno.Services.Interaction.Engine;
+using Zenletia.Aggiorno.PrettyPrinters;
 
-namespace Zenletia.Syrinex.Adapters
+namespace Zenletia.Aggiorno.Adapters
 {
 	/// <summary>
 	/// This adapter will Insert the specific style for a transformation
@@ -92,7 +91,7 @@ namespace Zenletia.Syrinex.Adapters
 		/// A css name stored in the context's generated attributes overrides the default
 		/// "Syrinex.css".
 		/// </summary>
-		private static string GetSyrinexCssName ( ISyrinexServiceProvider serviceProvider )
+		private static string GetSyrinexCssName ( IAggiornoServiceProvider serviceProvider )
 		{
 			IContext context = serviceProvider.GetContext ();
 			string result = "Syrinex.css";

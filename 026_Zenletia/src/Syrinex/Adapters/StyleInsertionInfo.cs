@@ -2,14 +2,14 @@ using System;
 using System.IO;
 using System.Text;
 using System.Xml;
-using Zenletia.Syrinex.AspNet;
-using Zenletia.Syrinex.Core.Common.Schemas;
-using Zenletia.Syrinex.SharedCommon.Logging;
-using Zenletia.Syrinex.Core.Common.Utils;
+using Zenletia.Aggiorno.AspNet;
+using Zenletia.Aggiorno.Core.Common.Schemas;
+using Zenletia.Aggiorno.SharedCommon.Logging;
+using Zenletia.Aggiorno.Core.Common.Utils;
 using ASPNETParser;
-using Zenletia.Syrinex.XHtml;
+using Zenletia.Aggiorno.XHtml;
 
-namespace Zenletia.Syrinex.Adapters
+namespace Zenletia.Aggiorno.Adapters
 {
     /// <summary>
     /// Works out where a style block or a stylesheet reference can be inserted into a parsed
@@ -146,7 +146,7 @@ namespace Zenletia.Syrinex.Adapters
             using (var ms = IOUtils.StringToUTF8Stream(fileContents))
             {
                 XmlDocument xmldocument = ParserTolerantFunctions.ParseASPToXml(ms, String.Empty, messagingManager);
-                XmlNamespaceManager nsmgr = NSManagerFactory.CreateSyrinexSchemasNSManager(xmldocument.NameTable);
+                XmlNamespaceManager nsmgr = NSManagerFactory.CreateAggiornoSchemasNSManager(xmldocument.NameTable);
 
                 result.isContentPage = xmldocument.SelectSingleNode("/aspns:aspNetElement/aspns:content/aspns:aspNetPageDirective[@MasterPageFile]", nsmgr) != null;
                 result.isUserControl = xmldocument.SelectSingleNode("/aspns:aspNetElement/aspns:content/aspns:aspNetControlDirective", nsmgr) != null;

@@ -1,4 +1,4 @@
-namespace Zenletia.Syrinex.XHtml
+namespace Zenletia.Aggiorno.XHtml
 {
     /// <summary>
     /// The model of an XHTML definition list ("dl"). It holds the sixteen common attributes, the

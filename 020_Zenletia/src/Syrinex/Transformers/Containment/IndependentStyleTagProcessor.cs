@@ -1,12 +1,12 @@
 using System.Collections.Generic;
 using System.Linq;
-using Zenletia.Syrinex.AspNet;
-using Zenletia.Syrinex.Core.Common.Utils;
-using Zenletia.Syrinex.SharedCommon.Logging;
-using Zenletia.Syrinex.SimpleHtml;
-using Zenletia.Syrinex.XHtml;
+using Zenletia.Aggiorno.AspNet;
+using Zenletia.Aggiorno.Core.Common.Utils;
+using Zenletia.Aggiorno.SharedCommon.Logging;
+using Zenletia.Aggiorno.SimpleHtml;
+using Zenletia.Aggiorno.XHtml;
 
-namespace Zenletia.Syrinex.Transformers.Containment
+namespace Zenletia.Aggiorno.Transformers.Containment
 {
     public class IndependentStyleTagProcessor : BaseDocumentProcessor
     {

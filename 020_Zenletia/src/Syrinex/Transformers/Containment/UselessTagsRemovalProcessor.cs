@@ -1,14 +1,14 @@
 using System;
 using System.Collections.Generic;
-using Zenletia.Syrinex.AspNet;
-using Zenletia.Syrinex.Core.Common.Utils;
-using Zenletia.Syrinex.Decorations;
-using Zenletia.Syrinex.PrettyPrinters.Markers;
-using Zenletia.Syrinex.SharedCommon.Logging;
-using Zenletia.Syrinex.SimpleHtml;
-using Zenletia.Syrinex.XHtml;
+using Zenletia.Aggiorno.AspNet;
+using Zenletia.Aggiorno.Core.Common.Utils;
+using Zenletia.Aggiorno.Decorations;
+using Zenletia.Aggiorno.PrettyPrinters.Markers;
+using Zenletia.Aggiorno.SharedCommon.Logging;
+using Zenletia.Aggiorno.SimpleHtml;
+using Zenletia.Aggiorno.XHtml;
 
-namespace Zenletia.Syrinex.Transformers.Containment
+namespace Zenletia.Aggiorno.Transformers.Containment
 {
     /// <summary>
     /// Moves stray head elements found outside the html element into the real head, and marks empty
@@ -158,7 +158,7 @@ namespace Zenletia.Syrinex.Transformers.Containment
             }            
         }
 
-        public override Zenletia.Syrinex.AspNet.AspNetElement Process(Zenletia.Syrinex.AspNet.AspNetElement document)
+        public override Zenletia.Aggiorno.AspNet.AspNetElement Process(Zenletia.Aggiorno.AspNet.AspNetElement document)
         {
             // The queue is reset at the start of each run, but the head and html references
             // persist from earlier runs.

@@ -1,13 +1,13 @@
 using System.Collections.Generic;
-using Zenletia.Syrinex.Core.Common.Utils;
-using Zenletia.Syrinex.PrettyPrinters.Markers;
-using Zenletia.Syrinex.SharedCommon.Logging;
-using Zenletia.Syrinex.SimpleHtml;
-using Zenletia.Syrinex.TextChanges;
-using Zenletia.Syrinex.XHtml;
+using Zenletia.Aggiorno.Core.Common.Utils;
+using Zenletia.Aggiorno.PrettyPrinters.Markers;
+using Zenletia.Aggiorno.SharedCommon.Logging;
+using Zenletia.Aggiorno.SimpleHtml;
+using Zenletia.Aggiorno.TextChanges;
+using Zenletia.Aggiorno.XHtml;
 using System;
 
-namespace Zenletia.Syrinex.Transformers.Deprecated
+namespace Zenletia.Aggiorno.Transformers.Deprecated
 {
     /// <summary>
     /// Converts align attributes on a div into style changes on its children.

@@ -1,24 +1,24 @@
 using System;
 using System.Collections.Generic;
-using Zenletia.Syrinex.Core.Common.Utils;
-using Zenletia.Syrinex.Core.HtmlAttributesToCss;
-using Zenletia.Syrinex.Core.HtmlAttributesToCss.Styles;
-using Zenletia.Syrinex.HtmlAttributesToCss;
-using Zenletia.Syrinex.Decorations;
-using Zenletia.Syrinex.SharedCommon.Logging;
-using Zenletia.Syrinex.SimpleHtml;
-using Zenletia.Syrinex.TextChanges;
-using Zenletia.Syrinex.XHtml;
-using Dec = Zenletia.Syrinex.XHtml.Dec;
+using Zenletia.Aggiorno.Core.Common.Utils;
+using Zenletia.Aggiorno.Core.HtmlAttributesToCss;
+using Zenletia.Aggiorno.Core.HtmlAttributesToCss.Styles;
+using Zenletia.Aggiorno.HtmlAttributesToCss;
+using Zenletia.Aggiorno.Decorations;
+using Zenletia.Aggiorno.SharedCommon.Logging;
+using Zenletia.Aggiorno.SimpleHtml;
+using Zenletia.Aggiorno.TextChanges;
+using Zenletia.Aggiorno.XHtml;
+using Dec = Zenletia.Aggiorno.XHtml.Dec;
 using System.Text.RegularExpressions;
-using Zenletia.Syrinex.Transformers.Containment;
-using Zenletia.Syrinex.Transformers.Syntax;
+using Zenletia.Aggiorno.Transformers.Containment;
+using Zenletia.Aggiorno.Transformers.Syntax;
 using ASPNETParser.AttributeParser;
 
 
 using System.Linq;
 
-namespace Zenletia.Syrinex.Transformers.Deprecated
+namespace Zenletia.Aggiorno.Transformers.Deprecated
 {
     public class FixDeprecatedAttributesNavigator : BaseSyntaxFixNavigator
     {

@@ -1,6 +1,6 @@
-using Zenletia.Syrinex.Core.Common.Utils;
+using Zenletia.Aggiorno.Core.Common.Utils;
 
-namespace Zenletia.Syrinex.Transformers.Syntax
+namespace Zenletia.Aggiorno.Transformers.Syntax
 {
     /// <summary>
     /// Literal text with special characters has them replaced by numbered entities; the helper

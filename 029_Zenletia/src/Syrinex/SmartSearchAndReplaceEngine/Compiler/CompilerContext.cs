@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using Zenletia.Syrinex.SmartSearchAndReplaceEngine.Matchers;
+using Zenletia.Aggiorno.SmartSearchAndReplaceEngine.Matchers;
 
-namespace Zenletia.Syrinex.SmartSearchAndReplaceEngine.Compiler
+namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.Compiler
 {
     public class CompilerContext
     {

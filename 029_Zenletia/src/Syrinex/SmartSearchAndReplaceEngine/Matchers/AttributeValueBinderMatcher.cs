@@ -1,6 +1,6 @@
-using Zenletia.Syrinex.SmartSearchAndReplaceEngine.MatchingUtils;
+using Zenletia.Aggiorno.SmartSearchAndReplaceEngine.MatchingUtils;
 
-namespace Zenletia.Syrinex.SmartSearchAndReplaceEngine.Matchers
+namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.Matchers
 {
     /// <summary>
     /// Represents a matcher for a attribute value binding

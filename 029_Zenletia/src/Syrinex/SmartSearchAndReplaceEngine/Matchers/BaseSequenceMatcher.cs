@@ -1,8 +1,8 @@
 using System.Collections.Generic;
-using Zenletia.Syrinex.SmartSearchAndReplaceEngine.MatchingUtils;
-using Zenletia.Syrinex.XHtml;
+using Zenletia.Aggiorno.SmartSearchAndReplaceEngine.MatchingUtils;
+using Zenletia.Aggiorno.XHtml;
 
-namespace Zenletia.Syrinex.SmartSearchAndReplaceEngine.Matchers
+namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.Matchers
 {
     /// <summary>
     /// Represents a sequence matcher that will be used to refer fixed length and any lenght

@@ -1,10 +1,10 @@
 using System.Collections.Generic;
-using Zenletia.Syrinex.Core.Common.Utils;
-using Zenletia.Syrinex.SimpleHtml;
-using Zenletia.Syrinex.SmartSearchAndReplaceEngine.MatchingUtils;
-using Zenletia.Syrinex.XHtml;
+using Zenletia.Aggiorno.Core.Common.Utils;
+using Zenletia.Aggiorno.SimpleHtml;
+using Zenletia.Aggiorno.SmartSearchAndReplaceEngine.MatchingUtils;
+using Zenletia.Aggiorno.XHtml;
 
-namespace Zenletia.Syrinex.SmartSearchAndReplaceEngine.Matchers
+namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.Matchers
 {
     /// <summary>
     /// Matches a tag attribute

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using Zenletia.Syrinex.SmartSearchAndReplaceEngine.MatchingUtils;
+using Zenletia.Aggiorno.SmartSearchAndReplaceEngine.MatchingUtils;
 
-namespace Zenletia.Syrinex.SmartSearchAndReplaceEngine.Matchers
+namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.Matchers
 {
     /// <summary>
     /// This class matches a variable length sequences of nodes

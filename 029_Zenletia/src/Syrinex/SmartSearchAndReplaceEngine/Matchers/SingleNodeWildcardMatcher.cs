@@ -1,7 +1,7 @@
-using Zenletia.Syrinex.SmartSearchAndReplaceEngine.MatchingUtils;
-using Zenletia.Syrinex.XHtml;
+using Zenletia.Aggiorno.SmartSearchAndReplaceEngine.MatchingUtils;
+using Zenletia.Aggiorno.XHtml;
 
-namespace Zenletia.Syrinex.SmartSearchAndReplaceEngine.Matchers
+namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.Matchers
 {
     /// <summary>
     /// This matcher match any single tag reference

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Zenletia.Syrinex.SimpleHtml;
-using Zenletia.Syrinex.XHtml;
-using Zenletia.Syrinex.AspNet;
-using Zenletia.Syrinex.SmartSearchAndReplaceEngine.MatchingUtils;
+using Zenletia.Aggiorno.SimpleHtml;
+using Zenletia.Aggiorno.XHtml;
+using Zenletia.Aggiorno.AspNet;
+using Zenletia.Aggiorno.SmartSearchAndReplaceEngine.MatchingUtils;
 
-namespace Zenletia.Syrinex.SmartSearchAndReplaceEngine.Matchers
+namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.Matchers
 {
     /// <summary>
     /// Matcher for single tag elements

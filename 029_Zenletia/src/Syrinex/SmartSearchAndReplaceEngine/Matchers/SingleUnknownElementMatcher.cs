@@ -1,11 +1,11 @@
 using System.Collections.Generic;
-using Zenletia.Syrinex.Core.Common.Utils;
-using Zenletia.Syrinex.Decorations;
-using Zenletia.Syrinex.SimpleHtml;
-using Zenletia.Syrinex.XHtml;
-using Zenletia.Syrinex.AspNet;
+using Zenletia.Aggiorno.Core.Common.Utils;
+using Zenletia.Aggiorno.Decorations;
+using Zenletia.Aggiorno.SimpleHtml;
+using Zenletia.Aggiorno.XHtml;
+using Zenletia.Aggiorno.AspNet;
 
-namespace Zenletia.Syrinex.SmartSearchAndReplaceEngine.Matchers
+namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.Matchers
 {
     /// <summary>
     /// This matcher match the unknown html elements

@@ -1,8 +1,8 @@
-using Zenletia.Syrinex.Core.Common.Utils;
-using Zenletia.Syrinex.SimpleHtml;
-using Zenletia.Syrinex.XHtml;
+using Zenletia.Aggiorno.Core.Common.Utils;
+using Zenletia.Aggiorno.SimpleHtml;
+using Zenletia.Aggiorno.XHtml;
 
-namespace Zenletia.Syrinex.SmartSearchAndReplaceEngine.MatchingUtils
+namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.MatchingUtils
 {
     /// <summary>
     /// Holds no data or behaviour; attribute matching returns ISingleMatchResult instead.

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Zenletia.Syrinex.SmartSearchAndReplaceEngine.MatchingUtils
+namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.MatchingUtils
 {
     /// <summary>
     /// Shared failure result for both single and sequence matches; its bindings are always empty

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using Zenletia.Syrinex.Core.Common.Utils;
+using Zenletia.Aggiorno.Core.Common.Utils;
 
-namespace Zenletia.Syrinex.SmartSearchAndReplaceEngine.MatchingUtils
+namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.MatchingUtils
 {
     /// <summary>
     /// This class represents a NullBindingSet Object

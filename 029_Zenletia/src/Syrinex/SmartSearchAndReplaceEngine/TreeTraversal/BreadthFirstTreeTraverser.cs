@@ -1,10 +1,10 @@
 using System.Collections.Generic;
-using Zenletia.Syrinex.AspNet;
-using Zenletia.Syrinex.SmartSearchAndReplaceEngine.Matchers;
-using Zenletia.Syrinex.SmartSearchAndReplaceEngine.MatchingUtils;
-using Zenletia.Syrinex.XHtml;
+using Zenletia.Aggiorno.AspNet;
+using Zenletia.Aggiorno.SmartSearchAndReplaceEngine.Matchers;
+using Zenletia.Aggiorno.SmartSearchAndReplaceEngine.MatchingUtils;
+using Zenletia.Aggiorno.XHtml;
 
-namespace Zenletia.Syrinex.SmartSearchAndReplaceEngine.TreeTraversal
+namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.TreeTraversal
 {
     /// <summary>
     /// Search a pattern in a tree using breadth first strategy

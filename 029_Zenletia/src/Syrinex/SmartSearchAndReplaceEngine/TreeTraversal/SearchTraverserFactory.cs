@@ -1,8 +1,8 @@
-using Zenletia.Syrinex.AspNet;
-using Zenletia.Syrinex.SmartSearchAndReplaceEngine.Matchers;
-using Zenletia.Syrinex.XHtml;
+using Zenletia.Aggiorno.AspNet;
+using Zenletia.Aggiorno.SmartSearchAndReplaceEngine.Matchers;
+using Zenletia.Aggiorno.XHtml;
 
-namespace Zenletia.Syrinex.SmartSearchAndReplaceEngine.TreeTraversal
+namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.TreeTraversal
 {
     public static class SearchTraverserFactory
     {

@@ -1,11 +1,11 @@
 using System.Collections.Generic;
-using Zenletia.Syrinex.AspNet;
-using Zenletia.Syrinex.SmartSearchAndReplaceEngine.Matchers;
-using Zenletia.Syrinex.SmartSearchAndReplaceEngine.MatchingUtils;
-using Zenletia.Syrinex.SimpleHtml;
-using Zenletia.Syrinex.XHtml;
+using Zenletia.Aggiorno.AspNet;
+using Zenletia.Aggiorno.SmartSearchAndReplaceEngine.Matchers;
+using Zenletia.Aggiorno.SmartSearchAndReplaceEngine.MatchingUtils;
+using Zenletia.Aggiorno.SimpleHtml;
+using Zenletia.Aggiorno.XHtml;
 
-namespace Zenletia.Syrinex.SmartSearchAndReplaceEngine.TreeTraversal
+namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.TreeTraversal
 {
     /// <summary>
     /// Finds every place in the referent tree where the sequence pattern matches; subclasses decide

@@ -1,8 +1,8 @@
-using Zenletia.Syrinex.TextChanges;
-using Zenletia.Syrinex.Core.Common.Utils;
+using Zenletia.Aggiorno.TextChanges;
+using Zenletia.Aggiorno.Core.Common.Utils;
 using System.IO;
 
-namespace Zenletia.Syrinex.PrettyPrinters
+namespace Zenletia.Aggiorno.PrettyPrinters
 {
     public static class TextChangesExtentions
     {

@@ -1,10 +1,10 @@
-using Zenletia.Syrinex.SimpleHtml;
-using Zenletia.Syrinex.Core.Common.Utils;
-using Zenletia.Syrinex.Decorations;
-using Zenletia.Syrinex.PrettyPrinters.Markers;
-using Zenletia.Syrinex.SharedCommon.Logging;
+using Zenletia.Aggiorno.SimpleHtml;
+using Zenletia.Aggiorno.Core.Common.Utils;
+using Zenletia.Aggiorno.Decorations;
+using Zenletia.Aggiorno.PrettyPrinters.Markers;
+using Zenletia.Aggiorno.SharedCommon.Logging;
 
-namespace Zenletia.Syrinex.Transformers.Containment.ContainmentSolvers
+namespace Zenletia.Aggiorno.Transformers.Containment.ContainmentSolvers
 {
     public class InlineTagPropagationSolver : ContainmentSolver
     {

@@ -1,11 +1,11 @@
-using Zenletia.Syrinex.Core.Common.Utils;
-using Zenletia.Syrinex.Decorations;
-using Zenletia.Syrinex.PrettyPrinters.Markers;
-using Zenletia.Syrinex.SimpleHtml;
-using Zenletia.Syrinex.XHtml;
+using Zenletia.Aggiorno.Core.Common.Utils;
+using Zenletia.Aggiorno.Decorations;
+using Zenletia.Aggiorno.PrettyPrinters.Markers;
+using Zenletia.Aggiorno.SimpleHtml;
+using Zenletia.Aggiorno.XHtml;
 using System.Collections.Generic;
 
-namespace Zenletia.Syrinex.Transformers.Containment.ContainmentSolvers
+namespace Zenletia.Aggiorno.Transformers.Containment.ContainmentSolvers
 {
     /// <summary>
     /// A self-closing tag such as br that was parsed with content: it is emptied, and its content

@@ -1,8 +1,8 @@
-using Zenletia.Syrinex.Core.Common.Utils;
-using Zenletia.Syrinex.PrettyPrinters.Markers;
-using Zenletia.Syrinex.SimpleHtml;
+using Zenletia.Aggiorno.Core.Common.Utils;
+using Zenletia.Aggiorno.PrettyPrinters.Markers;
+using Zenletia.Aggiorno.SimpleHtml;
 
-namespace Zenletia.Syrinex.Transformers.Containment.ContainmentSolvers
+namespace Zenletia.Aggiorno.Transformers.Containment.ContainmentSolvers
 {
     /// <summary>
     /// Handles an element whose only child is a list it may not contain. The element is pushed down

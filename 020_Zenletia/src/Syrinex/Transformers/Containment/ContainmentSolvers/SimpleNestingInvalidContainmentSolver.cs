@@ -1,7 +1,7 @@
-using Zenletia.Syrinex.Core.Common.Utils;
-using Zenletia.Syrinex.SimpleHtml;
+using Zenletia.Aggiorno.Core.Common.Utils;
+using Zenletia.Aggiorno.SimpleHtml;
 
-namespace Zenletia.Syrinex.Transformers.Containment.ContainmentSolvers
+namespace Zenletia.Aggiorno.Transformers.Containment.ContainmentSolvers
 {
     public class SimpleNestingInvalidContainmentSolver : ContainmentSolver
     {

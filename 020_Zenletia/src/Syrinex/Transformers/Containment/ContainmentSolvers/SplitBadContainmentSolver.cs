@@ -1,11 +1,11 @@
-using Zenletia.Syrinex.Core.Common.Utils;
-using Zenletia.Syrinex.Decorations;
-using Zenletia.Syrinex.PrettyPrinters.Markers;
-using Zenletia.Syrinex.SharedCommon.Logging;
-using Zenletia.Syrinex.SimpleHtml;
-using Zenletia.Syrinex.XHtml;
+using Zenletia.Aggiorno.Core.Common.Utils;
+using Zenletia.Aggiorno.Decorations;
+using Zenletia.Aggiorno.PrettyPrinters.Markers;
+using Zenletia.Aggiorno.SharedCommon.Logging;
+using Zenletia.Aggiorno.SimpleHtml;
+using Zenletia.Aggiorno.XHtml;
 
-namespace Zenletia.Syrinex.Transformers.Containment.ContainmentSolvers
+namespace Zenletia.Aggiorno.Transformers.Containment.ContainmentSolvers
 {
     /// <summary>
     /// Splits an element whose children include tags it may not contain. The split happens after
