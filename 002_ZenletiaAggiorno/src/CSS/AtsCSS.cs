@@ -1,7 +1,6 @@
 using System;
 using System.Xml;
 using System.Collections.Generic;
-using Zenletia.Aggiorno.XCss;
 
 namespace Zenletia.Aggiorno.CSS
 {

@@ -553,6 +553,7 @@ namespace Zenletia.Aggiorno.Decorations
 			MyUtils.Register("urn:deco.ais", "IllegalInlineClosingDecoration", new MyUtils.ReadFromDelegate(IllegalInlineClosingDecoration.ReadFrom));
 			MyUtils.Register("urn:deco.ais", "TransformationParametersDecoration", new MyUtils.ReadFromDelegate(TransformationParametersDecoration.ReadFrom));
 			MyUtils.Register("urn:deco.ais", "RemovedOriginalPositionDecoration", new MyUtils.ReadFromDelegate(RemovedOriginalPositionDecoration.ReadFrom));
+			MyUtils.Register("urn:deco.ais", "NewInsertedElementDecoration", new MyUtils.ReadFromDelegate(NewInsertedElementDecoration.ReadFrom));
 		}
 	}
 }

@@ -10,6 +10,9 @@ namespace Zenletia.Aggiorno.SimpleHtml
   /// </summary>
   public class AttributeData
   {
+    public const String NULL_VALUE = "@@@@AISNullValue";
+    public const String NULL_NAME = "@@@@AISNullName";
+
     private String name;
     private String value;
 

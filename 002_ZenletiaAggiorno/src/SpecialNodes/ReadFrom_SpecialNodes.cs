@@ -216,7 +216,7 @@ namespace Zenletia.Aggiorno.SpecialNodes
 	/// Represent the global style summary, that is a node decorator to give the style to the transformer
 	/// </summary>
 	public class TransformationStyleResult: AbstractSyntaxNode {
-		public enum StyleResultKind {Generated, Reused, NoStyle};
+		public enum StyleResultKind {Generated, Reused, NoStyle, CLASS_EMPTY_STYLE, None = NoStyle, NoStyleNeeded = NoStyle, NewStyle = Generated, CLASS_CREATED = Generated, CLASS_REUSED = Reused};
 		private StyleResultKind styleResult = StyleResultKind.NoStyle;
 		private List<string> reuseSources = new List<string>();
 		private string styleContent = string.Empty;

@@ -504,11 +504,11 @@ public virtual string Target {
         // xml nodes
         if (base.UnknownAttributes != null)
         {
-            ((ISerializable) base.UnknownAttributes).WriteTo(w);
+            base.UnknownAttributes.WriteTo(w);
         }
         if (base.Decs != null)
         {
-            ((ISerializable) base.Decs).WriteTo(w);
+            base.Decs.WriteTo(w);
         }
 
         w.WriteEndElement();

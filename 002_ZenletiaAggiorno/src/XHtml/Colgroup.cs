@@ -494,7 +494,7 @@ namespace Zenletia.Aggiorno.XHtml
 			{
 				this.Decs.WriteTo(w);
 			}
-			Zenletia.Aggiorno.XHtml.MyUtils.WriteAllTo<Zenletia.Aggiorno.XHtml.Col>(_colCollection, w);
+			MyUtils.WriteAllTo<Zenletia.Aggiorno.XHtml.Col>(_colCollection, w);
 			w.WriteEndElement();
 		}
 

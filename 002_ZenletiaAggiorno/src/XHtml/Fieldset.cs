@@ -397,9 +397,9 @@ namespace Zenletia.Aggiorno.XHtml
         /// <param name="w">The XMLwriter that is used to write this element.</param>
         public override void WriteTo(XmlWriter w)
         {
-            // Output always uses the fixed namespace urn:xhtml.pridalin, whatever namespace the
+            // Output always uses the fixed namespace urn:xhtml.ais, whatever namespace the
             // element was read from.
-            w.WriteStartElement("fieldset", "urn:xhtml.pridalin");
+            w.WriteStartElement("fieldset", "urn:xhtml.ais");
             // A null field is skipped, while an empty string is still written as an empty
             // attribute, so null and empty survive a round trip as different values.
             if (_id != null)

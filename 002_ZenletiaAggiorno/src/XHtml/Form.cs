@@ -476,11 +476,11 @@ public virtual string Target {
         // xml nodes
         if (base.UnknownAttributes != null)
         {
-            ((ISerializable) base.UnknownAttributes).WriteTo(w);
+            base.UnknownAttributes.WriteTo(w);
         }
         if (base.Decs != null)
         {
-            ((ISerializable) base.Decs).WriteTo(w);
+            base.Decs.WriteTo(w);
         }
         // The nested content goes last, so ReadFrom's index-based reading can treat everything
         // after the optional nodes as content.

@@ -557,7 +557,7 @@ namespace Zenletia.Aggiorno.XHtml
 		/// Builds an Input from its intermediate XML element: all attributes, then the optional
 		/// unknownAttributes and decs nodes found at the front of the child list.
 		/// </summary>
-		public static Zenletia.Aggiorno.AbstractSyntaxNode ReadFrom(System.Xml.XmlElement element)
+		public static AbstractSyntaxNode ReadFrom(System.Xml.XmlElement element)
 		{
 			Input result = new Input();
 			int index = 0;

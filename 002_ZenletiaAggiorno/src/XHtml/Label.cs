@@ -325,7 +325,7 @@ namespace Zenletia.Aggiorno.XHtml
 		/// Builds a Label from its intermediate XML element: attributes first, then the optional
 		/// unknownAttributes and decs child nodes, then the remaining children as HTML elements.
 		/// </summary>
-		public static Zenletia.Aggiorno.AbstractSyntaxNode ReadFrom(System.Xml.XmlElement element)
+		public static AbstractSyntaxNode ReadFrom(System.Xml.XmlElement element)
 		{
 			Label result = new Label();
 			int index = 0;

@@ -410,8 +410,8 @@ namespace Zenletia.Aggiorno.XHtml
         /// <param name="w">The XMLwriter that is used to write this element.</param>
         public override void WriteTo(XmlWriter w)
         {
-            // Output always uses the fixed namespace urn:xhtml.pridalin.
-            w.WriteStartElement("legend", "urn:xhtml.pridalin");
+            // Output always uses the fixed namespace urn:xhtml.ais.
+            w.WriteStartElement("legend", "urn:xhtml.ais");
             // Only fields that are not null are written, so an empty string still produces an
             // attribute with an empty value.
             if (_id != null)

@@ -11,7 +11,7 @@ namespace Zenletia.Aggiorno.XHtml {
 	/// parsing or validation, so numeric-looking values such as height or tabindex round-trip
 	/// exactly as written.
 	/// </summary>
-	public class Object : BaseInlineElement
+	public class ObjectElement : BaseInlineElement
 {
 		protected string _id; //Document-wide unique id # IMPLIED
 		protected string _class; //space separated list of classes # IMPLIED
@@ -47,13 +47,13 @@ namespace Zenletia.Aggiorno.XHtml {
 		protected string _hspace; //horizontal gutter
 		protected string _vspace;
 
-		public Object() : base() {}
+		public ObjectElement() : base() {}
 
 		/// <summary>
 		/// Takes every attribute in field order. Any argument may be null, and a null value is left
 		/// out when the node is written.
 		/// </summary>
-		public Object(string _id, string _class, string _style, string _title, string _lang, string _dir, string _onclick, string _ondblclick, string _onmousedown, string _onmouseup, string _onmouseover, string _onmousemove, string _onmouseout, string _onkeypress, string _onkeydown, string _onkeyup, string _declare, string _classid, string _codebase, string _data, string _type, string _codetype, string _archive, string _standby, string _height, string _width, string _usemap, string _name, string _tabindex, string _align, string _border, string _hspace, string _vspace) {
+		public ObjectElement(string _id, string _class, string _style, string _title, string _lang, string _dir, string _onclick, string _ondblclick, string _onmousedown, string _onmouseup, string _onmouseover, string _onmousemove, string _onmouseout, string _onkeypress, string _onkeydown, string _onkeyup, string _declare, string _classid, string _codebase, string _data, string _type, string _codetype, string _archive, string _standby, string _height, string _width, string _usemap, string _name, string _tabindex, string _align, string _border, string _hspace, string _vspace) {
 			this._id = _id;
 			this._class = _class;
 			this._style = _style;
@@ -261,7 +261,7 @@ namespace Zenletia.Aggiorno.XHtml {
 		/// </summary>
 		public static new AbstractSyntaxNode ReadFrom(XmlElement element)
 		{
-			Object _node = new Object();
+			ObjectElement _node = new ObjectElement();
 			// Index of the next child node not yet consumed. It advances past each optional
 			// leading child, so the child scan below starts after them.
 			int childNo = 0;
@@ -445,12 +445,12 @@ namespace Zenletia.Aggiorno.XHtml {
 		/// <summary>
 		/// Compares the attribute fields one by one, where two nulls count as a match in the sense
 		/// of MyUtils.CheckEqualObjects. The type test uses IsAssignableFrom, so an instance of a
-		/// subclass of Object passes the type check and is then compared on these fields. Children,
+		/// subclass of ObjectElement passes the type check and is then compared on these fields. Children,
 		/// unknownAttributes and decs take no part in the comparison.
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-			 return typeof(Object).IsAssignableFrom(obj.GetType()) && MyUtils.CheckEqualObjects(_id, ((Object)obj)._id) && MyUtils.CheckEqualObjects(_class, ((Object)obj)._class) && MyUtils.CheckEqualObjects(_style, ((Object)obj)._style) && MyUtils.CheckEqualObjects(_title, ((Object)obj)._title) && MyUtils.CheckEqualObjects(_lang, ((Object)obj)._lang) && MyUtils.CheckEqualObjects(_dir, ((Object)obj)._dir) && MyUtils.CheckEqualObjects(_onclick, ((Object)obj)._onclick) && MyUtils.CheckEqualObjects(_ondblclick, ((Object)obj)._ondblclick) && MyUtils.CheckEqualObjects(_onmousedown, ((Object)obj)._onmousedown) && MyUtils.CheckEqualObjects(_onmouseup, ((Object)obj)._onmouseup) && MyUtils.CheckEqualObjects(_onmouseover, ((Object)obj)._onmouseover) && MyUtils.CheckEqualObjects(_onmousemove, ((Object)obj)._onmousemove) && MyUtils.CheckEqualObjects(_onmouseout, ((Object)obj)._onmouseout) && MyUtils.CheckEqualObjects(_onkeypress, ((Object)obj)._onkeypress) && MyUtils.CheckEqualObjects(_onkeydown, ((Object)obj)._onkeydown) && MyUtils.CheckEqualObjects(_onkeyup, ((Object)obj)._onkeyup) && MyUtils.CheckEqualObjects(_declare, ((Object)obj)._declare) && MyUtils.CheckEqualObjects(_classid, ((Object)obj)._classid) && MyUtils.CheckEqualObjects(_codebase, ((Object)obj)._codebase) && MyUtils.CheckEqualObjects(_data, ((Object)obj)._data) && MyUtils.CheckEqualObjects(_type, ((Object)obj)._type) && MyUtils.CheckEqualObjects(_codetype, ((Object)obj)._codetype) && MyUtils.CheckEqualObjects(_archive, ((Object)obj)._archive) && MyUtils.CheckEqualObjects(_standby, ((Object)obj)._standby) && MyUtils.CheckEqualObjects(_height, ((Object)obj)._height) && MyUtils.CheckEqualObjects(_width, ((Object)obj)._width) && MyUtils.CheckEqualObjects(_usemap, ((Object)obj)._usemap) && MyUtils.CheckEqualObjects(_name, ((Object)obj)._name) && MyUtils.CheckEqualObjects(_tabindex, ((Object)obj)._tabindex) && MyUtils.CheckEqualObjects(_align, ((Object)obj)._align) && MyUtils.CheckEqualObjects(_border, ((Object)obj)._border) && MyUtils.CheckEqualObjects(_hspace, ((Object)obj)._hspace) && MyUtils.CheckEqualObjects(_vspace, ((Object)obj)._vspace);
+			 return typeof(ObjectElement).IsAssignableFrom(obj.GetType()) && MyUtils.CheckEqualObjects(_id, ((ObjectElement)obj)._id) && MyUtils.CheckEqualObjects(_class, ((ObjectElement)obj)._class) && MyUtils.CheckEqualObjects(_style, ((ObjectElement)obj)._style) && MyUtils.CheckEqualObjects(_title, ((ObjectElement)obj)._title) && MyUtils.CheckEqualObjects(_lang, ((ObjectElement)obj)._lang) && MyUtils.CheckEqualObjects(_dir, ((ObjectElement)obj)._dir) && MyUtils.CheckEqualObjects(_onclick, ((ObjectElement)obj)._onclick) && MyUtils.CheckEqualObjects(_ondblclick, ((ObjectElement)obj)._ondblclick) && MyUtils.CheckEqualObjects(_onmousedown, ((ObjectElement)obj)._onmousedown) && MyUtils.CheckEqualObjects(_onmouseup, ((ObjectElement)obj)._onmouseup) && MyUtils.CheckEqualObjects(_onmouseover, ((ObjectElement)obj)._onmouseover) && MyUtils.CheckEqualObjects(_onmousemove, ((ObjectElement)obj)._onmousemove) && MyUtils.CheckEqualObjects(_onmouseout, ((ObjectElement)obj)._onmouseout) && MyUtils.CheckEqualObjects(_onkeypress, ((ObjectElement)obj)._onkeypress) && MyUtils.CheckEqualObjects(_onkeydown, ((ObjectElement)obj)._onkeydown) && MyUtils.CheckEqualObjects(_onkeyup, ((ObjectElement)obj)._onkeyup) && MyUtils.CheckEqualObjects(_declare, ((ObjectElement)obj)._declare) && MyUtils.CheckEqualObjects(_classid, ((ObjectElement)obj)._classid) && MyUtils.CheckEqualObjects(_codebase, ((ObjectElement)obj)._codebase) && MyUtils.CheckEqualObjects(_data, ((ObjectElement)obj)._data) && MyUtils.CheckEqualObjects(_type, ((ObjectElement)obj)._type) && MyUtils.CheckEqualObjects(_codetype, ((ObjectElement)obj)._codetype) && MyUtils.CheckEqualObjects(_archive, ((ObjectElement)obj)._archive) && MyUtils.CheckEqualObjects(_standby, ((ObjectElement)obj)._standby) && MyUtils.CheckEqualObjects(_height, ((ObjectElement)obj)._height) && MyUtils.CheckEqualObjects(_width, ((ObjectElement)obj)._width) && MyUtils.CheckEqualObjects(_usemap, ((ObjectElement)obj)._usemap) && MyUtils.CheckEqualObjects(_name, ((ObjectElement)obj)._name) && MyUtils.CheckEqualObjects(_tabindex, ((ObjectElement)obj)._tabindex) && MyUtils.CheckEqualObjects(_align, ((ObjectElement)obj)._align) && MyUtils.CheckEqualObjects(_border, ((ObjectElement)obj)._border) && MyUtils.CheckEqualObjects(_hspace, ((ObjectElement)obj)._hspace) && MyUtils.CheckEqualObjects(_vspace, ((ObjectElement)obj)._vspace);
 		}
 
 		public override int GetHashCode()

@@ -418,7 +418,7 @@ public class Td : Flow {
       MyUtils.Register("urn:xhtml.ais", "samp", new MyUtils.ReadFromDelegate(Samp.ReadFrom));
       MyUtils.Register("urn:xhtml.ais", "basefont", new MyUtils.ReadFromDelegate(Basefont.ReadFrom));
       MyUtils.Register("urn:xhtml.ais", "font", new MyUtils.ReadFromDelegate(Font.ReadFrom));
-      MyUtils.Register("urn:xhtml.ais", "object", new MyUtils.ReadFromDelegate(Object.ReadFrom));
+      MyUtils.Register("urn:xhtml.ais", "object", new MyUtils.ReadFromDelegate(ObjectElement.ReadFrom));
       MyUtils.Register("urn:xhtml.ais", "param", new MyUtils.ReadFromDelegate(Param.ReadFrom));
       MyUtils.Register("urn:xhtml.ais", "applet", new MyUtils.ReadFromDelegate(Applet.ReadFrom));
       MyUtils.Register("urn:xhtml.ais", "img", new MyUtils.ReadFromDelegate(Img.ReadFrom));

@@ -1,6 +1,5 @@
 using System;
 using System.Xml;
-using Zenletia.Xml;
 
 namespace Zenletia.Aggiorno.XHtml
 {

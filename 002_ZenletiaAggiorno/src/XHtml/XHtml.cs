@@ -199,7 +199,7 @@ namespace Zenletia.Aggiorno.XHtml {
             }
         }
         ///<summary>Loads the object from the provided XmlElement.</summary>
-        public static Zenletia.Aggiorno.AbstractSyntaxNode ReadFrom(System.Xml.XmlElement element) {
+        public static AbstractSyntaxNode ReadFrom(System.Xml.XmlElement element) {
             // A fresh node is built, so ReadFrom never changes an existing instance.
             Del retNode = new Del();
             // currChild is the index of the next child not yet consumed. The optional children
@@ -642,7 +642,7 @@ namespace Zenletia.Aggiorno.XHtml {
             }
         }
         ///<summary>Loads the object from the provided XmlElement.</summary>
-        public static Zenletia.Aggiorno.AbstractSyntaxNode ReadFrom(System.Xml.XmlElement element) {
+        public static AbstractSyntaxNode ReadFrom(System.Xml.XmlElement element) {
             // A fresh node is built for each call.
             AnchorElement retNode = new AnchorElement();
             int currChild = 0;
