@@ -6,6 +6,7 @@ using Zenletia.Aggiorno.Core.Common;
 using Zenletia.Aggiorno.Services.Interaction.Engine;
 using Zenletia.Aggiorno.SharedCommon.Utils;
 using Zenletia.Aggiorno.SharedCommon;
+using GlobalState = Zenletia.Aggiorno.Core.Common.GlobalState;
 
 
 namespace Zenletia.Aggiorno
@@ -79,7 +80,14 @@ namespace Zenletia.Aggiorno
             // rethrown after a successful workflow.
             GlobalState.ErrorHolder.ResetManager();
             IWorkflowCombinator process = transformation.Workflow.CreateWorkflow();
-            process.Execute(executionState);
+            try
+            {
+                process.Execute(executionState);
+            }
+            catch (Exception e)
+            {
+                GlobalState.ErrorHolder.RegisterLastException(e);
+            }
             // Check for any thrown Exceptions
             if (GlobalState.ErrorHolder.ExceptionWasThrown())
             {
