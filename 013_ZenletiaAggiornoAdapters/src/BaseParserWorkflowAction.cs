@@ -32,9 +32,9 @@ namespace Zenletia.Aggiorno.Adapters
         {
             XmlDocument xmlDoc;
             if (!this.tolerant)
-                xmlDoc = ParserFunctions.ParseASPToXml(input, fileName, null, messagingManager);
+                xmlDoc = ParserFunctions.ParseASPToXml(input, fileName, (XmlWriter)null, messagingManager);
             else
-                xmlDoc = ParserTolerantFunctions.ParseASPToXmlShuffledFix(input, fileName, null, messagingManager);
+                xmlDoc = ParserTolerantFunctions.ParseASPToXmlShuffledFix(input, fileName, (XmlWriter)null, messagingManager);
             return xmlDoc;
         }
 
@@ -44,7 +44,7 @@ namespace Zenletia.Aggiorno.Adapters
             // whole document and its positions start at the fragment's first character rather than
             // at startLine/startColumn.
             if(tolerant)
-                return ParserTolerantFunctions.ParseASPToXmlShuffledFix(input, fileName, null, messagingManager); 
+                return ParserTolerantFunctions.ParseASPToXmlShuffledFix(input, fileName, (XmlWriter)null, messagingManager); 
             return ParserBasicFunctions.ParseASPFragmentToXml(input, fileName, startLine, startColumn, messagingManager);            
         }
 

@@ -7,7 +7,6 @@ using Zenletia.Aggiorno.Services.Interaction.Engine;
 using Zenletia.Aggiorno.Core.Common.Katalight;
 using Zenletia.Aggiorno.Core.Common.MemoryStorage;
 using Zenletia.Aggiorno.Core.Common.Schemas;
-using Zenletia.Aggiorno.Core.Common.SourceDocument;
 using Zenletia.Aggiorno.Core.Common.Utils;
 using Zenletia.Aggiorno.Navigation;
 using Zenletia.Aggiorno.PrettyPrinters;

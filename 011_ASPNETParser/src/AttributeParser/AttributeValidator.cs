@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using System.Collections;
 using System.Reflection;
-using Zenletia.Aggiorno.Core.Common.Collections;
 using Zenletia.Aggiorno.Core.Common.Utils;
 using ASPNETParser.HtmlDom.HtmlStructure;
 using ASPNETParser.HtmlDom.HtmlStructure.Attributes;
@@ -11,6 +10,8 @@ using ParserCommon;
 
 namespace ASPNETParser.AttributeParser
 {
+    using Zenletia.Aggiorno.Core.Common.Collections;
+
     /// <summary>
     /// Checks element and attribute names against the XHTML list in the embedded resource.
     /// </summary>

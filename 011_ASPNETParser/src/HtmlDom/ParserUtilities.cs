@@ -3,13 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using ASPNETParser.HtmlDom.HtmlStructure;
-using ASPNETParser.HtmlDom.HtmlStructure.Html;
 using ASPNETParser.HtmlDom.HtmlStructure.Attributes;
 using ASPNETParser.HtmlDom.HtmlStructure.NameInfoForTag;
 using ASPNETParser.AttributeParser;
 using ASPNETParser.HtmlDom.HtmlStructure.UserDefined;
 using ParserCommon;
-using Zenletia.Aggiorno.Common;
 
 namespace ASPNETParser.HtmlDom
 {

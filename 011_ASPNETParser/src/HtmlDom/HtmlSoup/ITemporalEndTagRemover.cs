@@ -1,6 +1,5 @@
 using ASPNETParser.HtmlDom.HtmlStructure;
 using ASPNETParser.HtmlDom.HtmlSoup.CloserVisitors;
-using ASPNETParser.HtmlDom.HtmlStructure.ProblemsAndDiagnostics;
 using ASPNETParser.HtmlDom.HtmlSoup.Scopers;
 
 namespace ASPNETParser.HtmlDom.HtmlSoup

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Zenletia.Aggiorno.Core.Common.Matchers;
-using Zenletia.Aggiorno.Core.Common.Matchers.Impl;
 using ASPNETParser.HtmlDom.HtmlStructure;
 
 namespace ASPNETParser.ListMatchers.Impl

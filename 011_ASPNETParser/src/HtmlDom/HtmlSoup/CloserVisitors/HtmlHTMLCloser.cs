@@ -1,5 +1,4 @@
 using ASPNETParser.HtmlDom.HtmlStructure;
-using ASPNETParser.HtmlDom.HtmlRendererEngine;
 using ASPNETParser.ListMatchers;
 
 namespace ASPNETParser.HtmlDom.HtmlSoup.CloserVisitors

@@ -1,4 +1,3 @@
-using ASPNETParser.HtmlDom.HtmlSoup.ClosureDocumentBuilder;
 using ASPNETParser.HtmlDom.HtmlStructure;
 
 namespace ASPNETParser.HtmlDom.HtmlSoup.CloserVisitors

@@ -1,4 +1,3 @@
-using Zenletia.Aggiorno.HTMLCommon;
 
 namespace ASPNETParser.HtmlDom.HtmlSoup.Scopers
 {

@@ -1,4 +1,3 @@
-using ASPNETParser.HtmlDom.HtmlSoup.ParserDirective;
 using ASPNETParser.HtmlDom.HtmlSoup.StructureTolerance.Scopes;
 using ASPNETParser.HtmlDom.HtmlStructure;
 using ASPNETParser.HtmlDom.HtmlStructure.Attributes;

@@ -1,18 +1,10 @@
 using System;
 using System.Collections.Generic;
 using ASPNETParser.HtmlDom.HtmlStructure;
-using ASPNETParser.HtmlDom.Text;
 using ASPNETParser.HtmlDom.HtmlStructure.UserDefined;
-using Zenletia.Aggiorno.Core.Common.Application;
 using ParserCommon;
-using PKLib;
-using ASPNETParser.HtmlDom.HtmlStructure.ProblemsAndDiagnostics;
 using ASPNETParser.HtmlDom.HtmlStructure.Attributes;
 using ASPNETParser.HtmlDom.HtmlSoup.Scopers;
-using ASPNETParser.PKLib;
-using ASPNETParser.HtmlDom.HtmlSoup.Exceptions;
-using ASPNETParser.HtmlDom.HtmlSoup.Flags;
-using ASPNETParser.HtmlDom.HtmlSoup.Flags.TagCompatibility;
 
 namespace ASPNETParser.HtmlDom.HtmlSoup.StructureTolerance
 {

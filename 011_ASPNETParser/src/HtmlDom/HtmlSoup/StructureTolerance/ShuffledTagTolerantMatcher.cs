@@ -3,7 +3,6 @@ using ASPNETParser.HtmlDom.HtmlStructure.Attributes;
 using ASPNETParser.HtmlDom.HtmlSoup.StructureTolerance.Scopes;
 using System.Collections.Generic;
 using System;
-using ASPNETParser.HtmlDom.HtmlSoup.ParserDirective;
 using ParserCommon;
 
 namespace ASPNETParser.HtmlDom.HtmlSoup.StructureTolerance

@@ -1,5 +1,3 @@
-using om=ASPNETParser.HtmlDom.Positions;
-using ASPNETParser.HtmlDom.HtmlStructure.ProblemsAndDiagnostics;
 using ParserCommon;
 
 namespace ASPNETParser.HtmlDom.HtmlStructure.Attributes
