@@ -158,9 +158,8 @@ namespace Zenletia.UI.Graphics.Classes
         public void AddSelectedFile(IVsHierarchy hierarchy, uint itemId)
         {
             VsSolutionItem newItem = new VsSolutionItem(hierarchy, itemId);
-            // Entries are keyed by the wrapper's hash code, not by the item id, so adding the same
-            // item twice yields a new key each time.
-            uint key = (uint)newItem.GetHashCode();
+            // Entries are keyed by the item id, as RemoveUnselectedFiles and RemoveSelectedFile read them.
+            uint key = itemId;
             if(!this.itemIds.ContainsKey(key))
                 this.itemIds.Add(key, newItem);
         }
@@ -192,8 +191,6 @@ namespace Zenletia.UI.Graphics.Classes
             List<uint> keys = new List<uint>(this.itemIds.Keys);
             keys.FindAll(delegate(uint item)
             {
-                // Stored keys are compared against incoming item ids, so a key removed here need
-                // not belong to an item missing from the new selection.
                 if (!newSelItems.Contains(item))
                 {
                     this.RemoveSelectedFile(item);
