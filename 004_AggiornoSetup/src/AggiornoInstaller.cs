@@ -126,6 +126,7 @@ namespace AggiornoSetup
             // it.
             if (vsInstallPath == null || vsInstallPath.Length == 0)
             {
+                Context.LogMessage(string.Format("Visual Studio {0} is not registered: its setup is skipped.", version));
                 return;
             }
 
@@ -134,6 +135,10 @@ namespace AggiornoSetup
             {
                 string vsSetupParams = string.Format(VsSetupCmdParams, version, string.Empty);
                 Process.Execute(vsSetupPath, vsSetupParams);
+            }
+            else
+            {
+                Context.LogMessage(string.Format("{0} not found: the setup of Visual Studio {1} is skipped.", vsSetupPath, version));
             }
         }
 
@@ -175,6 +180,10 @@ namespace AggiornoSetup
                     RegistryHelper.RemoveAggiornoProductKey(version);
                     RunVsSetup(version);
                 }
+            }
+            else
+            {
+                Context.LogMessage("Aggiorno is registered in no Visual Studio version or shell: nothing to unregister.");
             }
 
             // Licenses are removed only when the shell is not being cleaned and the license

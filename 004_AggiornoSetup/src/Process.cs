@@ -37,6 +37,7 @@ namespace AggiornoSetup
                 {
                     process.StartInfo.WorkingDirectory=workingDir;
                 }
+                System.Console.WriteLine("Running: {0} {1}", command, arguments);
                 // Blocks until the program exits; its exit code is not checked, so a failing
                 // helper goes unnoticed.
                 process.Start();
