@@ -1,4 +1,3 @@
-using Zenletia.Aggiorno.Core.Common.Base;
 using System.Diagnostics;
 using System.Xml;
 using System.Xml.Serialization;

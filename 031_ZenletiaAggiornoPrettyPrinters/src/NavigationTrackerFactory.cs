@@ -2,7 +2,6 @@ using System;
 using Zenletia.Aggiorno.Navigation;
 using System.Collections.Generic;
 using Zenletia.Aggiorno.Services.Interaction.Engine;
-using Zenletia.Aggiorno.Services.Interaction.Engine.Utils;
 
 namespace Zenletia.Aggiorno.PrettyPrinters
 {

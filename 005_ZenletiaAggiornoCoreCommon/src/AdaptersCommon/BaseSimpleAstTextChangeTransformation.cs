@@ -16,7 +16,7 @@ namespace Zenletia.Aggiorno.Core.Common.AdaptersCommon
         /// </summary>
         public override void Execute(ExecutionState executionState, string elementName)
         {
-            IContentItem<string> ast = MemoryStorageUtils.RetrieveRequired<string>(executionState.Storage, elementName);
+            IContentItem<string> ast = MemoryStorageUtils.RetrieveRequired<IContentItem<string>>(executionState.Storage, elementName);
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(ast.Content);
 

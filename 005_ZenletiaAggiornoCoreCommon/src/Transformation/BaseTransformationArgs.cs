@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-
+using Zenletia.Aggiorno.Services.Interaction.Engine;
 using System.Reflection;
 using System.ComponentModel;
 using System.Drawing.Design;

@@ -1,5 +1,5 @@
 using System;
-
+using Zenletia.Aggiorno.Services.Interaction.Engine;
 using Zenletia.Aggiorno.Core.Common.Utils;
 using System.ComponentModel;
 using System.Drawing.Design;

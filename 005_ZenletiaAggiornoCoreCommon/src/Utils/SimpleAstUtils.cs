@@ -11,7 +11,7 @@ namespace Zenletia.Aggiorno.Core.Common.Utils
     {
         #region Query predicates
 
-        public static Boolean IsHtmlElementWithName(XHtmlElement child, String name)
+        public static Boolean IsHtmlElementWithName(this XHtmlElement child, String name)
         {
             return child is HtmlElement && ((HtmlElement)child).Name == name;
         }
@@ -44,7 +44,7 @@ namespace Zenletia.Aggiorno.Core.Common.Utils
 
         #region Query function and other functions
 
-        public static IEnumerable<AttributeData> GetAllElementAttributes(HtmlElement element)
+        public static IEnumerable<AttributeData> GetAllElementAttributes(this HtmlElement element)
         {
             // Known attributes are yielded before unknown ones. Enumeration is lazy, so the
             // collections are read only when the result is iterated.
@@ -65,7 +65,7 @@ namespace Zenletia.Aggiorno.Core.Common.Utils
             }
         }
 
-        public static AttributeData GetElementAttribute(HtmlElement e, string name)
+        public static AttributeData GetElementAttribute(this HtmlElement e, string name)
         {
             // Known attributes take precedence over unknown ones with the same name. The lookup is
             // case-insensitive.
@@ -77,7 +77,7 @@ namespace Zenletia.Aggiorno.Core.Common.Utils
             return data;
         }
 
-        public static AttributeData GetAttribute(HtmlElement e, String name)
+        public static AttributeData GetAttribute(this HtmlElement e, String name)
         {
             IList<AttributeData> att = e.Attributes;
             return GetAttribute(att, name);
@@ -101,7 +101,7 @@ namespace Zenletia.Aggiorno.Core.Common.Utils
         /// Creates a delete change for the specified element.
         /// </summary>
         /// <param name="element">The element.</param>
-        public static AbstractTextChange CreateDeleteChangeForElement(XHtmlElement element)
+        public static AbstractTextChange CreateDeleteChangeForElement(this XHtmlElement element)
         {
             IEnumerable<Dec> decorations = element is HtmlElement ? (IEnumerable<Dec>)((HtmlElement)element).Decorations : element.Decs.Dec;
             // Assumes a PositionDecoration exists. Without one, result.Element is null and the
@@ -121,7 +121,7 @@ namespace Zenletia.Aggiorno.Core.Common.Utils
             return change;
         }
 
-        public static AbstractTextChange CreateReplaceChangeForElement(XHtmlElement element, String replacement)
+        public static AbstractTextChange CreateReplaceChangeForElement(this XHtmlElement element, String replacement)
         {
             IEnumerable<Dec> decorations = element is HtmlElement ? (IEnumerable<Dec>)((HtmlElement)element).Decorations : element.Decs.Dec;
             SearchResult<Dec> result = decorations.FindFirst<Dec>((d) => d is PositionDecoration);
@@ -139,7 +139,7 @@ namespace Zenletia.Aggiorno.Core.Common.Utils
             return change;
         }
 
-        public static void CreateReplaceChangeStartAndEndTag(HtmlElement element, String startTagText, String endTagText, IList<AbstractTextChange> changes)
+        public static void CreateReplaceChangeStartAndEndTag(this HtmlElement element, String startTagText, String endTagText, IList<AbstractTextChange> changes)
         {
             var positionDecoration = GetDecorationOfType<PositionDecoration>(element.Decorations);
             changes.Add(new ReplaceChange(positionDecoration.InitialStartRow, positionDecoration.InitialStartCol, positionDecoration.InitialEndRow, positionDecoration.InitialEndCol, startTagText));
@@ -147,7 +147,7 @@ namespace Zenletia.Aggiorno.Core.Common.Utils
                 changes.Add(new ReplaceChange(positionDecoration.FinalStartRow, positionDecoration.FinalStartCol, positionDecoration.FinalEndRow, positionDecoration.FinalEndCol, endTagText));
         }
 
-        public static Boolean PositionDecorationHasEndTagInfo(PositionDecoration posDecoration)
+        public static Boolean PositionDecorationHasEndTagInfo(this PositionDecoration posDecoration)
         {
             // Final coordinates of -1 mean no end tag was recorded. Final coordinates equal to the
             // initial start mean the end position points back at the start tag itself, so that
@@ -156,7 +156,7 @@ namespace Zenletia.Aggiorno.Core.Common.Utils
                 && (posDecoration.InitialStartRow != posDecoration.FinalStartRow || posDecoration.InitialStartCol != posDecoration.FinalStartCol);
         }
 
-        public static void CreateReplacementForTagNameAndAdditionalStyle(HtmlElement element, String replacementForName, String additionalStyle, IList<AbstractTextChange> changes, Boolean insertEndPosition)
+        public static void CreateReplacementForTagNameAndAdditionalStyle(this HtmlElement element, String replacementForName, String additionalStyle, IList<AbstractTextChange> changes, Boolean insertEndPosition)
         {
             var positionDecoration = GetDecorationOfType<PositionDecoration>(element.Decorations);
 
@@ -165,7 +165,7 @@ namespace Zenletia.Aggiorno.Core.Common.Utils
             GetChangeToAddInlineStyleToElement(element, additionalStyle, changes, insertEndPosition);
         }
 
-        public static void CreateReplaceForTagName(HtmlElement element, String newTagName, IList<AbstractTextChange> changes)
+        public static void CreateReplaceForTagName(this HtmlElement element, String newTagName, IList<AbstractTextChange> changes)
         {
             var positionDecoration = GetDecorationOfType<PositionDecoration>(element.Decorations);
 
@@ -247,22 +247,27 @@ namespace Zenletia.Aggiorno.Core.Common.Utils
             return retValue;
         }
 
-        public static PositionDecoration GetPositionDecoration(HtmlElement e)
+        public static PositionDecoration GetPositionDecoration(this HtmlElement e)
         {
             return GetDecorationOfType<PositionDecoration>(e.Decorations);
         }
 
-        public static PositionDecoration GetPositionDecoration(XHtmlElement element)
+        public static PositionDecoration GetPositionDecoration(this XHtmlElement element)
         {
             return ((element is HtmlElement) ? GetPositionDecoration((HtmlElement)(element)) : GetDecorationOfType<PositionDecoration>(element.Decs.Dec));
         }
 
-        public static Boolean HasDecorationOfType<T>(IList<Dec> decs) where T : Dec
+        public static Boolean HasDecorationOfType<T>(this IList<Dec> decs) where T : Dec
         {
             return GetDecorationOfType<T>(decs) != null;
         }
 
-        public static T GetDecorationOfType<T>(IList<Dec> decs) where T : Dec
+        public static Boolean HasDecorationOfType<T>(this HtmlElement e) where T : Dec
+        {
+            return HasDecorationOfType<T>(e.Decorations);
+        }
+
+        public static T GetDecorationOfType<T>(this IList<Dec> decs) where T : Dec
         {
             foreach (Dec d in decs)
                 if (typeof(T).IsAssignableFrom(d.GetType()))
@@ -277,7 +282,7 @@ namespace Zenletia.Aggiorno.Core.Common.Utils
         /// </summary>
         /// <param name="elements">The elements.</param>
         /// <returns>0->beginRow, 1-->beginCol, 2->endRow, 3->endCol</returns>
-        public static int[] GetElementListBoundaries(IList<XHtmlElement> elements)
+        public static int[] GetElementListBoundaries(this IList<XHtmlElement> elements)
         {
             // The first and last elements are indexed directly, so an empty list must be rejected
             // here before anything is read.
@@ -297,7 +302,7 @@ namespace Zenletia.Aggiorno.Core.Common.Utils
             return new int[] { startRow, startCol, endRow, endCol };
         }
 
-        public static int[] GetElementContentListBoundaries(IList<XHtmlElement> elements)
+        public static int[] GetElementContentListBoundaries(this IList<XHtmlElement> elements)
         {
             var tuple = GetDecsAndLastElement(elements);
 
@@ -359,17 +364,17 @@ namespace Zenletia.Aggiorno.Core.Common.Utils
             return retValue;
         }
 
-        public static Boolean IsNonValuedAttribute(AttributeData data)
+        public static Boolean IsNonValuedAttribute(this AttributeData data)
         {
             return data.Value == AttributeData.NULL_VALUE;
         }
 
-        public static Boolean IsNonNamedAttribute(String attributeName)
+        public static Boolean IsNonNamedAttribute(this String attributeName)
         {
             return attributeName == AttributeData.NULL_NAME;
         }
 
-        public static DeleteChange GetDeleteChangeForAttribute(AttributePosition att)
+        public static DeleteChange GetDeleteChangeForAttribute(this AttributePosition att)
         {
             int[] coordinates = GetAttributeBoundaries(att);
 

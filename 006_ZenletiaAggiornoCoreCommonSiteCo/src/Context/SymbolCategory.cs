@@ -10,6 +10,10 @@ namespace Zenletia.Aggiorno.Core.Common.SiteContextInterfaces.Context
     public enum SymbolCategory 
     {
         ElementId,
-        ClassId
+        ClassId,
+        GENERIC,
+        ELEMENT_IDENTIFIER = ElementId,
+        CLASS_IDENTIFIER = ClassId,
+        CSS_CLASS = ClassId
     }
 }

@@ -9,7 +9,9 @@ namespace Zenletia.Aggiorno.Core.Common.SiteContextInterfaces.Queriers
     public enum LocationKind {
         TagInline,
         InPage,
-        Imported
+        Imported,
+        STYLE_BLOCK = InPage,
+        EXTERNAL_STYLESHEET = Imported
     }
     public interface IRulesetResource
     {

@@ -30,7 +30,7 @@ namespace Zenletia.Aggiorno.Core.Common.MemoryStorage
         /// Returns the part after the last '/', or the whole string when there is none; "a/b/c.txt"
         /// gives "c.txt", and "a/" gives an empty name.
         /// </summary>
-        public static string ItemName(string itemPath)
+        public static string ItemName(this string itemPath)
         {
             string name = itemPath;
 
@@ -101,7 +101,7 @@ namespace Zenletia.Aggiorno.Core.Common.MemoryStorage
         /// Throws InvalidOperationException instead of returning an empty result when the path is
         /// missing.
         /// </summary>
-        public static IStorageItem RetrieveRequired(IMemoryStorage storage, string itemName)
+        public static IStorageItem RetrieveRequired(this IMemoryStorage storage, string itemName)
         {
             var result = storage.Retrieve(itemName);
             if (!result.Found)
@@ -110,6 +110,11 @@ namespace Zenletia.Aggiorno.Core.Common.MemoryStorage
             }
             
             return result.Element;
+        }
+
+        public static T RetrieveRequired<T>(this IMemoryStorage storage, string itemName) where T : class, IStorageItem
+        {
+            return (T)RetrieveRequired(storage, itemName);
         }
 
         /// <summary>

@@ -41,7 +41,7 @@ namespace Zenletia.Aggiorno.PrettyPrinters
 
         #region Alternative of AbstractTextChange on C#
 
-        public static T ApplyFunctionOnTextChange<T>(AbstractTextChange change, OnRange<T> onRange, OnPoint<T> onPoint)
+        public static T ApplyFunctionOnTextChange<T>(this AbstractTextChange change, OnRange<T> onRange, OnPoint<T> onPoint)
         {
             // The range check runs before the point check, so a change that is neither kind falls
             // through to the exception below.
@@ -52,7 +52,7 @@ namespace Zenletia.Aggiorno.PrettyPrinters
             throw new System.InvalidOperationException("Unknown Text Change");
         }
 
-        public static T ApplyFunctionOnTextChange<T>(AbstractTextChange change, OnInsert<T> onInsert, OnReplace<T> onReplace, OnDelete<T> onDelete)
+        public static T ApplyFunctionOnTextChange<T>(this AbstractTextChange change, OnInsert<T> onInsert, OnReplace<T> onReplace, OnDelete<T> onDelete)
         {
             // The first matching type check wins. If one of these change types derived from
             // another, moving a check would send it to a different handler.
@@ -70,12 +70,12 @@ namespace Zenletia.Aggiorno.PrettyPrinters
         /// <summary>
         /// For an insert this returns the same position as GetEndPosition.
         /// </summary>
-        public static Pair<int,int> GetStartPosition(AbstractTextChange change)
+        public static Pair<int,int> GetStartPosition(this AbstractTextChange change)
         {
             return ApplyFunctionOnTextChange(change, OnRangeStartPositionDelegate, OnPointStartPositionDelegate);
         }
 
-        public static Pair<int, int> GetEndPosition(AbstractTextChange change)
+        public static Pair<int, int> GetEndPosition(this AbstractTextChange change)
         {
             return ApplyFunctionOnTextChange(change, OnRangeEndPositionDelegate, OnPointEndPositionDelegate);
         }
@@ -83,7 +83,7 @@ namespace Zenletia.Aggiorno.PrettyPrinters
         /// <summary>
         /// Any change type that is not delete, replace or insert throws InvalidOperationException.
         /// </summary>
-        public static AbstractTextChange CloneChange(AbstractTextChange change)
+        public static AbstractTextChange CloneChange(this AbstractTextChange change)
         {
             return ApplyFunctionOnTextChange(change, OnInsertChangeCloneDelegate,OnReplaceChangeCloneDelegate,OnDeleteChangeCloneDelegate);
         }
