@@ -1,4 +1,3 @@
-using Zenletia.Aggiorno.Core.Common.TextChanges.Factories;
 using Zenletia.Aggiorno.SimpleHtml;
 using Zenletia.Aggiorno.TextChanges;
 using Zenletia.Aggiorno.XHtml;

@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using Zenletia.Aggiorno.TextChanges;
 using Zenletia.Aggiorno.AspNet;
 using Zenletia.Aggiorno.Core.Common.AdaptersCommon;
-using Zenletia.Aggiorno.TextChanges.Inspectors;
-using Zenletia.Aggiorno.Core.Common.ExecutionGraph.Enums;
 using Zenletia.Aggiorno.Core.Common.Katalight;
 using Zenletia.Aggiorno.Transformers.Syntax;
 using Zenletia.Aggiorno.PrettyPrinters;
-using Zenletia.Aggiorno.Core.Common.Abstractions;
 using Zenletia.Aggiorno.Transformers.Deprecated;
 
 namespace Zenletia.Aggiorno.Transformers

@@ -141,7 +141,7 @@ namespace Zenletia.Aggiorno.Transformers
         private List<AbstractTextChange> MergeTextChanges(List<AbstractTextChange> textChanges,
                                                           List<AbstractTextChange> list)
         {
-            return TextChangeMergerForDuplicateAttributes.Merge(textChanges, list);
+            return new List<AbstractTextChange>(TextChangeMergerForDuplicateAttributes.Merge(textChanges, list));
         }
     }
 }

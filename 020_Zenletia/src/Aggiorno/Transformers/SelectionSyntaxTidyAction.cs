@@ -6,8 +6,6 @@ using Zenletia.Aggiorno.Core.Common;
 using Zenletia.Aggiorno.Core.Common.AdaptersCommon;
 using Zenletia.Aggiorno.Core.Common.GlobalState;
 using Zenletia.Aggiorno.Core.Common.Katalight;
-using Zenletia.Aggiorno.Core.Common.Katalight.Action;
-using Zenletia.Aggiorno.Core.Common.Services;
 using Zenletia.Aggiorno.PrettyPrinters;
 using Zenletia.Aggiorno.TextChanges;
 using Zenletia.Aggiorno.Transformers.Syntax;

@@ -1,8 +1,5 @@
 using Zenletia.Aggiorno.Adapters;
 using Zenletia.Aggiorno.Core.Common.Katalight;
-using Zenletia.Aggiorno.Interaction;
-using Zenletia.Aggiorno.NavigationTracker.Model;
-using Zenletia.Aggiorno.SiteContext;
 using Zenletia.Aggiorno.PrettyPrinters;
 
 namespace Zenletia.Aggiorno.Transformers

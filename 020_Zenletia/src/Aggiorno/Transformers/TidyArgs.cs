@@ -1,4 +1,3 @@
-using Zenletia.Aggiorno.TextChanges.Inspectors;
 using System;
 using System.ComponentModel;
 using Zenletia.Aggiorno.Core.Common.Transformation;

@@ -6,7 +6,6 @@ using Zenletia.Aggiorno.SharedCommon.Logging;
 using Zenletia.Aggiorno.Core.Common.Utils;
 using Zenletia.Aggiorno.AspNet;
 using Zenletia.Aggiorno.TextChanges;
-using Zenletia.Aggiorno.Common;
 using Zenletia.Aggiorno.Decorations;
 using Zenletia.Aggiorno.HtmlAttributesToCss.Styles;
 using Zenletia.Aggiorno.Core.HtmlAttributesToCss.Styles;

@@ -50,7 +50,7 @@ namespace Zenletia.Aggiorno.Transformers.Deprecated
 			deprecatedElementToMap["nobr"] = "span";
 		}
 
-		static public bool IsDeprecatedElementToFix(string attributeName)
+		static public bool IsDeprecatedElementToFix(this string attributeName)
 		{
 			return deprecatedElementToMap.ContainsKey(attributeName.ToLower());
 		}
@@ -59,7 +59,7 @@ namespace Zenletia.Aggiorno.Transformers.Deprecated
 		/// Throws KeyNotFoundException for a name not in the map; call IsDeprecatedElementToFix
 		/// first.
 		/// </summary>
-		static public string MapDeprecatedElement(string attributeName)
+		static public string MapDeprecatedElement(this string attributeName)
 		{
 			return deprecatedElementToMap[attributeName.ToLower()];
 		}

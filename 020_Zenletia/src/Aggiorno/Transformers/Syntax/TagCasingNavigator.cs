@@ -4,7 +4,6 @@ using System.Text.RegularExpressions;
 using Zenletia.Aggiorno.SimpleHtml;
 using Zenletia.Aggiorno.SharedCommon.Logging;
 using Zenletia.Aggiorno.TextChanges;
-using Zenletia.Aggiorno.Tasks.Syntax;
 using Zenletia.Aggiorno.Core.Common;
 using Zenletia.Aggiorno.XHtml;
 using Zenletia.Aggiorno.Core.Common.Utils;

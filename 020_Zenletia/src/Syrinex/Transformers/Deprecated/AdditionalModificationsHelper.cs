@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Zenletia.Aggiorno.Core.Common.Utils;
-using Zenletia.Aggiorno.PrettyPrinters.Markers;
 using Zenletia.Aggiorno.SharedCommon.Logging;
 using Zenletia.Aggiorno.SimpleHtml;
 using Zenletia.Aggiorno.TextChanges;
