@@ -94,7 +94,7 @@ namespace Zenletia.Aggiorno.PrettyPrinters
         /// <param name="changes">Holds the changes data</param>
         /// <param name="inputContent">the data to be changed</param>
         /// <returns>the changed content</returns>
-        public static string ApplyChangesToString(TextChangeSet changes,string inputContent)
+        public static string ApplyChangesToString(this TextChangeSet changes,string inputContent)
         {
             StringWriter swr = new StringWriter();
             StringReader srd = new StringReader(inputContent);
