@@ -108,6 +108,27 @@ public static class MyUtils
     }
 
     /// <summary>
+    /// Writes an element holding text that must read back unchanged: xml:space keeps whitespace-only
+    /// text, and carriage returns go out as character entities so the reader does not turn them
+    /// into line feeds.
+    /// </summary>
+    public static void WritePreservedElementString(XmlWriter w, string localName, string ns, string text)
+    {
+        w.WriteStartElement(localName, ns);
+        w.WriteAttributeString("xml", "space", null, "preserve");
+        if (text != null)
+        {
+            string[] parts = text.Split('\r');
+            for (int i = 0; i < parts.Length; i++)
+            {
+                if (i > 0) w.WriteCharEntity('\r');
+                w.WriteString(parts[i]);
+            }
+        }
+        w.WriteEndElement();
+    }
+
+    /// <summary>
     /// True only for sequences of the same length with Equals-equal items in the same order. Two
     /// empty sequences count as equal.
     /// </summary>

@@ -66,7 +66,7 @@ namespace Zenletia.Aggiorno.TextChanges
             {
                 w.WriteAttributeString("column", _column.ToString());
             }
-            w.WriteElementString("content","urn:textchange.ais", _content);
+            MyUtils.WritePreservedElementString(w, "content","urn:textchange.ais", _content);
             w.WriteEndElement();
         }   
         

@@ -85,7 +85,7 @@ namespace Zenletia.Aggiorno.TextChanges
             }
             // The content element is always written, even when _content is null, so ReadFrom can
             // find it.
-            w.WriteElementString("content","urn:textchange.ais", _content);
+            MyUtils.WritePreservedElementString(w, "content","urn:textchange.ais", _content);
             w.WriteEndElement();
         }   
         
