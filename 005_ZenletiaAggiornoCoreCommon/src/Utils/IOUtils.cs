@@ -17,8 +17,8 @@ namespace Zenletia.Aggiorno.Core.Common.Utils
 		#region Properties
 		public static string TempDirectory
 		{
-            // Fixed location, independent of the machine's temp folder.
-            get { return @"M:\Temp"; }
+            // The machine's temp folder.
+            get { return Path.GetTempPath(); }
 		}
 
 		private static string cssOutput;

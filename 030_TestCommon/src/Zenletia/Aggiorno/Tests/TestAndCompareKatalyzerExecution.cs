@@ -4,6 +4,12 @@ using System.Reflection;
 using Zenletia.Aggiorno.SharedCommon.Logging;
 using Zenletia.Aggiorno.Core.Common.MemoryStorage;
 using Zenletia.Aggiorno.Core.Common.Utils;
+using Zenletia.Aggiorno.Core.Common.Katalight;
+using Zenletia.Aggiorno.Core.Common.CodeContext;
+using Zenletia.Aggiorno.Core.Common.Queriers;
+using Zenletia.Aggiorno.Core.Common.SiteContextInterfaces.Context;
+using Zenletia.Aggiorno.Services.Interaction.Engine;
+using Zenletia.UI.Graphics.Classes.TransformationDetection;
 
 namespace Zenletia.Aggiorno.Tests
 {
@@ -17,10 +23,10 @@ namespace Zenletia.Aggiorno.Tests
         protected delegate void AssertsContentAndExpectedFunction(string outputContent, string expectedContent);
 
         /// <summary>
-        /// Fixed absolute path. The constructor recursively deletes this folder, so concurrent runs
-        /// or instances share and wipe it.
+        /// Fixed path under the temp folder. The constructor recursively deletes this folder, so
+        /// concurrent runs or instances share and wipe it.
         /// </summary>
-        private const string TempDirectoryName = @"m:\temp\cc_tests_tmp_dir";
+        private static readonly string TempDirectoryName = Path.Combine(IOUtils.TempDirectory, "cc_tests_tmp_dir");
 
         private const string GeneratedStyleFileName = "output.html";
         private DirectoryInfo tmpDirectory;
@@ -116,20 +122,34 @@ namespace Zenletia.Aggiorno.Tests
             funcStyleResult(contentStyle, expectedCss);
         }
 
+        /// <summary>
+        /// Runs the transformation the config file lists (a TransformationList) with its default
+        /// arguments over the input storage, in this domain so that it shares TestingStorage, then
+        /// hands the output folder over to the output storage.
+        /// </summary>
         protected void ExecuteAggiornoTransformation(string sourceDirectory, string targetDirectory, string configFile)
         {
-            // The tool runs in a separate domain with the same base folder, so its assemblies load
-            // from the test output and are unloaded afterwards.
-            AppDomainSetup info = new AppDomainSetup();
-            info.ApplicationBase = AppDomain.CurrentDomain.BaseDirectory;
-            AppDomain domain = AppDomain.CreateDomain("LauncherDomain", null, info);
-            // The instance lives in the new domain, and calls on it are proxied across the domain
-            // boundary.
-            AggiornoLauncher launcher = (AggiornoLauncher)domain.CreateInstanceAndUnwrap(typeof(AggiornoLauncher).Assembly.FullName, "Zenletia.Aggiorno.AggiornoLauncher");
+            AggiornoLauncher launcher = new AggiornoLauncher();
             ConfigureLauncher(sourceDirectory, targetDirectory, configFile, launcher);
-            // The domain is unloaded right after configuration; no run call is made here.
-            AppDomain.Unload(domain);
-            domain = null;
+
+            TransformationRegistry registry = new TransformationRegistry();
+            registry.Load(configFile);
+            ITransformation transformation = registry.Transformations[0];
+            IContext context = new BasicContextGenerator().GenerateContext(string.Empty, null, null, null, StaticMessagingManager.Instance);
+            ITransformationArgs args = transformation.CreateArguments();
+            if (args != null)
+            {
+                foreach (var argument in args.CreateDefaultParameters())
+                {
+                    context.GenAttributes[argument.Key] = argument.Value;
+                }
+            }
+            launcher.StartProcess(transformation, new ExecutionState(TestingStorage.Input, context, StaticMessagingManager.Instance, new AggiornoServiceProvider(context)));
+
+            IStorageFolder output = TestingStorage.Input.RetrieveRequired<IStorageFolder>(targetDirectory);
+            output.Delete();
+            TestingStorage.Output.RetrieveRequired(targetDirectory).Delete();
+            TestingStorage.Output.RootFolder.AddChild(output);
         }
 
         private static void ConfigureLauncher(string sourceDirectory, string targetDirectory, string configFile, AggiornoLauncher launcher)
