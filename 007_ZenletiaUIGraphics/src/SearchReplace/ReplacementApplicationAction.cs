@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Zenletia.Aggiorno.Core.Common.Katalight;
-using Zenletia.Aggiorno.Core.XmlUtils;
 using System.Xml;
 using System.IO;
 using Zenletia.Aggiorno.Core.Common.MemoryStorage;
@@ -9,10 +8,8 @@ using Zenletia.Aggiorno.Services.Interaction;
 using Zenletia.Aggiorno.SmartSearchAndReplaceEngine.MatchingUtils;
 using Zenletia.Aggiorno.Core.Common.Utils;
 using Zenletia.Aggiorno.SmartSearchAndReplaceEngine.Replacement;
-using Zenletia.Aggiorno.SmartSearchAndReplaceEngine.Utils;
 using Zenletia.Aggiorno.TextChanges;
 using Zenletia.Aggiorno.PrettyPrinters;
-using Zenletia.Aggiorno.Core.Common.VisitorInfrastructure.SyntaxTreeInfrastructure;
 using Zenletia.UI.AggiornoPkg.SearchReplaceMocks;
 
 namespace Zenletia.UI.Graphics.SearchReplace

@@ -197,6 +197,7 @@ namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.Compiler
 				{ "AspNetControl", CompileAspNetControl},
 				{ "AspNetPageDirective", CompileAspNetDirective },
                 { "AspNetRegisterDirective", CompileAspNetDirective },
+                { "AspNetControlDirective", CompileAspNetDirective },
                 { "AspNetMasterDirective", CompileAspNetDirective },
                 { "AspNetImportDirective", CompileAspNetDirective },
                 { "AspNetAssemblyDirective", CompileAspNetDirective },

@@ -57,27 +57,27 @@ namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.EntryPoints
 						int.Parse (selectionRange.Attributes ["EndLine"].Value) , 
 						int.Parse (selectionRange.Attributes ["EndColumn"].Value)
 					};
-					// Tasks are matched by original file name and the exact range; a range with no
-					// matching task stops the whole call.
+					// Tasks are matched by original file name and the exact range (task positions
+					// are zero-based, the ranges one-based); a range with no matching task stops
+					// the whole call.
 					IAggiornoTask selectedTask = tasks.Find (delegate (IAggiornoTask task)
 			                                                 		{
 						return task.FileName == originalFileName 
-							&& task.StartColumn == coordinates [1] 
-							&& task.StartLine == coordinates [0] 
-							&& task.EndColumn == coordinates [3] 
-							&& task.EndLine == coordinates [2];
+							&& task.StartColumn == coordinates [1] - 1 
+							&& task.StartLine == coordinates [0] - 1 
+							&& task.EndColumn == coordinates [3] - 1 
+							&& task.EndLine == coordinates [2] - 1;
 					                                                 		});
 
 					if (selectedTask == null) {
 						throw new InvalidOperationException ("Task is not valid");
 					}
-					else if (selectedTask.GetType ().GetProperty ("Bindings") == null) {
+					else if (!(selectedTask is ISearchAndReplaceTask)) {
 						throw new InvalidOperationException ("Task is not valid, selectedTask must have Bindings attribute.");
 					}
 					
 					
-					PropertyInfo propInfo = selectedTask.GetType ().GetProperty ("Bindings");
-					IBindingSet bindingSet = (IBindingSet)propInfo.GetValue (selectedTask, null);
+					IBindingSet bindingSet = ((ISearchAndReplaceTask)selectedTask).MatchResultInformation.Bindings;
 					
 					ReplacementApplier applier = new ReplacementApplier (documents [fileName], replacement);
 					

@@ -6,7 +6,7 @@ namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.MatchingUtils
 	/// <summary>
 	/// Represents the Match operation reslt
 	/// </summary>
-	public interface IMatchResult<T>
+	public interface IMatchResult<T>: ISingleMatchResult
 	{
 		/// <summary>
 		/// The nodes covered by the match, in document order.

@@ -2,9 +2,8 @@ using System.Collections.Generic;
 
 namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.MatchingUtils
 {
-	public interface ISequenceMatchResult<T>: ISingleMatchResult
+	public interface ISequenceMatchResult<T>: IMatchResult<T>
 	{
-		IList<T> MatchedNodes{get;}
 		/// <summary>
 		/// Index of the first element not consumed by this match.
 		/// </summary>

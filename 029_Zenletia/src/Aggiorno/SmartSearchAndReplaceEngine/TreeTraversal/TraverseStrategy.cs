@@ -6,6 +6,7 @@ namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.TreeTraversal
 	public enum TraverseStrategy
 	{
 		BreadthFirst,
-		Preorder
+		Preorder,
+		DepthFirst = Preorder
 	}
 }

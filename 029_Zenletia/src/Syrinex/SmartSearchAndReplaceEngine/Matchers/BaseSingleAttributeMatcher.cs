@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Zenletia.Aggiorno.Core.Common.Utils;
 using Zenletia.Aggiorno.SimpleHtml;
 using Zenletia.Aggiorno.SmartSearchAndReplaceEngine.MatchingUtils;

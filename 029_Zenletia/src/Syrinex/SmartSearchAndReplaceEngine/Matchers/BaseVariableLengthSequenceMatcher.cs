@@ -77,11 +77,13 @@ namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.Matchers
             }
             if (matched)
             {
-                // The rest of the pattern sets MatchedNodes and NextIndex, and the skipped nodes'
-                // bindings are appended after its own.
+                // The skipped nodes come before the ones the rest of the pattern matched, and
+                // their bindings are appended after its own.
+                List<T> matchedNodes = new List<T>(unMatchedNodes);
+                matchedNodes.AddRange(matchable.MatchedNodes);
                 return new SequenceMatchResult<T>(
                              matchable.Bindings.Append(GenerateBindings(unMatchedNodes)),
-                                 matchable.MatchedNodes,
+                                 matchedNodes,
                                      matchable.NextIndex
                            );
             }

@@ -33,7 +33,7 @@ namespace Zenletia.UI.AggiornoPkg.SearchReplaceMocks
 
         public bool Canceled
         {
-            get { return ag.State == AggiorningState.Canceled; }
+            get { return ag.State == AggiorningState.Cancel; }
         }
     }
 }
