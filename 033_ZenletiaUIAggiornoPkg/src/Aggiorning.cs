@@ -93,6 +93,8 @@ namespace Zenletia.UI.AggiornoPkg
             }
             using (OptionDialog dialog = new OptionDialog(ide.Context, ide.HelpProvider))
             {
+                // The options kept from earlier runs are offered, and the ones chosen now kept.
+                TransformationOptionsProvider.InitializeOptions(registry.Transformations);
                 dialog.SetItems(available, registry.Transformations);
                 if (ide.ShowDialog(dialog) != DialogResult.OK)
                 {
@@ -101,6 +103,7 @@ namespace Zenletia.UI.AggiornoPkg
                 }
                 Transformation = dialog.SelectedItem;
                 TransformationArgs = dialog.TransformationArgs ?? Transformation.CreateArguments();
+                TransformationOptionsProvider.Save();
             }
             State = AggiorningState.OK;
             return State;
