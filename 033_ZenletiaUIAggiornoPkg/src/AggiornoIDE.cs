@@ -33,6 +33,7 @@ namespace Zenletia.UI.AggiornoPkg
             this.StatusService = (IStatusService)ideServiceProvider.GetIDEService(typeof(IStatusService));
             this.MarkerCreationService = (IMarkerCreationService)ideServiceProvider.GetIDEService(typeof(IMarkerCreationService));
             this.ToolWindowService = (IToolWindowService)ideServiceProvider.GetIDEService(typeof(IToolWindowService));
+            this.ExceptionDialogProvider = new ExceptionDialogProvider(this.HelpProvider);
             this.SessionLog = new SessionLog();
         }
 
