@@ -102,7 +102,8 @@ namespace AggiornoSetup
         /// </summary>
         private string GetContextParameter(string parameterName)
         {
-            string parameter = Context.Parameters[parameterName];
+            // Mono's installutil gives the installer no context, hence no switch.
+            string parameter = Context == null ? null : Context.Parameters[parameterName];
             if (parameter == null)
                 return string.Empty;
 
@@ -126,7 +127,7 @@ namespace AggiornoSetup
             // it.
             if (vsInstallPath == null || vsInstallPath.Length == 0)
             {
-                Context.LogMessage(string.Format("Visual Studio {0} is not registered: its setup is skipped.", version));
+                System.Console.WriteLine("Visual Studio {0} is not registered: its setup is skipped.", version);
                 return;
             }
 
@@ -138,7 +139,7 @@ namespace AggiornoSetup
             }
             else
             {
-                Context.LogMessage(string.Format("{0} not found: the setup of Visual Studio {1} is skipped.", vsSetupPath, version));
+                System.Console.WriteLine("{0} not found: the setup of Visual Studio {1} is skipped.", vsSetupPath, version);
             }
         }
 
@@ -183,7 +184,7 @@ namespace AggiornoSetup
             }
             else
             {
-                Context.LogMessage("Aggiorno is registered in no Visual Studio version or shell: nothing to unregister.");
+                System.Console.WriteLine("Aggiorno is registered in no Visual Studio version or shell: nothing to unregister.");
             }
 
             // Licenses are removed only when the shell is not being cleaned and the license
