@@ -1,0 +1,222 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+using VisualStudio.StandIn;
+using Zenletia.Aggiorno.Services.Interaction;
+using Zenletia.Aggiorno.Services.Interaction.Engine;
+using Zenletia.Aggiorno.Transformers;
+using Zenletia.UI.AggiornoPkg;
+using Zenletia.UI.Graphics.Forms;
+
+namespace Zenletia.Aggiorno.Tests
+{
+    /// <summary>
+    /// The commands of the package, run with the IDE stand-in's services on a page in a temporary
+    /// folder; the dialogs are answered through the dialogs' own members instead of being shown.
+    /// </summary>
+    [TestClass]
+    public class PackageTests
+    {
+        private const string Page =
+            "<html>\n<head>\n<title>Sample page</title>\n</head>\n<body>\n" +
+            "<img src=\"logo.png\">\n<textarea name=\"comments\"></textarea>\n</body>\n</html>\n";
+
+        private string folder;
+        private string page;
+
+        /// <summary>
+        /// Answers each dialog with the given function instead of showing it, and records the
+        /// transformations the OptionDialog offered.
+        /// </summary>
+        private class AnsweringUIService : IUserInteractionService
+        {
+            private readonly Func<Form, DialogResult> answer;
+            public List<string> Offered = new List<string>();
+            public bool PreviewShown;
+
+            public AnsweringUIService(Func<Form, DialogResult> answer)
+            {
+                this.answer = answer;
+            }
+
+            public DialogResult ShowDialog(Form dialog)
+            {
+                if (dialog is OptionDialog)
+                {
+                    Offered = ((OptionDialog)dialog).GetCurrentTransformationList().Select(t => t.Id).ToList();
+                }
+                PreviewShown |= dialog is AcceptanceDialog;
+                return answer(dialog);
+            }
+        }
+
+        [TestInitialize]
+        public void CreatePage()
+        {
+            folder = Path.Combine(Path.GetTempPath(), "PackageTests" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            page = Path.Combine(folder, "Default.aspx");
+            File.WriteAllText(page, Page);
+        }
+
+        [TestCleanup]
+        public void DeletePage()
+        {
+            Directory.Delete(folder, true);
+        }
+
+        /// <summary>
+        /// The package over the stand-in's services, with the editor on the page and the given
+        /// selection (lines and columns from 0).
+        /// </summary>
+        private AggiornoPackage CreatePackage(AnsweringUIService ui, int line, int startColumn, int endColumn, params string[] selectedFiles)
+        {
+            IDEServiceProvider services = IDEServiceProvider.Create(folder, selectedFiles, new TextEditor(page, line, startColumn, line, endColumn));
+            services.AddService(typeof(IUserInteractionService), ui);
+            return new AggiornoPackage(services);
+        }
+
+        /// <summary>
+        /// Picks the transformation and lets the arguments be set in the OptionDialog; applies the
+        /// preview.
+        /// </summary>
+        private static Func<Form, DialogResult> Choose(string id, Action<ITransformationArgs> setArguments)
+        {
+            return dialog =>
+            {
+                OptionDialog options = dialog as OptionDialog;
+                if (options != null)
+                {
+                    options.SelectedItem = options.GetCurrentTransformationList().First(t => t.Id == id);
+                    if (setArguments != null)
+                    {
+                        setArguments(options.TransformationArgs);
+                    }
+                }
+                return DialogResult.OK;
+            };
+        }
+
+        [TestMethod]
+        public void TransformSelectionAddsAltTextToTheSelectedImage()
+        {
+            var ui = new AnsweringUIService(Choose("AddAltTextToImage", args => ((AddAltTextToImageArgs)args).AlternateText = "Logo"));
+            var package = CreatePackage(ui, 5, 0, 20, page);
+
+            package.TransformSelection();
+
+            CollectionAssert.Contains(ui.Offered, "AddAltTextToImage");
+            CollectionAssert.DoesNotContain(ui.Offered, "AddColsToTextArea");
+            Assert.IsTrue(ui.PreviewShown);
+            StringAssert.Contains(File.ReadAllText(page), "<img alt=\"Logo\" src=\"logo.png\">");
+        }
+
+        [TestMethod]
+        public void TransformSelectionWithoutAvailableTransformationLeavesThePage()
+        {
+            var ui = new AnsweringUIService(dialog => DialogResult.OK);
+            var package = CreatePackage(ui, 4, 0, 0, page);
+
+            package.TransformSelection();
+
+            Assert.AreEqual(0, ui.Offered.Count);
+            Assert.AreEqual(Page, File.ReadAllText(page));
+        }
+
+        [TestMethod]
+        public void CancelInThePreviewLeavesThePage()
+        {
+            var ui = new AnsweringUIService(dialog => dialog is AcceptanceDialog ? DialogResult.Cancel : DialogResult.OK);
+            var package = CreatePackage(ui, 6, 0, 37, page);
+
+            package.TransformSelection();
+
+            Assert.IsTrue(ui.PreviewShown);
+            Assert.AreEqual(Page, File.ReadAllText(page));
+        }
+
+        [TestMethod]
+        public void TransformCurrentDocumentOffersTheFileTransformations()
+        {
+            var ui = new AnsweringUIService(Choose("IE8CompatibilityTag", null));
+            var package = CreatePackage(ui, 0, 0, 0, page);
+
+            package.TransformCurrentDocument();
+
+            CollectionAssert.AreEquivalent(new[] { "FixHtmlSyntaxElements", "FixDeprecatedHtmlElements", "StructuralTidy", "IE8CompatibilityTag" }, ui.Offered);
+            StringAssert.Contains(File.ReadAllText(page), "X-UA-Compatible");
+        }
+
+        [TestMethod]
+        public void TransformSelectedFilesChangesEveryFile()
+        {
+            string other = Path.Combine(folder, "Other.html");
+            File.WriteAllText(other, Page);
+            var ui = new AnsweringUIService(Choose("IE8CompatibilityTag", null));
+            var package = CreatePackage(ui, 0, 0, 0, page, other);
+
+            package.TransformSelectedFiles();
+
+            StringAssert.Contains(File.ReadAllText(page), "X-UA-Compatible");
+            StringAssert.Contains(File.ReadAllText(other), "X-UA-Compatible");
+        }
+
+        #region Registry resolution
+
+        private ITransformationRegistry Registry
+        {
+            get { return CreatePackage(new AnsweringUIService(dialog => DialogResult.Cancel), 0, 0, 0).Registry; }
+        }
+
+        private static string[] Ids(IEnumerable<ITransformation> transformations)
+        {
+            return transformations.Select(t => t.Id).OrderBy(id => id).ToArray();
+        }
+
+        [TestMethod]
+        public void SelectionDetectorsDecideTheOfferedTransformations()
+        {
+            ITransformationRegistry registry = Registry;
+            var messages = new Zenletia.Aggiorno.SharedCommon.Logging.MessagingManager();
+
+            CollectionAssert.AreEqual(
+                new[] { "AddAltTextToImage", "ExtractStyle", "LinesToList", "LinesToParagraph", "SelectionSyntaxTidy", "WebSlices" },
+                Ids(registry.ResolveTransformations("<img src=\"a.png\">", messages)));
+            CollectionAssert.DoesNotContain(Ids(registry.ResolveTransformations("<img src=\"a.png\" alt=\"a\">", messages)), "AddAltTextToImage");
+            CollectionAssert.DoesNotContain(Ids(registry.ResolveTransformations("<img src=\"a.png\"><img src=\"b.png\">", messages)), "AddAltTextToImage");
+            CollectionAssert.AreEqual(
+                new[] { "AddColsToTextArea", "AddRowsToTextArea", "ExtractStyle", "SelectionSyntaxTidy", "WebSlices" },
+                Ids(registry.ResolveTransformations("<textarea></textarea>", messages)));
+            CollectionAssert.Contains(Ids(registry.ResolveTransformations("<script>var a;</script>", messages)), "AddTypeToScript");
+            Assert.AreEqual(0, Ids(registry.ResolveTransformations(string.Empty, messages)).Length);
+        }
+
+        [TestMethod]
+        public void FileExtensionsDecideTheFileTransformations()
+        {
+            ITransformationRegistry registry = Registry;
+            string[] fileTransformations = { "FixDeprecatedHtmlElements", "FixHtmlSyntaxElements", "IE8CompatibilityTag", "StructuralTidy" };
+
+            CollectionAssert.AreEqual(fileTransformations, Ids(registry.ResolveTransformations(new FileInfo("a.aspx"))));
+            CollectionAssert.AreEqual(fileTransformations, Ids(registry.ResolveTransformations(new[] { new FileInfo("a.html"), new FileInfo("b.master") })));
+            Assert.AreEqual(0, Ids(registry.ResolveTransformations(new FileInfo("a.css"))).Length);
+            Assert.AreEqual(0, Ids(registry.ResolveTransformations(new[] { new FileInfo("a.cs") })).Length);
+        }
+
+        [TestMethod]
+        public void SmellTransformationsAreTheOnesWithSmellDetection()
+        {
+            ITransformationRegistry registry = Registry;
+
+            CollectionAssert.AreEqual(new[] { "AddAltTextToImage", "AddColsToTextArea", "AddRowsToTextArea", "AddTypeToScript" },
+                Ids(registry.GetTransformationsWithSmell()));
+            CollectionAssert.Contains(registry["AddAltTextToImage"].SmellDetection.Extensions, "aspx");
+            Assert.IsNull(registry["NoSuchTransformation"]);
+        }
+
+        #endregion
+    }
+}
