@@ -2,6 +2,7 @@ using System.IO;
 using System.Xml;
 using Zenletia.Aggiorno.SharedCommon.DesignPatterns;
 using Zenletia.Aggiorno.Core.Common.Utils;
+using Zenletia.Aggiorno.Navigation;
 
 namespace Zenletia.Aggiorno.PrettyPrinters
 {
@@ -41,5 +42,14 @@ namespace Zenletia.Aggiorno.PrettyPrinters
 
         void PrettyPrint();
         string InputFileName { get; set; }
+    }
+
+    /// <summary>
+    /// An explain printer whose printed nodes can be observed, carrying the navigation of the
+    /// changes it shows.
+    /// </summary>
+    public interface IXmlDomPrettyPrinterForOutputExplain : IXmlDomPrettyPrinterForExplain, IObserverSubject<PrettyPrintInfo>
+    {
+        NavigationTrackerType NavigationInfo { get; set; }
     }
 }

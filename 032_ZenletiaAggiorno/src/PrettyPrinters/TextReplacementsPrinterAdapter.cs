@@ -6,7 +6,6 @@ using Zenletia.Aggiorno.Core.Common.Katalight;
 using Zenletia.Aggiorno.Core.Common.MemoryStorage;
 using Zenletia.Aggiorno.Navigation;
 using Zenletia.Aggiorno.TextChanges;
-using Zenletia.Aggiorno.TextChanges.BaseArrow;
 
 namespace Zenletia.Aggiorno.PrettyPrinters
 {
@@ -37,10 +36,8 @@ namespace Zenletia.Aggiorno.PrettyPrinters
 			using (MemoryStream output = new MemoryStream())
 			{
 				navigationTrackerType.Write(output);
-				output.Flush();
-				// GetBuffer returns the whole backing array, which can be longer than the data, so
-				// only the first Length bytes are decoded.
-				MemoryStorageUtils.CreateContentItemWithPath(outputFile, Encoding.UTF8.GetString(output.GetBuffer(), 0, (int)output.Length), storage);
+				// Write closes the stream; ToArray still gives the bytes written.
+				MemoryStorageUtils.CreateContentItemWithPath(outputFile, Encoding.UTF8.GetString(output.ToArray()), storage);
 			}
 		}
 

@@ -32,7 +32,7 @@ namespace Zenletia.Aggiorno.Transformers
             SpecialTagCases specialTagProcessor = new SpecialTagCases(messagingManager);
             
             SimpleHtmlRepresentationReadCodeReg.RegisterElements();
-            AspNetElement document = AspNetElement.ReadFrom(doc.DocumentElement);
+            AspNetElement document = (AspNetElement)AspNetElement.ReadFrom(doc.DocumentElement);
             
             //Here we remove special elements - useless ones - that do not deserve consideration
             document = uselessTagsProcessor.Process(document);

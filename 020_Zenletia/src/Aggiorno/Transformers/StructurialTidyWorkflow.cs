@@ -19,7 +19,7 @@ namespace Zenletia.Aggiorno.Transformers
                 new ForEachCombinator("/Source/", new Zenletia.Aggiorno.Adapters.AstGenerationAction(true)),
                 new ForEachCombinator("/intermediate/input/", new FixHtmlTagContainmentAdapter()),
                 new ForEachCombinator("/intermediate/astgen/", new Zenletia.Aggiorno.Adapters.AstToAstWithOriginalFileFragmentsAdapter()),
-				new ForEachCombinator("/intermediate/textresults/", new Zenletia.Aggiorno.Adapters.ExplainPrettyPrintingAdapter(new StructuralTidyNavigationInfoGenerator(), typeof(StructuralTidyOutputMarkersGenerator), typeof(Zenletia.Aggiorno.AspNet.FlattenedAspNetDomPrettyPrinter)))
+				new ForEachCombinator("/intermediate/textresults/", new Zenletia.Aggiorno.Adapters.ExplainPrettyPrintingAdapter(new StructuralTidyNavigationInfoGenerator(), typeof(StructuralTidyOutputMarkersGenerator), typeof(FlattenedAspNetDomPrettyPrinter)))
                 );
 
 

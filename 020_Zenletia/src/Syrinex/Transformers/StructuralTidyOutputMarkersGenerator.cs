@@ -4,7 +4,6 @@ using Zenletia.Aggiorno.Core.Common.Utils;
 using Zenletia.Aggiorno.Navigation;
 using Zenletia.Aggiorno.PrettyPrinters;
 using Zenletia.Aggiorno.SharedCommon.DesignPatterns;
-using Zenletia.Aggiorno.PrettyPrinters.Markers;
 using Zenletia.Aggiorno.XHtml;
 using System;
 using System.Xml;
@@ -97,7 +96,7 @@ namespace Zenletia.Aggiorno.Transformers
             XmlAttribute finalEndRow = position.Attributes["finalEndRow"];
             XmlAttribute finalEndCol = position.Attributes["finalEndCol"];
             // Element registration runs before the node is serialized.
-            ReadCodeReg.RegisterElements();
+            Zenletia.Aggiorno.Decorations.ReadCodeReg.RegisterElements();
             Spaces spaces = new Spaces("0");
             spaces.Decs = new Decs();
             spaces.Decs.Dec.Add(new RemovedOriginalPositionDecoration(new PositionDecoration(

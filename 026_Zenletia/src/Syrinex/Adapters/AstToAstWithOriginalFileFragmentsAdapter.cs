@@ -3,20 +3,11 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Xml;
 
-using Zenletia.Aggiorno.Xml.ASTXml;
-using Zenletia.Aggiorno.PrettyPrinters.Aspx;
-using Zenletia.Aggiorno.ASTBuilders;
-using Zenletia.Aggiorno.ASTBuilders.ASPNET;
-using Zenletia.Aggiorno.ASTBuilders.STXml;
-using Zenletia.Aggiorno.Preprocessors;
 using Zenletia.Aggiorno.Core.Common.Utils;
 using Zenletia.Aggiorno.Core.Common.Katalight;
 using Zenletia.Aggiorno.Core.Common.MemoryStorage;
 using Zenletia.Aggiorno.Core.Common.SiteContextInterfaces.Queriers;
 using Zenletia.Aggiorno.PrettyPrinters;
-using Zenletia.Aggiorno.Transformations;
-using Zenletia.Aggiorno.Xml.ASTXml.Expressions;
-using Zenletia.Aggiorno.PrettyPrinters.CSharp;
 using Zenletia.Aggiorno.Core.Common.SiteContextInterfaces.Context;
 
 namespace Zenletia.Aggiorno.Adapters

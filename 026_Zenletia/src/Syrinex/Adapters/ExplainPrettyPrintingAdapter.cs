@@ -34,13 +34,6 @@ namespace Zenletia.Aggiorno.Adapters
         private string storageForOriginalDocuments;
         private string folderForOriginalDocuments;
 
-        /// <summary>
-        /// Filled on the first call and reused afterwards. It is reloaded only while it is null or
-        /// empty.
-        /// </summary>
-        private string originalDocumentContent;
-
-
 
         public ExplainPrettyPrintingAdapter(ICustomNavigationInfoGeneratorObserver<PrettyPrintInfo> navigationInfoGeneratorObserver, Type outputExplainPrettyPrinterType, Type prettyPrinterType)
         {
@@ -171,16 +164,13 @@ namespace Zenletia.Aggiorno.Adapters
         {
             NavigationTrackerType navTracker = GetNavigationChanges(inputFileName, outputContent, storage);
 
-            // Only the first Length bytes of GetBuffer are decoded, because the buffer can be
-            // longer than the data written to it.
             MemoryStream navStream = new MemoryStream();
             string outputFilePath = MemoryStorageUtils.PathCombine(outputDirectoryName, MemoryStorageUtils.ItemName(inputFileName) + ".nav.xml");
-            // Write the navigation info to a steam
+            // Write the navigation info to a steam (Write closes it; ToArray still gives the bytes)
             navTracker.Write(navStream);
-            navStream.Flush();
 
             // Create the navigation info file
-            MemoryStorageUtils.CreateContentItemWithPath(outputFilePath, UTF8Encoding.UTF8.GetString(navStream.GetBuffer(), 0, (int)navStream.Length), storage);
+            MemoryStorageUtils.CreateContentItemWithPath(outputFilePath, UTF8Encoding.UTF8.GetString(navStream.ToArray()), storage);
         }
 
         private NavigationTrackerType GetNavigationChanges(string baseFileName, string outputContent, IMemoryStorage storage)
@@ -242,12 +232,8 @@ namespace Zenletia.Aggiorno.Adapters
 
         private string GetOriginalDocumentContent(XmlDocument elem, IMemoryStorage storage)
         {
-            if (String.IsNullOrEmpty(originalDocumentContent))
-            {
-                string inputFilePath = GetInputFilePath(elem);
-                originalDocumentContent = ((IContentItem<string>)storage.RetrieveRequired(inputFilePath)).Content;
-            }
-            return originalDocumentContent;
+            string inputFilePath = GetInputFilePath(elem);
+            return ((IContentItem<string>)storage.RetrieveRequired(inputFilePath)).Content;
         }
 
         private void InitExplainPrettyPrinter(IXmlDomPrettyPrinterForExplain pp, XmlDocument doc, TextWriter outputInputExplainWriter, IMemoryStorage storage)
@@ -295,8 +281,7 @@ namespace Zenletia.Aggiorno.Adapters
             using (TextWriter outputWriter = new StringWriter())
             {
                 // The original text is loaded from storage through the document's fileName. A
-                // document without that attribute throws here unless the content is already
-                // cached.
+                // document without that attribute throws here.
                 IAspNetDomPrettyPrinter pp = CreatePrettyPrinter(doc, outputWriter, GetOriginalDocumentContent(doc, executionState.Storage));
                 pp.PrettyPrintCompleteFile = completeFile;
                 InitPrettyPrinter(pp, executionState.Storage);

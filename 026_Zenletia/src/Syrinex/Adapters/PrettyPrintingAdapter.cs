@@ -1,20 +1,11 @@
 using System;
+using System.IO;
 using System.Xml;
-using Zenletia.Aggiorno.Xml.ASTXml;
-using Zenletia.Aggiorno.PrettyPrinters.Aspx;
-using Zenletia.Aggiorno.ASTBuilders;
-using Zenletia.Aggiorno.ASTBuilders.ASPNET;
-using Zenletia.Aggiorno.ASTBuilders.STXml;
-using Zenletia.Aggiorno.Preprocessors;
 using Zenletia.Aggiorno.Core.Common.Utils;
 using Zenletia.Aggiorno.Core.Common.Katalight;
 using Zenletia.Aggiorno.Core.Common.MemoryStorage;
-using Zenletia.Aggiorno.General;
 using Zenletia.Aggiorno.Core.Common.SiteContextInterfaces.Queriers;
 using Zenletia.Aggiorno.PrettyPrinters;
-using Zenletia.Aggiorno.Transformations;
-using Zenletia.Aggiorno.Xml.ASTXml.Expressions;
-using Zenletia.Aggiorno.PrettyPrinters.CSharp;
 using Zenletia.Aggiorno.Core.Common.SiteContextInterfaces.Context;
 
 namespace Zenletia.Aggiorno.Adapters
@@ -78,6 +69,23 @@ namespace Zenletia.Aggiorno.Adapters
 				outputFile = MemoryStorageUtils.PathCombine ( addedFilesFolder, outputFile );
 			}
 			return outputFile;
+		}
+
+		/// <summary>
+		/// Prints the tree to page text; the original fragments are read from the storage.
+		/// </summary>
+		public override void Execute ( ExecutionState executionState, string elementName )
+		{
+			XmlDocument doc = ReadInputDocument ( executionState.Storage, elementName );
+			using ( StringWriter output = new StringWriter () )
+			{
+				IAspNetDomPrettyPrinter prettyPrinter = AspNetDomPrettyPrinter.Create ( doc, output, null );
+				prettyPrinter.BaseInputPath = this.baseInputPath;
+				prettyPrinter.FileSolver = new MemoryStorageFileSolver { Storage = executionState.Storage };
+				prettyPrinter.PrettyPrintGenerateStyle = this.prettyPrintGenerateStyle;
+				prettyPrinter.PrettyPrint ();
+				MemoryStorageUtils.CreateContentItemWithPath ( GetOutpuFileName ( doc ), output.ToString (), executionState.Storage );
+			}
 		}
 
 		private bool prettyPrintGenerateStyle = true;

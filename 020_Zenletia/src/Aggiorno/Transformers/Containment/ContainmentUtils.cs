@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
 using Zenletia.Aggiorno.AspNet;
-using Zenletia.Aggiorno.Ast_Annotations;
 using Zenletia.Aggiorno.Core.Common.Utils;
 using Zenletia.Aggiorno.Decorations;
 using Zenletia.Aggiorno.SimpleHtml;
-using Zenletia.Aggiorno.SiteContext;
 using Zenletia.Aggiorno.XHtml;
-using Zenletia.Aggiorno.Interaction;
 
 namespace Zenletia.Aggiorno.Transformers.Containment
 {
@@ -524,7 +521,7 @@ namespace Zenletia.Aggiorno.Transformers.Containment
             messageLoggingHelper.AddMessage(initialStartRow, initialStartCol, messageId, parameters);
         }
 
-        public static bool AspControlCouldBeProcessed(AspNetControl control)
+        public static bool AspControlCouldBeProcessed(this AspNetControl control)
         {
             // Only asp:Content and asp:Panel qualify, matched case-insensitively for both prefix
             // and name.

@@ -1,4 +1,3 @@
-using Zenletia.Aggiorno.Core.Common.TextChanges.Factories;
 using Zenletia.Aggiorno.SimpleHtml;
 using System.Collections.Generic;
 using System;

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using Zenletia.Aggiorno.Transformers.Containment.ContainmentSolvers;
 using Zenletia.Aggiorno.AspNet;
 using Zenletia.Aggiorno.SharedCommon.Logging;
-using Zenletia.Aggiorno.Core.Common.Logging;
 using Zenletia.Aggiorno.Core.Common.Utils;
 using System.Collections.Generic;
 using Zenletia.Aggiorno.SimpleHtml;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Zenletia.Aggiorno.AspNet;
 using Zenletia.Aggiorno.Core.Common.Utils;
 using Zenletia.Aggiorno.Decorations;
-using Zenletia.Aggiorno.PrettyPrinters.Markers;
 using Zenletia.Aggiorno.SharedCommon.Logging;
 using Zenletia.Aggiorno.SimpleHtml;
 using Zenletia.Aggiorno.XHtml;

@@ -1,4 +1,3 @@
-using Zenletia.Aggiorno.Ast_Annotations;
 using Zenletia.Aggiorno.Core.Common.Utils;
 using Zenletia.Aggiorno.SimpleHtml;
 using Zenletia.Aggiorno.XHtml;

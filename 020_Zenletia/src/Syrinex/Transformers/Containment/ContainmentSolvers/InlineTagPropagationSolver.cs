@@ -1,7 +1,6 @@
 using Zenletia.Aggiorno.SimpleHtml;
 using Zenletia.Aggiorno.Core.Common.Utils;
 using Zenletia.Aggiorno.Decorations;
-using Zenletia.Aggiorno.PrettyPrinters.Markers;
 using Zenletia.Aggiorno.SharedCommon.Logging;
 
 namespace Zenletia.Aggiorno.Transformers.Containment.ContainmentSolvers

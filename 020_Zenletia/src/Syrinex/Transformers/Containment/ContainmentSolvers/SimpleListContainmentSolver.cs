@@ -1,5 +1,4 @@
 using Zenletia.Aggiorno.Core.Common.Utils;
-using Zenletia.Aggiorno.PrettyPrinters.Markers;
 using Zenletia.Aggiorno.SimpleHtml;
 
 namespace Zenletia.Aggiorno.Transformers.Containment.ContainmentSolvers

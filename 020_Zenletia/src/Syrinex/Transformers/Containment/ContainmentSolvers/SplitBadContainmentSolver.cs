@@ -1,6 +1,5 @@
 using Zenletia.Aggiorno.Core.Common.Utils;
 using Zenletia.Aggiorno.Decorations;
-using Zenletia.Aggiorno.PrettyPrinters.Markers;
 using Zenletia.Aggiorno.SharedCommon.Logging;
 using Zenletia.Aggiorno.SimpleHtml;
 using Zenletia.Aggiorno.XHtml;
