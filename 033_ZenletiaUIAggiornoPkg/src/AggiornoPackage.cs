@@ -105,9 +105,10 @@ namespace Zenletia.UI.AggiornoPkg
                     {
                         IAggiorning aggiorning = ide.AggiorningCreationService.CreateSearchAndReplaceAggiorning(
                             new List<IAggiornoTask>(), CreateItems(ide.GetSelectedFiles()));
+                        aggiorning.Transformation = new Zenletia.UI.Graphics.SearchReplace.SearchAndReplaceTransformation(form.SearchPatternText, form.ReplacePatternText);
                         var detectedSmells = AggiornoSearchAndReplaceApplier.GetDetectedSmells(aggiorning, form.SearchPatternText);
                         AggiornoSearchAndReplaceApplier applier = new AggiornoSearchAndReplaceApplier(ide, form.ReplacePatternText);
-                        ide.NotifySmellResults(applier.ApplySmells, aggiorning, detectedSmells, new MemoryStorage());
+                        applier.ShowSearchResultsDialog(applier.ApplySmells, aggiorning, detectedSmells, new MemoryStorage(), ide.GetTaskWindow, ide);
                     }
                 }
             }

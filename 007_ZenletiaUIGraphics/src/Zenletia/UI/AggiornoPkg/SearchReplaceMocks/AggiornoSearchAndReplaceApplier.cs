@@ -28,7 +28,11 @@ namespace Zenletia.UI.AggiornoPkg.SearchReplaceMocks
         private IAggiornoIDE ide;
         private string replacePattern;
 
-        
+        public AggiornoSearchAndReplaceApplier(IAggiornoIDE ide, string replacePattern)
+        {
+            this.ide = ide;
+            this.replacePattern = replacePattern;
+        }
 
         /// <summary>
         /// It is assumed that the aggiorning is already prepared, the only thing missing is that
@@ -53,7 +57,7 @@ namespace Zenletia.UI.AggiornoPkg.SearchReplaceMocks
             return detectedSmells;
         }
 
-        private void ShowSearchResultsDialog(ApplySmellDelegate applySmellDelegate, IAggiorning aggiorning, 
+        public void ShowSearchResultsDialog(ApplySmellDelegate applySmellDelegate, IAggiorning aggiorning, 
             Dictionary<FileInfo, IEnumerable<ISmellPositionInfo>> detectedSmells, IMemoryStorage storage, 
             TaskWindowCreatorFunction taskWindowProviderCreator,
             IAggiornoIDE ide)
@@ -62,11 +66,19 @@ namespace Zenletia.UI.AggiornoPkg.SearchReplaceMocks
             // The window is cleared first so tasks from an earlier search do not mix with these
             // results.
             window.Clear();
+            bool found = false;
             foreach (var item in detectedSmells.Keys)
             {
                 var itemSmels = detectedSmells[item];
                 var searchTasks = CreateTasksForFile(item.FullName, aggiorning.Transformation, itemSmels, ide.MarkerCreationService);
+                found |= searchTasks.Any();
                 window.AddTasks(searchTasks);
+            }
+            // Without any match the user is told so instead of being shown an empty list.
+            if (!found)
+            {
+                ide.Notify(aggiorning.GetNoOccurrencesFoundMessage());
+                return;
             }
             window.Show(applySmellDelegate, storage);
         }
@@ -136,7 +148,7 @@ namespace Zenletia.UI.AggiornoPkg.SearchReplaceMocks
             return dom;
         }
 
-        private ITransformationResults ApplySmells(IEnumerable<IAggiornoTask> tasks, IMemoryStorage storage)
+        public ITransformationResults ApplySmells(IEnumerable<IAggiornoTask> tasks, IMemoryStorage storage)
         {
             
             // The tasks are copied so the generator works on its own list, and a second copy is
