@@ -19,6 +19,13 @@ namespace VisualStudio.StandIn
         [STAThread]
         public static int Main(string[] args)
         {
+            // devenv.com /rt HIVE /setup and AggiornoShell.exe /setup /installvstemplates, as the
+            // setup (004) runs them: the IDE takes in the add-in's registration, here with nothing to do.
+            if (Array.IndexOf(args, "/setup") >= 0)
+            {
+                Console.WriteLine("Visual Studio stand-in: setup done ({0}).", string.Join(" ", args));
+                return 0;
+            }
             if (args.Length < 2)
             {
                 Console.Error.WriteLine("usage: VisualStudio.exe FOLDER selection|document|files|smells|search [FILE [START-LINE START-COLUMN END-LINE END-COLUMN] | FILE...]");
