@@ -12,7 +12,6 @@ using Zenletia.Aggiorno.Core.Common.SiteContextInterfaces.Context;
 using Zenletia.Aggiorno.Core.Common.SiteContextInterfaces.Queriers;
 using Zenletia.Aggiorno.Core.Common.Schemas;
 using Zenletia.Aggiorno.Core.Common.GlobalState;
-using Zenletia.Aggiorno.Core.Common.ErrorHandling;
 using Zenletia.Aggiorno.SharedCommon.Logging;
 using Zenletia.Aggiorno.Core.Common.Utils;
 

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using Zenletia.Aggiorno.Core.Common.SiteContextInterfaces.Context;
 using System.Xml;
-using Zenletia.Aggiorno.Core.Common.Serialization;
-using Zenletia.Aggiorno.Core.Common.Serialization.Elements.Xml;
 using Zenletia.Aggiorno.Core.Common.SiteContextInterfaces;
 using Zenletia.Aggiorno.Core.Common.SiteContextInterfaces.Queriers;
 using Zenletia.Aggiorno.CSS;

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.IO;
 using Zenletia.Aggiorno.XHtml;
-using Zenletia.Aggiorno.Common;
 using Zenletia.Aggiorno.Decorations;
 using System;
 using Zenletia.Aggiorno.Core.Common.SiteContextInterfaces.Queriers;
@@ -186,7 +185,7 @@ namespace Zenletia.Aggiorno.Core.Common.Queriers
             Decorations.ReadCodeReg.RegisterElements();
 
             Ruleset input = (Ruleset)Ruleset.ReadFrom(xDoc.DocumentElement);
-            List<Declaration> declarations = input.Declarations;
+            List<Declaration> declarations = new List<Declaration>(input.Declarations);
 
             var result = this.GetEquivalentClass(declarations);
 
@@ -217,7 +216,7 @@ namespace Zenletia.Aggiorno.Core.Common.Queriers
             string foundClass = null;
             bool foundMatch = false;
 
-            IRulesetResource[] rulesetResources = services.GetASPQuerier().GetApplicableRuleSetResources();
+            IRulesetResource[] rulesetResources = services.GetASPQuerier().GetApplicableRuleSetResources().ToArray();
             foreach (IRulesetResource resource in rulesetResources)
             {
                 foundResource = resource.CssResource;
@@ -619,7 +618,7 @@ namespace Zenletia.Aggiorno.Core.Common.Queriers
             return result;
         }
 
-        private bool IsApplicableTo(List<SimpleSelector> selectorList, IASPElement element)
+        private bool IsApplicableTo(IList<SimpleSelector> selectorList, IASPElement element)
         {
             List<SimpleSelector> selectors = new List<SimpleSelector>();
             foreach (SimpleSelector s in selectorList)

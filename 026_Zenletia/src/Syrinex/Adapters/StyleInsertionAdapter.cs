@@ -21,7 +21,7 @@ namespace Zenletia.Aggiorno.Adapters
 	[Serializable]
 	public class StyleInsertionAdapter : WorkflowAction
 	{
-		private const string EncodedSyrinexCssNameKey = "__SyrinexCssName";
+		private const string EncodedSyrinexCssNameKey = Constants.AggiornoCssNameKeyName;
 		private const string FileChangesDirectoryName = "FileChanges";
 
 		private const string GeneratedStyleTemplate = "{0}{1}.styles";
@@ -64,7 +64,7 @@ namespace Zenletia.Aggiorno.Adapters
 				item = stylesStorageFolder.GetByName ( string.Format ( GeneratedStyleTemplate, file.Name, index ) );
 				document = new XmlDocument ();
 				document.LoadXml ( ( ( IContentItem<string> ) item ).Content );
-				stylesResult = TransformationStyleResult.ReadFrom ( document.DocumentElement );
+				stylesResult = ( TransformationStyleResult ) TransformationStyleResult.ReadFrom ( document.DocumentElement );
 				if ( stylesResult.StyleResult != TransformationStyleResult.StyleResultKind.NoStyleNeeded )
 				{
 					styleResults.Add ( stylesResult );
@@ -89,12 +89,12 @@ namespace Zenletia.Aggiorno.Adapters
 
 		/// <summary>
 		/// A css name stored in the context's generated attributes overrides the default
-		/// "Syrinex.css".
+		/// "Aggiorno.css".
 		/// </summary>
 		private static string GetSyrinexCssName ( IAggiornoServiceProvider serviceProvider )
 		{
 			IContext context = serviceProvider.GetContext ();
-			string result = "Syrinex.css";
+			string result = "Aggiorno.css";
 			if ( context.GenAttributes.ContainsKey ( EncodedSyrinexCssNameKey ) )
 			{
 				result = ( string ) context.GetAttribute ( EncodedSyrinexCssNameKey );

@@ -112,7 +112,7 @@ namespace Zenletia.Aggiorno.Adapters
             get { return isContentPage; }
         }
 
-        public bool ContainsReferenceToSyrinexCss
+        public bool ContainsReferenceToAggiornoCss
         {
             get { return containsReferenceToSyrinexCss; }
         }
@@ -130,7 +130,7 @@ namespace Zenletia.Aggiorno.Adapters
 
         public static StyleInsertionInfo Analyze(string fileContents, MessagingManager messagingManager)
         {
-            return Analyze(fileContents, "Syrinex.css", messagingManager);
+            return Analyze(fileContents, "Aggiorno.css", messagingManager);
         }
 
         /// <summary>
