@@ -1,0 +1,214 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Configuration.Install;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using AggiornoSetup;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+using VisualStudio.StandIn;
+using Zenletia.Aggiorno.Core.Common.Utils;
+using Zenletia.Aggiorno.Services.Interaction;
+using Zenletia.Aggiorno.Services.Interaction.UI;
+using Zenletia.Aggiorno.Transformers.IE8CompatibilityTag;
+using Zenletia.UI.AggiornoPkg;
+using Zenletia.UI.Graphics.Forms;
+
+namespace Zenletia.Aggiorno.Tests
+{
+    /// <summary>
+    /// Options kept between runs, the error report of a failed run, the setup and the licence
+    /// activation, run as the package and the installer join them.
+    /// </summary>
+    [TestClass]
+    public class SetupAndOptionsTests
+    {
+        private const string Page = "<html>\n<head>\n<title>Sample page</title>\n</head>\n<body>\n<p>Hello</p>\n</body>\n</html>\n";
+
+        private string folder;
+        private string page;
+        private string applicationDataFolder;
+
+        /// <summary>
+        /// Answers each dialog with the given function instead of showing it.
+        /// </summary>
+        private class AnsweringUIService : IUserInteractionService
+        {
+            private readonly Func<Form, DialogResult> answer;
+
+            public AnsweringUIService(Func<Form, DialogResult> answer)
+            {
+                this.answer = answer;
+            }
+
+            public DialogResult ShowDialog(Form dialog)
+            {
+                return answer(dialog);
+            }
+        }
+
+        /// <summary>
+        /// Takes the place of the error report dialog and keeps what it was given.
+        /// </summary>
+        private class ReportRecorder : IExceptionDialogProvider, IMessageDialog
+        {
+            public string Description;
+            public IList<IMessage> Messages;
+
+            public IMessageDialog GetDialogForException(Exception exception)
+            {
+                return this;
+            }
+
+            public void Display(string desc, IList<IMessage> messages, bool showDetails)
+            {
+                Description = desc;
+                Messages = messages;
+            }
+
+            public void Display(string desc, string contents, bool showDetails)
+            {
+                Description = desc;
+            }
+        }
+
+        private class LicenceChoice : IActivationForm
+        {
+            public LicenseType LicenseType { get; set; }
+            public string ActivationKey { get; set; }
+        }
+
+        [TestInitialize]
+        public void CreatePage()
+        {
+            folder = Path.Combine(Path.GetTempPath(), "SetupAndOptionsTests" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            page = Path.Combine(folder, "Default.aspx");
+            File.WriteAllText(page, Page);
+            applicationDataFolder = IOUtils.AggiornoApplicationDataFolder;
+            IOUtils.AggiornoApplicationDataFolder = Path.Combine(folder, "Aggiorno");
+        }
+
+        [TestCleanup]
+        public void DeletePage()
+        {
+            IOUtils.AggiornoApplicationDataFolder = applicationDataFolder;
+            Directory.Delete(folder, true);
+        }
+
+        /// <summary>
+        /// A start of the package over the stand-in's services, with the page as current document.
+        /// </summary>
+        private AggiornoPackage CreatePackage(Func<Form, DialogResult> answer)
+        {
+            IDEServiceProvider services = IDEServiceProvider.Create(folder, new[] { page }, new TextEditor(page, 0, 0, 0, 0));
+            services.AddService(typeof(IUserInteractionService), new AnsweringUIService(answer));
+            return new AggiornoPackage(services);
+        }
+
+        /// <summary>
+        /// Picks IE8CompatibilityTag in the OptionDialog, hands its arguments to the action and
+        /// answers the dialogs with the result.
+        /// </summary>
+        private static Func<Form, DialogResult> ChooseIE8CompatibilityTag(Action<IE8CompatibilityArgs> action, DialogResult result)
+        {
+            return dialog =>
+            {
+                OptionDialog options = dialog as OptionDialog;
+                if (options != null)
+                {
+                    options.SelectedItem = options.GetCurrentTransformationList().First(t => t.Id == "IE8CompatibilityTag");
+                    action((IE8CompatibilityArgs)options.TransformationArgs);
+                }
+                return result;
+            };
+        }
+
+        [TestMethod]
+        public void OptionsChosenInARunAreOfferedInTheNext()
+        {
+            CreatePackage(ChooseIE8CompatibilityTag(args => args.MetaTag = MetaType.IE_8, DialogResult.OK)).TransformCurrentDocument();
+            MetaType offered = MetaType.IE_EmulateIE7;
+
+            CreatePackage(ChooseIE8CompatibilityTag(args => offered = args.MetaTag, DialogResult.Cancel)).TransformCurrentDocument();
+
+            StringAssert.Contains(File.ReadAllText(page), "IE=8");
+            Assert.AreEqual(MetaType.IE_8, offered);
+        }
+
+        [TestMethod]
+        public void FailingRunShowsTheErrorReportAndLeavesThePage()
+        {
+            const string rejectedPage = "<html>\n<body>\n<p><%= \"unclosed</p>\n</body>\n</html>\n";
+            File.WriteAllText(page, rejectedPage);
+            AggiornoPackage package = CreatePackage(ChooseIE8CompatibilityTag(args => { }, DialogResult.OK));
+            Assert.IsInstanceOfType(package.IDE.ExceptionDialogProvider.GetDialogForException(new Exception()), typeof(MessageDialog));
+            ReportRecorder report = new ReportRecorder();
+            package.IDE.ExceptionDialogProvider = report;
+
+            package.TransformCurrentDocument();
+
+            Assert.IsNotNull(report.Messages);
+            CollectionAssert.IsSubsetOf(new[] { "Platform", "OS Version", "Processor count", "Locale", ".NET Framework", "Visual Studio Packages" },
+                report.Messages.Select(m => m.Name).ToList());
+            Assert.AreEqual(rejectedPage, File.ReadAllText(page));
+        }
+
+        [TestMethod]
+        public void InstallAndUninstallWithNoIDERegisteredSkipTheIDE()
+        {
+            AggiornoInstaller installer = new AggiornoInstaller();
+            installer.Context = new InstallContext();
+            installer.Context.Parameters["InstallToVS2005"] = "yes";
+            installer.Context.Parameters["InstallToVS2008"] = "yes";
+            installer.Context.Parameters["InstallToShell"] = "yes";
+            StringWriter output = new StringWriter();
+            TextWriter console = Console.Out;
+            Console.SetOut(output);
+            try
+            {
+                installer.Install(new Hashtable());
+                installer.Uninstall(null);
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+
+            StringAssert.Contains(output.ToString(), "Visual Studio 8.0 is not registered: its setup is skipped.");
+            StringAssert.Contains(output.ToString(), "Visual Studio 9.0 is not registered: its setup is skipped.");
+            StringAssert.Contains(output.ToString(), "nothing to unregister");
+        }
+
+        [TestMethod]
+        public void ActivationIsRefused()
+        {
+            Assert.ThrowsExactly<InvalidOperationException>(() =>
+                SLPLicenseManager.Activate(new LicenceChoice { LicenseType = LicenseType.Full, ActivationKey = "ABCDE-12345" }));
+        }
+
+        [TestMethod]
+        public void XmlComparerTellsTheSameXmlFromOther()
+        {
+            Func<string, Stream> stream = text => new MemoryStream(System.Text.Encoding.UTF8.GetBytes(text));
+
+            Assert.IsTrue(XmlComparer.CompareStreams(stream("<a x=\"1\">\n  <b/>\n</a>"), stream("<a x='1'><b/></a>")));
+            Assert.IsFalse(XmlComparer.CompareStreams(stream("<a x=\"1\"><b/></a>"), stream("<a x=\"2\"><b/></a>")));
+        }
+    }
+
+    /// <summary>
+    /// The test helper of 030 running the transformation its config lists on an embedded page.
+    /// </summary>
+    [TestClass]
+    public class KatalyzerExecutionTests : TestAndCompareKatalyzerExecution
+    {
+        [TestMethod]
+        public void RunsTheTransformationItsConfigLists()
+        {
+            CallWithTransformationResult("SetupAndOptions.Source.page.html", "SetupAndOptions.Config.IE8CompatibilityTag.xml", GetType().Assembly,
+                content => StringAssert.Contains(content, "X-UA-Compatible"));
+        }
+    }
+}
