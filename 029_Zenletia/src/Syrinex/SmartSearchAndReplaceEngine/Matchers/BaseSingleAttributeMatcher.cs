@@ -34,7 +34,7 @@ namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.Matchers
         /// </summary>
         public ISingleMatchResult Match(IList<AttributeData> attributes)
         {
-            var atts = attributes.FindAll(
+            var atts = IEnumerableUtils.FindAll(attributes,
                     delegate(AttributeData att)
                     {
                         return string.Compare(att.Name, attributeName, true) == 0;
