@@ -19,7 +19,7 @@ namespace Zenletia.UI.AggiornoPkg
     /// The class the IDE loads. Given the host's services it creates the add-in's own objects and
     /// starts one command per call; the work is done by the aggiornings it creates.
     /// </summary>
-    public class AggiornoPackage
+    public partial class AggiornoPackage
     {
         private readonly AggiornoIDE ide;
         private readonly ITransformationRegistry registry;
