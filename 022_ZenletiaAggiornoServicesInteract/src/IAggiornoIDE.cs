@@ -70,6 +70,9 @@ namespace Zenletia.Aggiorno.Services.Interaction
         SourceEditor,
         CurrentDocument,
         SolutionExplorer,
-        SolutionExplorerSmells
+        SolutionExplorerSmells,
+        TEXT_SELECTION = SourceEditor,
+        CURRENT_DOCUMENT = CurrentDocument,
+        SELECTED_FILES = SolutionExplorer
     }
 }

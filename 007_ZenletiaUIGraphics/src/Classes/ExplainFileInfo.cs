@@ -1,7 +1,5 @@
 using Zenletia.UI.Graphics.Highlight_VB6;
-using Zenletia.Aggiorno.Services.Interaction.Common;
 using Zenletia.Aggiorno.Services.Interaction.Engine;
-using Zenletia.Aggiorno.HedornoUtils;
 
 namespace Zenletia.UI.Graphics.Classes
 {

@@ -301,10 +301,26 @@ namespace Zenletia.UI.Graphics.Forms
                 node.Enabled = true;
                 aggiorningList.Nodes.Add(node);
             }
-            // Throws when no transformations are given, since the first node is selected
-            // unconditionally; with Sorted set, that is the first node in sorted order, not the
-            // first in the list.
-            aggiorningList.SelectedNode = aggiorningList.Nodes[0];
+            // The other transformations are listed too, greyed out and not selectable.
+            foreach (ITransformation transformation in transformationsList)
+            {
+                if (!availableTransformations.Contains(transformation))
+                {
+                    node = new AggiornoTreeNode(transformation);
+                    node.Enabled = false;
+                    aggiorningList.Nodes.Add(node);
+                }
+            }
+            // The first available node is selected; with Sorted set, that is the first in sorted
+            // order, not the first in the list. Disabled nodes cannot be selected.
+            foreach (AggiornoTreeNode item in aggiorningList.Nodes)
+            {
+                if (item.Enabled)
+                {
+                    aggiorningList.SelectedNode = item;
+                    break;
+                }
+            }
         }
 
         /// <summary>
@@ -322,7 +338,7 @@ namespace Zenletia.UI.Graphics.Forms
             return result;
         }
 
-        public int Count
+        public override int Count
         {
             get
             {
@@ -468,6 +484,9 @@ namespace Zenletia.UI.Graphics.Forms
                 aggiorningList.SelectedNode = node;
                 // Requires a toggle button set by OnLoad; a click before load would throw.
                 this.selectedToggleButton.Tag = aggiorningList.SelectedNode;
+                // The arguments of the transformation are edited in the grid beside the list.
+                parameters.SelectedObject = node.TransformationArgs;
+                ChangeLayoutSize(node.TransformationArgs != null);
             }
             aggiorningList.Select();
         }
