@@ -108,18 +108,18 @@ namespace Zenletia.Aggiorno.Tests
         }
 
         /// <summary>
-        /// Picks IE8CompatibilityTag in the OptionDialog, hands its arguments to the action and
+        /// Picks the transformation in the OptionDialog, hands its arguments to the action and
         /// answers the dialogs with the result.
         /// </summary>
-        private static Func<Form, DialogResult> ChooseIE8CompatibilityTag(Action<IE8CompatibilityArgs> action, DialogResult result)
+        private static Func<Form, DialogResult> Choose<T>(string id, Action<T> action, DialogResult result)
         {
             return dialog =>
             {
                 OptionDialog options = dialog as OptionDialog;
                 if (options != null)
                 {
-                    options.SelectedItem = options.GetCurrentTransformationList().First(t => t.Id == "IE8CompatibilityTag");
-                    action((IE8CompatibilityArgs)options.TransformationArgs);
+                    options.SelectedItem = options.GetCurrentTransformationList().First(t => t.Id == id);
+                    action((T)options.TransformationArgs);
                 }
                 return result;
             };
@@ -128,10 +128,10 @@ namespace Zenletia.Aggiorno.Tests
         [TestMethod]
         public void OptionsChosenInARunAreOfferedInTheNext()
         {
-            CreatePackage(ChooseIE8CompatibilityTag(args => args.MetaTag = MetaType.IE_8, DialogResult.OK)).TransformCurrentDocument();
+            CreatePackage(Choose<IE8CompatibilityArgs>("IE8CompatibilityTag", args => args.MetaTag = MetaType.IE_8, DialogResult.OK)).TransformCurrentDocument();
             MetaType offered = MetaType.IE_EmulateIE7;
 
-            CreatePackage(ChooseIE8CompatibilityTag(args => offered = args.MetaTag, DialogResult.Cancel)).TransformCurrentDocument();
+            CreatePackage(Choose<IE8CompatibilityArgs>("IE8CompatibilityTag", args => offered = args.MetaTag, DialogResult.Cancel)).TransformCurrentDocument();
 
             StringAssert.Contains(File.ReadAllText(page), "IE=8");
             Assert.AreEqual(MetaType.IE_8, offered);
@@ -140,9 +140,10 @@ namespace Zenletia.Aggiorno.Tests
         [TestMethod]
         public void FailingRunShowsTheErrorReportAndLeavesThePage()
         {
-            const string rejectedPage = "<html>\n<body>\n<p><%= \"unclosed</p>\n</body>\n</html>\n";
+            // Shuffled tags: the parser asks for the page to be mended first.
+            const string rejectedPage = "<html>\n<body>\n<font color=red><b>Hello</font></b>\n</body>\n</html>\n";
             File.WriteAllText(page, rejectedPage);
-            AggiornoPackage package = CreatePackage(ChooseIE8CompatibilityTag(args => { }, DialogResult.OK));
+            AggiornoPackage package = CreatePackage(Choose<object>("FixHtmlSyntaxElements", args => { }, DialogResult.OK));
             Assert.IsInstanceOfType(package.IDE.ExceptionDialogProvider.GetDialogForException(new Exception()), typeof(MessageDialog));
             ReportRecorder report = new ReportRecorder();
             package.IDE.ExceptionDialogProvider = report;
