@@ -1,0 +1,329 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+using Zenletia.Aggiorno.Adapters;
+using Zenletia.Aggiorno.Core.Common.CodeContext;
+using Zenletia.Aggiorno.Core.Common.Katalight;
+using Zenletia.Aggiorno.Core.Common.MemoryStorage;
+using Zenletia.Aggiorno.Core.Common.Queriers;
+using Zenletia.Aggiorno.Core.Common.SiteContextInterfaces.Context;
+using Zenletia.Aggiorno.CSS;
+using Zenletia.Aggiorno.Navigation;
+using Zenletia.Aggiorno.PrettyPrinters;
+using Zenletia.Aggiorno.Services.Interaction.Engine;
+using Zenletia.Aggiorno.SharedCommon.Logging;
+using Zenletia.UI.Graphics.Classes.TransformationDetection;
+
+namespace Zenletia.Aggiorno.Tests
+{
+    /// <summary>
+    /// The style jobs (Extract Style, Lines To Paragraphs, Lines To List), each run as the registry
+    /// joins it over a page selected in the editor; the CSS parser, the CSS pretty printer and the
+    /// CSS querier they rest on.
+    /// </summary>
+    [TestClass]
+    public class CssTests
+    {
+        private const string Page = "page.aspx";
+
+        private static TransformationRegistry registry;
+
+        private static TransformationRegistry Registry
+        {
+            get
+            {
+                if (registry == null)
+                {
+                    registry = new TransformationRegistry();
+                    using (Stream stream = typeof(TransformationRegistry).Assembly.GetManifestResourceStream("Zenletia.UI.Graphics.Classes.TransformationDetection.TransformationList.xml"))
+                    {
+                        registry.Load(new StreamReader(stream));
+                    }
+                }
+                return registry;
+            }
+        }
+
+        /// <summary>
+        /// Runs the registered transformation over the selection (one-based, end exclusive) of the
+        /// page, with the context the editor command builds (the page's styles, ids and classes) and
+        /// the default arguments changed by <paramref name="arguments"/>. Returns the storage.
+        /// </summary>
+        private static IMemoryStorage Run(string transformationId, string page, SessionLog log, int[] selection, params string[] arguments)
+        {
+            ITransformation transformation = Registry[transformationId];
+            IMemoryStorage storage = new MemoryStorage();
+            MemoryStorageUtils.CreateContentItemWithPath("/Source/" + Page, page, storage);
+            MessagingManager messagingManager = new MessagingManager();
+            messagingManager.Logger.RegisterObserver(log);
+            IContext context = new StyleInformationContextGenerator(Path.Combine(Path.GetTempPath(), Page), page, selection[0] - 1, selection[1] - 1, selection[2] - 1)
+                .GenerateContext(transformationId, null, null, string.Empty, messagingManager);
+            foreach (KeyValuePair<string, string> argument in transformation.CreateArguments().CreateDefaultParameters())
+            {
+                context.GenAttributes[argument.Key] = argument.Value;
+            }
+            for (int i = 0; i < arguments.Length; i += 2)
+            {
+                context.GenAttributes[arguments[i]] = arguments[i + 1];
+            }
+            FileType file = new FileType();
+            file.Name = Page;
+            file.OriginalName = Page;
+            file.Selections = new SelectionType[] { (SelectionType)NavigationTrackerFactory.CreateSelection(
+                NavigationTrackerFactory.CreateRange(selection[0], selection[1], selection[2], selection[3]), new List<IParameter>()) };
+            SelectedFileFragmentsType fragments = new SelectedFileFragmentsType();
+            fragments.RootPath = "/";
+            fragments.Files = new FileType[] { file };
+            MemoryStorageUtils.CreateContentItemWithPath("/Ranges/SelectedRanges.xml", fragments.ToXmlDocument().OuterXml, storage);
+            new AggiornoLauncher().StartProcess(transformation, new ExecutionState(storage, context, messagingManager, new AggiornoServiceProvider(context)));
+            return storage;
+        }
+
+        private static string Content(IMemoryStorage storage, string path)
+        {
+            return ((IContentItem<string>)storage.RetrieveRequired(path)).Content;
+        }
+
+        private static Css ParseCss(string css)
+        {
+            Zenletia.Aggiorno.CSS.ReadCodeReg.RegisterElements();
+            return (Css)Css.ReadFrom(CSSParser.CSSParserFunctions.ParseCSStoXmlDocument(css).DocumentElement);
+        }
+
+        /// <summary>
+        /// The site context of the page with the element on the one-based line selected.
+        /// </summary>
+        private static IContext PageContext(string page, int line)
+        {
+            return new StyleInformationContextGenerator(Path.Combine(Path.GetTempPath(), Page), page, line - 1, 0, line - 1)
+                .GenerateContext("css", null, null, string.Empty, new MessagingManager());
+        }
+
+        #region Jobs
+
+        [TestMethod]
+        public void ExtractStyleReplacesInlineStyleAndPresentationalAttributesWithClasses()
+        {
+            string page =
+                "<html>\n" +
+                "<head><style type=\"text/css\">.warn { color: red; }</style></head>\n" +
+                "<body>\n" +
+                "<div style=\"color: red\">a</div>\n" +
+                "<p align=\"center\" style=\"font-weight: bold\">b</p>\n" +
+                "</body>\n" +
+                "</html>\n";
+
+            IMemoryStorage storage = Run("ExtractStyle", page, new SessionLog(), new[] { 4, 1, 5, 50 });
+
+            Assert.AreEqual(
+                "<html>\n" +
+                "<head><style type=\"text/css\">.warn { color: red; }.extractedstyle0001 {\n" +
+                "font-weight: bold;\n" +
+                "text-align: center;\n" +
+                "}\n" +
+                "\n" +
+                "</style></head>\n" +
+                "<body>\n" +
+                "<div class=\"warn\">a</div>\n" +
+                "<p class=\"extractedstyle0001\">b</p>\n" +
+                "</body>\n" +
+                "</html>\n", Content(storage, "/Output/" + Page).Replace("\r\n", "\n"));
+        }
+
+        [TestMethod]
+        public void LinesToParagraphEnclosesEachLineInAParagraphWithAGeneratedClass()
+        {
+            string page = "<html>\n<head></head>\n<body>\none<br>two<br>three\n</body>\n</html>\n";
+
+            IMemoryStorage storage = Run("LinesToParagraph", page, new SessionLog(), new[] { 4, 1, 4, 20 }, "GenerateStyle", "True");
+
+            string output = Content(storage, "/Output/" + Page).Replace("\r\n", "\n");
+            StringAssert.Contains(output, "<style type=\"text/css\">\n.apstyle0001 {\ntext-indent: 0em;\nmargin-top: 0em;\nmargin-bottom: 0em}\n");
+            StringAssert.Contains(output, "<body>\n<p class=\"apstyle0001\">one</p><p class=\"apstyle0001\">two</p><p class=\"apstyle0001\">three</p>\n</body>");
+        }
+
+        [TestMethod]
+        public void LinesToListEnclosesTheLinesInAList()
+        {
+            string page = "<html>\n<body>\none<br>two<br>three\n</body>\n</html>\n";
+
+            IMemoryStorage storage = Run("LinesToList", page, new SessionLog(), new[] { 3, 1, 3, 20 });
+
+            Assert.AreEqual("<html>\n<body>\n<ul><li>one</li><li>two</li><li>three</li></ul>\n</body>\n</html>\n", Content(storage, "/Output/" + Page));
+        }
+
+        [TestMethod]
+        public void AMalformedStyleBlockIsReportedAndTheStyleStillExtracted()
+        {
+            string page =
+                "<html>\n" +
+                "<head><style type=\"text/css\">.a { color: red }</head>\n" +
+                "<body>\n" +
+                "<div style=\"color: red\">a</div>\n" +
+                "</body>\n" +
+                "</html>\n";
+            SessionLog log = new SessionLog();
+
+            IMemoryStorage storage = Run("ExtractStyle", page, log, new[] { 4, 1, 4, 32 });
+
+            Assert.IsTrue(log.Entries.Any(entry => entry.Message.Contains("style block could not be parsed") && entry.Line == 2));
+            StringAssert.Contains(Content(storage, "/Output/" + Page), "<div class=\"extractedstyle0001\">a</div>");
+        }
+
+        [TestMethod]
+        public void CssPrettyPrinterPrintsTheParsedStylesheetAsCssText()
+        {
+            string css = "@import url(\"a.css\") print;@media screen{div>p.x,#y:hover{color:red;margin:0 -1px!important}}";
+            IMemoryStorage storage = new MemoryStorage();
+            MemoryStorageUtils.CreateContentItemWithPath("/intermediate/css/site.css", CSSParser.CSSParserFunctions.ParseCSStoXmlDocument(css).OuterXml, storage);
+
+            new CSSPrettyPrinterAdapter().Execute(new ExecutionState(storage, null, new MessagingManager(), null), "/intermediate/css/site.css");
+
+            string printed = Content(storage, "/Output/site.css");
+            Assert.AreEqual(
+                "@import url(\"a.css\") print;\n" +
+                "\n" +
+                "@media screen {\n" +
+                "\n" +
+                "    div > p.x, #y:hover {\n" +
+                "        color: red;\n" +
+                "        margin: 0 -1px !important;\n" +
+                "    }\n" +
+                "}\n", printed);
+            Assert.AreEqual(ParseCss(css), ParseCss(printed));
+        }
+
+        #endregion
+
+        #region Style insertion
+
+        /// <summary>
+        /// With an external stylesheet asked for, the generated classes go to a new Aggiorno.css
+        /// among the added files, and the page imports that same name.
+        /// </summary>
+        [TestMethod]
+        public void ExternalStyleIsWrittenToTheStylesheetThePageImports()
+        {
+            string page = "<html>\n<head><title>t</title></head>\n<body>\n<div style=\"color: blue\">a</div>\n</body>\n</html>\n";
+
+            IMemoryStorage storage = Run("ExtractStyle", page, new SessionLog(), new[] { 4, 1, 4, 33 }, "__GenerateExternalStyle", "True");
+
+            string output = Content(storage, "/Output/" + Page);
+            StringAssert.Contains(output, "<style type=\"text/css\">@import url(\"Aggiorno.css\");</style></head>");
+            StringAssert.Contains(output, "<div class=\"extractedstyle0001\">a</div>");
+            StringAssert.Contains(Content(storage, "/Output/addedfiles/Aggiorno.css"), ".extractedstyle0001 {");
+        }
+
+        #endregion
+
+        #region CSS parser
+
+        [TestMethod]
+        public void ParserWritesSelectorsWithCombinatorsIdsClassesAttributesAndPseudoClasses()
+        {
+            Css css = ParseCss("div#main > p.note + a:hover, ul li[type=\"disc\"]:nth-child(2n+1) { color: red }");
+
+            IList<Selector> selectors = ((Ruleset)css.StylesheetContent[0]).Selectors;
+            Assert.AreEqual(2, selectors.Count);
+            IList<SimpleSelector> first = selectors[0].SimpleSelector;
+            CollectionAssert.AreEqual(new[] { null, ">", "+" }, first.Select(simple => simple.Combinator).ToArray());
+            CollectionAssert.AreEqual(new[] { "div", "#main" }, first[0].SimpleSelectorContent.Select(content => content.ElementName).ToArray());
+            Assert.AreEqual("note", ((Class)first[1].SimpleSelectorContent[1].SimplSelectType[0]).Ident);
+            Assert.AreEqual("hover", ((PseudoName)((Pseudo)first[2].SimpleSelectorContent[1].SimplSelectType[0]).PseudoType).Ident);
+            IList<SimpleSelector> second = selectors[1].SimpleSelector;
+            Assert.AreEqual(" ", second[1].Combinator);
+            Attrib attrib = (Attrib)second[1].SimpleSelectorContent[1].SimplSelectType[0];
+            Assert.AreEqual("type", attrib.Ident);
+            Assert.AreEqual("=", attrib.AttribExtended.Command);
+            Assert.AreEqual("\"disc\"", attrib.AttribExtended.Value);
+            PseudoFunction function = (PseudoFunction)((Pseudo)second[1].SimpleSelectorContent[2].SimplSelectType[0]).PseudoType;
+            Assert.AreEqual("nth-child", function.Ident);
+            Assert.AreEqual("2n+1", function.FunctionString);
+        }
+
+        [TestMethod]
+        public void ParserWritesDeclarationsImportsMediaAndInlineCode()
+        {
+            Css css = ParseCss(
+                "@import 'base.css' screen, print;\n" +
+                "/* a comment */\n" +
+                "@media print { .x { margin: 0 -1px !important } }\n" +
+                ".y { <%= ExtraStyle %>; font: 12px/1.5 \"A B\", serif; color: rgb(1, 2, 3) }");
+
+            Assert.AreEqual(3, css.StylesheetContent.Count);
+            Import import = (Import)css.StylesheetContent[0];
+            Assert.AreEqual("'base.css'", import.ImportString);
+            Assert.AreEqual("string", import.ImportStringType);
+            CollectionAssert.AreEqual(new[] { "screen", "print" }, import.Medium.Select(medium => medium.Ident).ToArray());
+            Media media = (Media)css.StylesheetContent[1];
+            Declaration margin = media.Rulesets[0].Declarations[0];
+            Assert.AreEqual("!important", margin.Prio.ImportantSym);
+            TermNumericType minusOne = (TermNumericType)margin.Expr.Term[1].TermType;
+            Assert.AreEqual("-", minusOne.UnaryOperator);
+            Assert.AreEqual("px", minusOne.TermNumericUnit);
+            IList<Declaration> declarations = ((Ruleset)css.StylesheetContent[2]).Declarations;
+            Assert.AreEqual("@@@AISInlineCodeCSSDeclaration", declarations[0].Property.Ident);
+            Assert.AreEqual("<%= ExtraStyle %>", ((TermStringType)declarations[0].Expr.Term[0].TermType).TermStringValue);
+            CollectionAssert.AreEqual(new[] { null, "/", null, "," }, declarations[1].Expr.Term.Select(term => term.Operator).ToArray());
+            Assert.AreEqual("rgb", ((Function)declarations[2].Expr.Term[0].TermType).FunctionString);
+        }
+
+        /// <summary>
+        /// Text the grammar cannot read throws FatalError, which the page's @import check catches.
+        /// </summary>
+        [TestMethod]
+        public void MalformedCssThrowsFatalError()
+        {
+            foreach (string css in new[] { ".a { color: }", ".a { color red }", "p { font: \"abc }", ".a { color: red", "/* open", "> p { }" })
+            {
+                Assert.ThrowsExactly<CssParser.FatalError>(() => CSSParser.CSSParserFunctions.ParseCSStoXmlDocument(css), css);
+            }
+        }
+
+        #endregion
+
+        #region CSS querier
+
+        /// <summary>
+        /// The inline style comes first, then the rules from the most specific: the id wins over
+        /// the tag with a class, the class and the tag.
+        /// </summary>
+        [TestMethod]
+        public void ApplicableDeclarationsAreRankedBySpecificity()
+        {
+            string page =
+                "<html><head><style type=\"text/css\">p { color: blue; margin: 0 } .note { color: green } p.note { color: black } #x { color: red }</style></head><body>\n" +
+                "<p id=\"x\" class=\"note\" style=\"font-weight: bold\">a</p>\n" +
+                "</body></html>\n";
+            IContext context = PageContext(page, 2);
+
+            List<Declaration> declarations = new AggiornoServiceProvider(context).GetCSSQuerier().GetDirectlyApplicableStyleAttributes(context.SelectedElementNode);
+
+            CollectionAssert.AreEqual(new[] { "font-weight", "color", "margin" }, declarations.Select(declaration => declaration.Property.Ident).ToArray());
+            Assert.AreEqual("red", ((TermStringType)declarations[1].Expr.Term[0].TermType).TermStringValue);
+        }
+
+        /// <summary>
+        /// A class of the page with the same declarations, in any order, is reused; one with
+        /// fewer declarations is not.
+        /// </summary>
+        [TestMethod]
+        public void AStyleReusesTheClassWithTheSameDeclarations()
+        {
+            string page = "<html><head><style type=\"text/css\">.a { color: red } .b { color: red; font-weight: bold }</style></head><body>\n<p>a</p>\n</body></html>\n";
+            AggiornoServiceProvider services = new AggiornoServiceProvider(PageContext(page, 2));
+
+            var reused = services.GetStyleGenerationSession().GenerateStyle("font-weight: bold; color: red");
+            var created = services.GetStyleGenerationSession().GenerateStyle("font-weight: bold");
+
+            Assert.AreEqual("b", reused.ClassName);
+            Assert.AreEqual(Zenletia.Aggiorno.SpecialNodes.TransformationStyleResult.StyleResultKind.CLASS_REUSED, reused.StyleResult);
+            Assert.AreEqual(Zenletia.Aggiorno.SpecialNodes.TransformationStyleResult.StyleResultKind.CLASS_CREATED, created.StyleResult);
+            Assert.AreEqual("generatedstyle0001", created.ClassName);
+        }
+
+        #endregion
+    }
+}
