@@ -201,19 +201,26 @@ namespace Zenletia.Aggiorno.Tests
 
         /// <summary>
         /// With an external stylesheet asked for, the generated classes go to a new Aggiorno.css
-        /// among the added files, and the page imports that same name.
+        /// among the added files, and the page imports that same name, once: a page that already
+        /// imports it gets no second import.
         /// </summary>
         [TestMethod]
         public void ExternalStyleIsWrittenToTheStylesheetThePageImports()
         {
-            string page = "<html>\n<head><title>t</title></head>\n<body>\n<div style=\"color: blue\">a</div>\n</body>\n</html>\n";
+            string page = "<html>\n<head><title>t</title></head>\n<body>\n<div style=\"color: blue\">a</div>\n<div style=\"color: green\">b</div>\n</body>\n</html>\n";
+            const string Import = "<style type=\"text/css\">@import url(\"Aggiorno.css\");</style>";
 
             IMemoryStorage storage = Run("ExtractStyle", page, new SessionLog(), new[] { 4, 1, 4, 33 }, "__GenerateExternalStyle", "True");
 
             string output = Content(storage, "/Output/" + Page);
-            StringAssert.Contains(output, "<style type=\"text/css\">@import url(\"Aggiorno.css\");</style></head>");
+            StringAssert.Contains(output, Import + "</head>");
             StringAssert.Contains(output, "<div class=\"extractedstyle0001\">a</div>");
             StringAssert.Contains(Content(storage, "/Output/addedfiles/Aggiorno.css"), ".extractedstyle0001 {");
+
+            string again = Content(Run("ExtractStyle", output, new SessionLog(), new[] { 6, 1, 6, 34 }, "__GenerateExternalStyle", "True"), "/Output/" + Page);
+
+            StringAssert.Contains(again, "<div class=\"extractedstyle0001\">b</div>");
+            Assert.AreEqual(again.IndexOf(Import), again.LastIndexOf(Import));
         }
 
         #endregion
