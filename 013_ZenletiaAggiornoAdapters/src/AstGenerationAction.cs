@@ -51,7 +51,7 @@ namespace Zenletia.Aggiorno.Adapters
             var builder = new StringWriter();
             // The writer is closed explicitly before reading builder, so all buffered output is
             // flushed into the stored text.
-            var writer = XmlWriter.Create(builder);
+            var writer = XmlWriter.Create(builder, new XmlWriterSettings { NewLineHandling = NewLineHandling.Entitize });
 
             var contentItem = MemoryStorageUtils.RetrieveRequired(executionState.Storage, elementName);
             using (var iStream = IOUtils.StringToUTF8Stream(((IContentItem<string>)contentItem).Content))

@@ -53,7 +53,7 @@ namespace Zenletia.Aggiorno.Adapters
         protected virtual void CreateAndStoreMember(string sequenceElementName, string memberContent, ISelection selection, ExecutionState executionState, IMemoryStorage storage)
         {
             var builder = new StringWriter();
-            using (var writer = XmlWriter.Create(builder))
+            using (var writer = XmlWriter.Create(builder, new XmlWriterSettings { NewLineHandling = NewLineHandling.Entitize }))
             using (var stream = IOUtils.StringToUTF8Stream(memberContent))
             {   
                 var document = this.ParseInput(sequenceElementName, stream, selection.TheRange.StartLine, selection.TheRange.StartColumn, executionState);
