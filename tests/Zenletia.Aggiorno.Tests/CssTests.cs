@@ -195,6 +195,28 @@ namespace Zenletia.Aggiorno.Tests
             Assert.AreEqual(ParseCss(css), ParseCss(printed));
         }
 
+        /// <summary>
+        /// A class of the stylesheet the page links, read from beside the page, is reused; nothing
+        /// is inserted.
+        /// </summary>
+        [TestMethod]
+        public void ExtractStyleReusesAClassOfTheLinkedStylesheet()
+        {
+            string stylesheet = Path.Combine(Path.GetTempPath(), "CssTests.linked.css");
+            File.WriteAllText(stylesheet, "@media print { .p { color: red } }\n.site { font-weight: bold; color: red }\n");
+            string page = "<html>\n<head><link rel=\"stylesheet\" href=\"CssTests.linked.css\" /></head>\n<body>\n<div style=\"color:red;font-weight:bold\">a</div>\n</body>\n</html>\n";
+            try
+            {
+                IMemoryStorage storage = Run("ExtractStyle", page, new SessionLog(), new[] { 4, 1, 4, 48 });
+
+                Assert.AreEqual(page.Replace(" style=\"color:red;font-weight:bold\"", " class=\"site\""), Content(storage, "/Output/" + Page));
+            }
+            finally
+            {
+                File.Delete(stylesheet);
+            }
+        }
+
         #endregion
 
         #region Style insertion
