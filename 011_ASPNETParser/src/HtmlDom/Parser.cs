@@ -1,6 +1,7 @@
 namespace ASPNETParser.HtmlDom
 {
 using System;
+using System.Collections.Generic;
 using ParserCommon;
 using ASPNETParser.HtmlDom.HtmlStructure;
 using ASPNETParser.HtmlDom.HtmlStructure.Attributes;
@@ -53,6 +54,8 @@ public class Parser : ParserBase {
 	/// </summary>
 	static readonly string[] rawContentTags = { "script", "style" };
 
+	static readonly char[] blanks = { ' ', '\t', '\r', '\n' };
+
 	public Token t;    // last recognized token
 	public Token la;   // lookahead token
 	int errDist = minErrDist;
@@ -65,6 +68,11 @@ public class Parser : ParserBase {
 	/// </summary>
 	int textStart = -1;
 	bool inQuotedString;
+	/// <summary>
+	/// Where an unclosed quoted value ended (the end of the page), or -1.
+	/// </summary>
+	int unclosedValueEnd = -1;
+	List<Token> pendingComments = new List<Token>();
 
 	public HtmlDocument ASP;
 
@@ -122,38 +130,49 @@ public class Parser : ParserBase {
 	}
 
 	/// <summary>
-	/// Appends the comments met before the lookahead token; the text before a comment is ended
-	/// there.
+	/// Keeps the comments met before the lookahead token until the text around them is ended.
 	/// </summary>
 	void TakeComments() {
-		foreach (Token c in htmlScanner.Comments) {
-			if (!processComments) continue;
-			bool inText = textStart >= 0;
-			if (inText) FlushText(c.pos);
-			ILocation end = htmlScanner.LocationAt(c.pos + c.val.Length - 1);
-			elements.Add(ParserUtilities.CreateTagBlock(Globals.COMMENT_TAG, Globals.XHTML_NS, new Text(ParserUtilities.RemoveCommentTags(c.val)), c, end));
-			if (inText) textStart = c.pos + c.val.Length;
-		}
+		if (processComments) pendingComments.AddRange(htmlScanner.Comments);
 		htmlScanner.Comments.Clear();
 	}
 
 	/// <summary>
-	/// Appends the literal text from textStart up to, not including, end.
+	/// Appends the literal text from textStart up to, not including, end; a pending comment
+	/// inside it ends the text before it, and the text goes on after it.
 	/// </summary>
 	void FlushText(int end) {
+		foreach (Token c in pendingComments) {
+			if (textStart >= 0 && c.pos >= textStart && c.pos < end) {
+				AppendText(c.pos);
+				textStart = c.pos + c.val.Length;
+			}
+			ILocation commentEnd = htmlScanner.LocationAt(c.pos + c.val.Length - 1);
+			elements.Add(ParserUtilities.CreateTagBlock(Globals.COMMENT_TAG, Globals.XHTML_NS, new Text(ParserUtilities.RemoveCommentTags(c.val)), c, commentEnd));
+		}
+		pendingComments.Clear();
+		AppendText(end);
+		textStart = -1;
+	}
+
+	/// <summary>
+	/// Text made only of blanks between elements is layout, not content: it makes no element.
+	/// </summary>
+	void AppendText(int end) {
 		if (textStart >= 0 && end > textStart) {
 			string text = scanner.Buffer.GetString(textStart, end);
+			if (text.Trim(blanks).Length == 0) return;
 			elements.Add(ParserUtilities.CreateTagBlock(Globals.LITERAL_TEXT_NODE_TAG, Globals.XHTML_NS, new Text(text),
 				htmlScanner.LocationAt(textStart), htmlScanner.LocationAt(end - 1)));
 		}
-		textStart = -1;
 	}
 
 	/// <summary>
 	/// The text after a construct starts just after its last token.
 	/// </summary>
 	void EndConstruct() {
-		textStart = t.pos + t.val.Length;
+		textStart = Math.Max(t.pos + t.val.Length, unclosedValueEnd);
+		unclosedValueEnd = -1;
 	}
 
 	public void Parse() {
@@ -399,6 +418,7 @@ public class Parser : ParserBase {
 			close = t;
 		} else {
 			SynErr(open.kind, 0, open.kind);
+			unclosedValueEnd = la.pos;
 		}
 		inQuotedString = false;
 		return close;
