@@ -426,7 +426,7 @@ namespace CssParser
 		}
 
 		/// <summary>
-		/// attrib : '[' S* IDENT S* [ [ '=' | INCLUDES | DASHMATCH ] S* [ IDENT | STRING ] S* ]? ']'
+		/// attrib : '[' S* IDENT S* [ [ '=' | INCLUDES | DASHMATCH | '^=' | '$=' | '*=' ] S* [ IDENT | STRING ] S* ]? ']'
 		/// </summary>
 		private void Attrib()
 		{
@@ -452,6 +452,12 @@ namespace CssParser
 			{
 				command = "|=";
 				commandType = "dashmatch";
+			}
+			else if ((IsDelim("^") || IsDelim("$") || IsDelim("*")) && PeekNext().kind == Token.DELIM && PeekNext().val == "=")
+			{
+				command = la.val + "=";
+				commandType = la.val == "^" ? "prefixmatch" : la.val == "$" ? "suffixmatch" : "substringmatch";
+				Get();
 			}
 			if (command != null)
 			{
