@@ -15,6 +15,7 @@ namespace Zenletia.UI.AggiornoPkg
             IMessageDialog dialog = ExceptionDialogProvider.GetDialogForException(exception);
             dialog.Display(exception.Message,
                 ExceptionContextInformation.CreateContextInformationForException(exception).CreateMessages(), true);
+            ShowDialog((IBaseDialog)dialog);
         }
     }
 }

@@ -10,7 +10,6 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
 using VisualStudio.StandIn;
 using Zenletia.Aggiorno.Core.Common.Utils;
 using Zenletia.Aggiorno.Services.Interaction;
-using Zenletia.Aggiorno.Services.Interaction.UI;
 using Zenletia.Aggiorno.Transformers.IE8CompatibilityTag;
 using Zenletia.UI.AggiornoPkg;
 using Zenletia.UI.Graphics.Forms;
@@ -45,31 +44,6 @@ namespace Zenletia.Aggiorno.Tests
             public DialogResult ShowDialog(Form dialog)
             {
                 return answer(dialog);
-            }
-        }
-
-        /// <summary>
-        /// Takes the place of the error report dialog and keeps what it was given.
-        /// </summary>
-        private class ReportRecorder : IExceptionDialogProvider, IMessageDialog
-        {
-            public string Description;
-            public IList<IMessage> Messages;
-
-            public IMessageDialog GetDialogForException(Exception exception)
-            {
-                return this;
-            }
-
-            public void Display(string desc, IList<IMessage> messages, bool showDetails)
-            {
-                Description = desc;
-                Messages = messages;
-            }
-
-            public void Display(string desc, string contents, bool showDetails)
-            {
-                Description = desc;
             }
         }
 
@@ -143,17 +117,21 @@ namespace Zenletia.Aggiorno.Tests
             // Shuffled tags: the parser asks for the page to be mended first.
             const string rejectedPage = "<html>\n<body>\n<font color=red><b>Hello</font></b>\n</body>\n</html>\n";
             File.WriteAllText(page, rejectedPage);
-            AggiornoPackage package = CreatePackage(Choose<object>("FixHtmlSyntaxElements", args => { }, DialogResult.OK));
-            Assert.IsInstanceOfType(package.IDE.ExceptionDialogProvider.GetDialogForException(new Exception()), typeof(MessageDialog));
-            ReportRecorder report = new ReportRecorder();
-            package.IDE.ExceptionDialogProvider = report;
+            Func<Form, DialogResult> choose = Choose<object>("FixHtmlSyntaxElements", args => { }, DialogResult.OK);
+            MessageDialog report = null;
 
-            package.TransformCurrentDocument();
+            CreatePackage(dialog => { report = (dialog as MessageDialog) ?? report; return choose(dialog); }).TransformCurrentDocument();
 
-            Assert.IsNotNull(report.Messages);
+            Assert.IsNotNull(report);
+            ListView facts = AllControls(report).OfType<ListView>().Single();
             CollectionAssert.IsSubsetOf(new[] { "Platform", "OS Version", "Processor count", "Locale", ".NET Framework", "Visual Studio Packages" },
-                report.Messages.Select(m => m.Name).ToList());
+                facts.Items.Cast<ListViewItem>().Select(item => item.Text).ToList());
             Assert.AreEqual(rejectedPage, File.ReadAllText(page));
+        }
+
+        private static IEnumerable<Control> AllControls(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(AllControls(child)));
         }
 
         [TestMethod]
