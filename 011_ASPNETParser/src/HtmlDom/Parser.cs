@@ -333,7 +333,7 @@ public class Parser : ParserBase {
 		else SynErr(_CLOSETAG, 0, _CLOSETAG);
 		AttributeList attrs = new AttributeList();
 		attrs.AddSerializedAttribute(Globals.VALUE_ATTR, value,
-			htmlScanner.LocationAt(valueStart), htmlScanner.LocationAt(valueStart + value.Length - 1));
+			htmlScanner.LocationAt(valueStart), htmlScanner.LocationAt(valueStart + value.Length));
 		Tag doctype = new TagInlined(Globals.DOCTYPE_TAG, Globals.XHTML_NS, attrs);
 		doctype.StartLocation = open;
 		doctype.FinalLocation = t;
