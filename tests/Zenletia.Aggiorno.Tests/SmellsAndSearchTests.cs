@@ -6,13 +6,14 @@ using System.Windows.Forms;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using VisualStudio.StandIn;
 using Zenletia.Aggiorno.Services.Interaction;
+using Zenletia.Aggiorno.Services.Interaction.Engine;
 using Zenletia.Aggiorno.SharedCommon.Logging;
 using Zenletia.Aggiorno.SmartSearchAndReplaceEngine.Matchers;
 using Zenletia.Aggiorno.SmartSearchAndReplaceEngine.MatchingUtils;
 using Zenletia.Aggiorno.SmartSearchAndReplaceEngine.Replacement;
 using Zenletia.Aggiorno.SmartSearchAndReplaceEngine.TreeTraversal;
 using Zenletia.Aggiorno.Transformers;
-using Zenletia.Aggiorno.XHtml;
+using BaseHtmlElement = Zenletia.Aggiorno.XHtml.BaseHtmlElement;
 using Zenletia.UI.AggiornoPkg;
 using Zenletia.UI.AggiornoPkg.SearchReplaceMocks;
 using Zenletia.UI.Graphics.Forms;
@@ -117,7 +118,7 @@ namespace Zenletia.Aggiorno.Tests
 
         private AggiornoPackage CreatePackage(IUserInteractionService ui, IShellService shell, Action<AggiornoTaskControl> taskWindow, params string[] selectedFiles)
         {
-            IDEServiceProvider services = IDEServiceProvider.Create(folder, selectedFiles, null);
+            IDEServiceProvider services = IDEServiceProvider.Create(folder, selectedFiles, new TextEditor(selectedFiles[0], 0, 0, 0, 0));
             services.AddService(typeof(IUserInteractionService), ui);
             services.AddService(typeof(IShellService), shell);
             services.AddService(typeof(IToolWindowService), new AnsweringToolWindowService(taskWindow));
@@ -289,8 +290,8 @@ namespace Zenletia.Aggiorno.Tests
         [TestMethod]
         public void AVariableBoundTwiceMakesThePatternInvalid()
         {
-            Assert.ThrowsException<InvalidPatternException>(() => AggiornoSearchAndReplaceApplier.GeneratePatternCompiler("<a href=\"$x\">$x</a>"));
-            Assert.ThrowsException<InvalidPatternException>(() => AggiornoSearchAndReplaceApplier.GeneratePatternCompiler("<p>$x...</p><p>$x</p>"));
+            Assert.ThrowsExactly<InvalidPatternException>(() => AggiornoSearchAndReplaceApplier.GeneratePatternCompiler("<a href=\"$x\">$x</a>"));
+            Assert.ThrowsExactly<InvalidPatternException>(() => AggiornoSearchAndReplaceApplier.GeneratePatternCompiler("<p>$x...</p><p>$x</p>"));
         }
 
         [TestMethod]
