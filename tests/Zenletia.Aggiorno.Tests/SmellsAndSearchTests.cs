@@ -5,6 +5,8 @@ using System.Linq;
 using System.Windows.Forms;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using VisualStudio.StandIn;
+using Zenletia.Aggiorno.Core.Common.MemoryStorage;
+using Zenletia.Aggiorno.Core.Hedorno;
 using Zenletia.Aggiorno.Services.Interaction;
 using Zenletia.Aggiorno.Services.Interaction.Engine;
 using Zenletia.Aggiorno.SharedCommon.Logging;
@@ -17,6 +19,7 @@ using BaseHtmlElement = Zenletia.Aggiorno.XHtml.BaseHtmlElement;
 using Zenletia.UI.AggiornoPkg;
 using Zenletia.UI.AggiornoPkg.SearchReplaceMocks;
 using Zenletia.UI.Graphics.Forms;
+using Zenletia.UI.Graphics.SearchReplace;
 using Zenletia.UI.Graphics.TextEditor;
 
 namespace Zenletia.Aggiorno.Tests
@@ -232,6 +235,37 @@ namespace Zenletia.Aggiorno.Tests
 
                 Assert.AreEqual("<p>$var0 text</p>", form.SearchPatternText);
             }
+        }
+
+        /// <summary>
+        /// The chosen matches, replaced by the search and replace workflow in a run of the
+        /// aggiorning its generator makes of them; a task whose text moved is matched again.
+        /// </summary>
+        [TestMethod]
+        public void SearchAndReplaceWorkflowReplacesTheChosenMatches()
+        {
+            string page = CreatePage("fonts.htm", "<p>\n<font color=\"red\">a</font>\n<font color=\"blue\">b <i>c</i></font>\n</p>\n");
+            const string Pattern = "<font color=\"$c\">$x...</font>";
+            AggiornoPackage package = new AggiornoPackage(IDEServiceProvider.Create(folder, new[] { page }, new TextEditor(page, 0, 0, 0, 0)));
+            IAggiorning search = package.IDE.AggiorningCreationService.CreateSearchAndReplaceAggiorning(new IAggiornoTask[0],
+                new ITransformationItem[] { new Core.Common.Transformation.TransformationItem(new FileInfo(page)) });
+            search.Transformation = new SearchAndReplaceTransformation(Pattern, "<span class=\"$c\">$x...</span>");
+            MarkerCreationService markers = new MarkerCreationService();
+            List<IAggiornoTask> tasks = AggiornoSearchAndReplaceApplier.GetDetectedSmells(search, Pattern).Values.Single()
+                .Cast<SearchAndReplaceSmellPositionInfo>()
+                .Select(smell => (IAggiornoTask)new SearchAndReplaceTask(search.Transformation, page, smell.InitialRow - 1, smell.InitialColumn - 1,
+                    smell.FinalRow - 1, smell.FinalColumn, markers, smell.CompleteMatchInformation)).ToList();
+            tasks[0].StartColumn++;
+
+            IAggiorning run = search.CreateHedornoAggiorningGenerator().CreateAggiorning(tasks, package.IDE.AggiorningCreationService);
+            MemoryStorage storage = new MemoryStorage();
+            run.SaveInformationToRepository(package.IDE, storage);
+            run.CreateRangesFile("Ranges/SelectedRanges.xml", folder, storage);
+            new AggiornoLauncher().StartProcess(run.Transformation, run.GenerateExecutionState(storage, new MessagingManager()));
+
+            Assert.IsInstanceOfType(run, typeof(SearchAndReplaceAggiorning));
+            Assert.AreEqual("<p>\n<span class=\"red\">a</span>\n<span class=\"blue\">b <i>c</i></span>\n</p>\n",
+                ((IContentItem<string>)storage.RetrieveRequired(run.Items[0].OutputFile)).Content);
         }
 
         #endregion
