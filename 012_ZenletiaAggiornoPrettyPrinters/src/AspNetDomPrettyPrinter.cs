@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Xml;
 using Zenletia.Aggiorno.Core.Common.Utils;
@@ -178,30 +179,37 @@ namespace Zenletia.Aggiorno.PrettyPrinters
       }
       else
       {
+        startTagIndentations.Push(Output.Indentation);
         Output.IncreaseIndentation();
       }
     }
 
     /// <summary>
-    /// The end tag goes on a line of its own when something was written after the start tag.
+    /// After child nodes the end tag goes on a line of its own, indented as its start tag.
     /// </summary>
     void PrintEndTag(XmlElement e, string name, string prefix)
     {
       if (IsClosedInline(e, prefix))
         return;
       ClosePendingTagIfRequired();
-      if (Output.LastPositionWritten.Second != 0)
+      bool ownLine = HasChildNodeElements(e);
+      if (ownLine && Output.LastPositionWritten.Second != 0)
         Output.ChangeLine();
+      Output.Indentation = startTagIndentations.Pop();
+      // Without child nodes the end tag follows the start tag, not indented.
+      if (!ownLine)
+        Output.Preformated = true;
       if (prefix == null)
       {
+        Output.IncreaseIndentation();
         Output.WriteEndTag(name);
       }
       else
       {
-        Output.DecreaseIndentation();
         Output.IndentCode();
         Output.WriteEndTag(name, prefix);
       }
+      Output.Preformated = false;
     }
 
     bool IsClosedInline(XmlElement e, string prefix)
@@ -283,6 +291,7 @@ namespace Zenletia.Aggiorno.PrettyPrinters
       TrackStartPrintingNode(e);
       IndentIfRequired();
       Output.WriteDoctypeString(e.GetAttribute("value"));
+      Output.ChangeLine();
     }
 
     protected override void VisitLiteralTextNode(XmlElement e)
@@ -334,8 +343,6 @@ namespace Zenletia.Aggiorno.PrettyPrinters
     {
       ClosePendingTagIfRequired();
       TrackStartPrintingNode(e);
-      // No start tag was printed for it, so the indentation the end tag takes back is added first.
-      Output.IncreaseIndentation();
       Output.WriteEndTag(e.GetAttribute("name"));
     }
 
@@ -348,5 +355,6 @@ namespace Zenletia.Aggiorno.PrettyPrinters
     #endregion
 
     readonly AspNetDirectiveSolver directiveSolver = new AspNetDirectiveSolver();
+    readonly Stack<int> startTagIndentations = new Stack<int>();
   }
 }
