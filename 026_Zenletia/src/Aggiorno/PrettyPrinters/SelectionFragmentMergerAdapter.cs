@@ -16,8 +16,9 @@ namespace Zenletia.Aggiorno.PrettyPrinters
         public const string MergedDocumentsDirectoryId = "/MergedDocuments";
 
         /// <summary>
-        /// Changes from newChangeSet are appended after the existing ones in their own order. The
-        /// first argument is changed in place and returned, and duplicates are kept.
+        /// Changes from newChangeSet are added to the existing ones, and the whole is kept in page
+        /// order, as the printer applies them. The first argument is changed in place and returned,
+        /// and duplicates are kept.
         /// </summary>
         private static TextChangeSet MergeChangeSets(TextChangeSet mergedChangeSet, TextChangeSet newChangeSet)
         {
@@ -25,6 +26,7 @@ namespace Zenletia.Aggiorno.PrettyPrinters
             {
                 mergedChangeSet.Changes.Add(atc);
             }
+            ((List<AbstractTextChange>)mergedChangeSet.Changes).Sort(new StartingPositionComparer().Compare);
             return mergedChangeSet;
         }
 
