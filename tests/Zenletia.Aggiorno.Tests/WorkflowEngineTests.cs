@@ -41,7 +41,7 @@ namespace Zenletia.Aggiorno.Tests
             IMemoryStorage storage = new MemoryStorage();
             MemoryStorageUtils.CreateContentItemWithPath("/Source/page.aspx", Page, storage);
             // The later fragment holds the earlier change: the merged set is not in page order.
-            StoreChangeSet(storage, "page.aspx1", new ReplaceChange(3, 4, 3, 9, "THREE"));
+            StoreChangeSet(storage, "page.aspx1", new ReplaceChange(3, 4, 3, 8, "THREE"));
             StoreChangeSet(storage, "page.aspx2", new InsertChange(1, 3, " class=\"a\""));
 
             new SequenceCombinator(
