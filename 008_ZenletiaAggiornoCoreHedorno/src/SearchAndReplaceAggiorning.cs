@@ -22,11 +22,6 @@ namespace Zenletia.Aggiorno.Core.Hedorno
             this.tasks = new List<IAggiornoTask>(tasks);
         }
 
-        public IList<IAggiornoTask> Tasks
-        {
-            get { return tasks; }
-        }
-
         public new ExecutionState GenerateExecutionState(IMemoryStorage storage, MessagingManager messagingManager)
         {
             ExecutionState state = base.GenerateExecutionState(storage, messagingManager);
