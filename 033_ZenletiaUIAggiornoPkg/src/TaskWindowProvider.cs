@@ -29,11 +29,6 @@ namespace Zenletia.UI.AggiornoPkg
             this.control = (AggiornoTaskControl)toolWindow.Control;
         }
 
-        public AggiornoTaskControl Control
-        {
-            get { return control; }
-        }
-
         #region ITaskWindowProvider Members
 
         public void Hide()
