@@ -17,6 +17,7 @@ using Zenletia.Aggiorno.Services.Interaction.UI;
 using Zenletia.Aggiorno.SharedCommon.Logging;
 using Zenletia.UI.Graphics.Classes;
 using Zenletia.UI.Graphics.Forms;
+using Zenletia.UI.Graphics.Highlight_VB6;
 
 namespace Zenletia.UI.AggiornoPkg
 {
@@ -157,11 +158,7 @@ namespace Zenletia.UI.AggiornoPkg
         private static ExplainHighlightingInformation CreateHighlightingInformation(string text, NavigationTrackerType tracker, ExplainKind explain)
         {
             ExplainHighlightingInformation information = new ExplainHighlightingInformation();
-            using (RichTextBox box = new RichTextBox())
-            {
-                box.Text = text;
-                information.RtfCode = box.Rtf;
-            }
+            information.RtfCode = HtmlHighlighter.GetRtf(text);
             information.Navigation = new Zenletia.UI.Graphics.Classes.Navigation(tracker);
             information.Explain = explain;
             return information;

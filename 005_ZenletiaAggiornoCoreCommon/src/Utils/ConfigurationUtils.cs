@@ -128,6 +128,11 @@ namespace Zenletia.Aggiorno.Core.Common.Utils
                 { 
                 
                 }
+                // An assembly whose dependencies cannot be found (none beside it, nor in the
+                // framework) is no plug-in either.
+                catch (FileNotFoundException)
+                {
+                }
 
 
             }
