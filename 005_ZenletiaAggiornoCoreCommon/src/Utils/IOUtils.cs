@@ -252,7 +252,7 @@ namespace Zenletia.Aggiorno.Core.Common.Utils
 				bool startup = true;
 				foreach (char c in relativeToRoot)
 				{
-					if (c == '\\')
+					if (c == '\\' || c == Path.DirectorySeparatorChar)
 					{
 						if (!startup)
 							backwardsToRoot.Append('/');
