@@ -9,6 +9,7 @@ using Zenletia.Aggiorno.Services.Interaction;
 using Zenletia.Aggiorno.Services.Interaction.Engine;
 using Zenletia.Aggiorno.Transformers;
 using Zenletia.UI.AggiornoPkg;
+using Zenletia.UI.Graphics.Controls;
 using Zenletia.UI.Graphics.Forms;
 
 namespace Zenletia.Aggiorno.Tests
@@ -46,11 +47,17 @@ namespace Zenletia.Aggiorno.Tests
             {
                 if (dialog is OptionDialog)
                 {
-                    Offered = ((OptionDialog)dialog).GetCurrentTransformationList().Select(t => t.Id).ToList();
+                    // The other transformations are listed too, disabled.
+                    Offered = FindTree(dialog).Nodes.Cast<AggiornoTreeNode>().Where(n => n.Enabled).Select(n => n.Transformation.Id).ToList();
                 }
                 PreviewShown |= dialog is AcceptanceDialog;
                 return answer(dialog);
             }
+        }
+
+        private static AggiornoTreeView FindTree(Control control)
+        {
+            return control as AggiornoTreeView ?? control.Controls.Cast<Control>().Select(FindTree).FirstOrDefault(tree => tree != null);
         }
 
         [TestInitialize]
