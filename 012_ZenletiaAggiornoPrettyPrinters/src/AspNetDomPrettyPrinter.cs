@@ -48,9 +48,15 @@ namespace Zenletia.Aggiorno.PrettyPrinters
     {
       InfoTracker = new PrettyPrintInfoTracker(Output, InputDocument, NamespaceManager,
         LineColumnMapper.CoordinatesOfLastChar(OriginalDocumentContent ?? string.Empty));
+      // The line changes the printer writes take the line ending of the page.
+      if (OriginalDocumentContent != null)
+        Output.InnerWriter.NewLine = OriginalDocumentContent.Contains("\r\n") ? "\r\n" : "\n";
       ResetObservers();
       StartVisit();
       ClosePendingTagIfRequired();
+      // The page ends with a line change, as after its last original fragment.
+      if (Output.LastPositionWritten.Second != 0)
+        Output.ChangeLine();
     }
 
     #endregion

@@ -1,0 +1,160 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+using Zenletia.Aggiorno.Core.Common.GlobalState;
+using Zenletia.Aggiorno.Core.Common.Katalight;
+using Zenletia.Aggiorno.Core.Common.MemoryStorage;
+using Zenletia.Aggiorno.Core.Common.Queriers;
+using Zenletia.Aggiorno.Navigation;
+using Zenletia.Aggiorno.Services.Interaction.Engine;
+using Zenletia.Aggiorno.SharedCommon.Logging;
+using Zenletia.UI.Graphics.Classes.TransformationDetection;
+
+namespace Zenletia.Aggiorno.Tests
+{
+    /// <summary>
+    /// Structural Tidy (020 StructurialTidyWorkflow) run as the registry joins it over pages in the
+    /// memory storage: the containment repairs, then the page re-printed from the fragments of its
+    /// original text (012 printer, 026 adapters).
+    /// </summary>
+    [TestClass]
+    public class StructuralTidyTests
+    {
+        private const string Head =
+            "<!DOCTYPE html PUBLIC \"-//W3C//DTD XHTML 1.0 Transitional//EN\" \"http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd\">\n" +
+            "<html xmlns=\"http://www.w3.org/1999/xhtml\">\n<head><title>t</title></head>\n<body>\n";
+        private const string Tail = "\n</body>\n</html>\n";
+
+        /// <summary>
+        /// Runs the registered StructuralTidy over the pages given as name, text pairs, all in one
+        /// run as for files selected together; returns the storage.
+        /// </summary>
+        private static IMemoryStorage Run(params string[] pages)
+        {
+            TransformationRegistry registry = new TransformationRegistry();
+            using (Stream stream = typeof(TransformationRegistry).Assembly.GetManifestResourceStream("Zenletia.UI.Graphics.Classes.TransformationDetection.TransformationList.xml"))
+            {
+                registry.Load(new StreamReader(stream));
+            }
+            ITransformation transformation = registry["StructuralTidy"];
+            IMemoryStorage storage = new MemoryStorage();
+            for (int i = 0; i < pages.Length; i += 2)
+            {
+                MemoryStorageUtils.CreateContentItemWithPath("/Source/" + pages[i], pages[i + 1], storage);
+            }
+            Context context = new Context("StructuralTidy", null);
+            foreach (KeyValuePair<string, string> argument in transformation.CreateArguments().CreateDefaultParameters())
+            {
+                context.GenAttributes[argument.Key] = argument.Value;
+            }
+            new AggiornoLauncher().StartProcess(transformation, new ExecutionState(storage, context, new MessagingManager(), new AggiornoServiceProvider(context)));
+            return storage;
+        }
+
+        private static string Read(IMemoryStorage storage, string path)
+        {
+            return ((IContentItem<string>)storage.RetrieveRequired(path)).Content;
+        }
+
+        /// <summary>
+        /// The body of an XHTML page holding <paramref name="body"/>, tidied, with the line changes
+        /// and indentation the printer puts around repaired tags left out.
+        /// </summary>
+        private static string Tidy(string body)
+        {
+            string output = Read(Run("page.aspx", Head + body + Tail), "/Output/page.aspx");
+            StringAssert.StartsWith(output, Head);
+            return Regex.Replace(output.Substring(Head.Length).Trim(), @"\s*\n\s*", "").Replace("</body></html>", "");
+        }
+
+        #region Job
+
+        [TestMethod]
+        public void StructuralTidyRepairsTheNestingOfEachPageAndLeavesACorrectPageAsItIs()
+        {
+            string page = "<html>\n<body>\n<p><div>x</div></p>\n<b><i>x</b></i>\n<ul>\n  <li>one\n  <li>two\n</ul>\n" +
+                "<table>\n  <tr><td>a</td></tr>\n</table>\ntext</span>\n</body>\n</html>\n";
+            string correctPage = Head.Replace("\n", "\r\n") + "\t<P CLASS=a>caf&eacute; <%= Now %></P>\r\n</body>\r\n</html>\r\n";
+
+            IMemoryStorage storage = Run("page.aspx", page, "correct.aspx", correctPage);
+
+            Assert.AreEqual(
+                Head.Substring(0, Head.IndexOf('\n') + 1) +
+                "<html xmlns=\"http://www.w3.org/1999/xhtml\"><head></head><body>\n" +
+                "   <div><p>x\n      </p>\n   </div><b><i>x\n      </i>\n   </b><ul>\n" +
+                "  <li>one\n  \n         </li><li>two\n\n         </li></ul>\n" +
+                "<table>\n  <tr><td>a</td></tr>\n</table>\ntext</body>\n</html>\n",
+                Read(storage, "/Output/page.aspx"));
+            // The preview shows the removed end tag where it was, and steps through every change.
+            StringAssert.Contains(Read(storage, "/Output/FileChanges/page.aspx.Changes.Out"), "text</span>");
+            ChangeType[] changes = NavigationTrackerType.Read(Read(storage, "/Output/FileChanges/page.aspx.nav.xml")).Changes;
+            Assert.AreEqual(1, changes.Count(change => change.Category == "Delete"));
+            Assert.AreEqual(2, changes.Count(change => change.Input.StartLine == 8 && change.Category == "Insert"));
+
+            Assert.AreEqual(correctPage, Read(storage, "/Output/correct.aspx"));
+            Assert.IsNull(NavigationTrackerType.Read(Read(storage, "/Output/FileChanges/correct.aspx.nav.xml")).Changes);
+        }
+
+        #endregion
+
+        #region Containment rules
+
+        [TestMethod]
+        public void UnclosedTagsAreClosedAfterTheirContent()
+        {
+            Assert.AreEqual("<div>open</div>", Tidy("<div>open"));
+            Assert.AreEqual("<p>one</p><p>two</p>", Tidy("<p>one\n<p>two"));
+            Assert.AreEqual("<ul><li>one</li><li>two</li></ul>", Tidy("<ul>\n<li>one\n<li>two\n</ul>"));
+        }
+
+        [TestMethod]
+        public void OrphanTagsAreRemovedOrGivenTheirContainer()
+        {
+            Assert.AreEqual("text", Tidy("text</span>"));
+            Assert.AreEqual("<ul><li>orphan</li></ul>", Tidy("<li>orphan</li>"));
+            Assert.AreEqual("<ul><li>a</li><li>b</li></ul>", Tidy("<li>a<li>b"));
+            Assert.AreEqual("<dl><dd><p>x</p></dd></dl>", Tidy("<dl><p>x</p></dl>"));
+        }
+
+        [TestMethod]
+        public void InvalidContainmentIsTurnedInsideOutOrSplit()
+        {
+            Assert.AreEqual("<div><p>x</p></div>", Tidy("<p><div>x</div></p>"));
+            Assert.AreEqual("<div><a href=\"#\">block</a></div>", Tidy("<a href=\"#\"><div>block</div></a>"));
+            Assert.AreEqual("<b><i>x</i></b>", Tidy("<b><i>x</b></i>"));
+            Assert.AreEqual("<b>bold</b><p><b>para</b></p>", Tidy("<b>bold <p>para</p></b>"));
+            Assert.AreEqual("<p>x</p>", Tidy("<p><p>x</p></p>"));
+        }
+
+        [TestMethod]
+        public void TableContentIsPutInRowsAndTables()
+        {
+            // A row directly in a table is valid XHTML: the page stays as it is.
+            string validTable = Head + "<table>\n  <tr><td>a</td></tr>\n</table>" + Tail;
+            Assert.AreEqual(validTable, Read(Run("page.aspx", validTable), "/Output/page.aspx"));
+            Assert.AreEqual("<table><tr><td>a</td></tr></table>", Tidy("<table>\n  <td>a</td>\n</table>"));
+            Assert.AreEqual("<table><tr><td>a</td></tr></table>", Tidy("<tr><td>a</td></tr>"));
+            Assert.AreEqual("<table><tr><td>a</td></tr></table>", Tidy("<table><tr></tr><tr><td>a</td></tr></table>"));
+            Assert.AreEqual("<form><table><tr><td>a</td></tr></table></form>", Tidy("<table><form><tr><td>a</td></tr></form></table>"));
+        }
+
+        #endregion
+
+        #region Printer
+
+        [TestMethod]
+        public void TextAroundARepairIsCopiedByteForByte()
+        {
+            string before = Head.Replace("\n", "\r\n") + "\t<p  CLASS=a >caf&eacute;  ";
+            string after = "</p>\r\n\t<TABLE border=1>\r\n\t\t<tr><td><%# Eval(\"a\") %></td></tr>\r\n\t</TABLE>\r\n</body>\r\n</html>\r\n";
+
+            string output = Read(Run("page.aspx", before + "<b><i>x</b></i>" + after), "/Output/page.aspx");
+
+            Assert.AreEqual(before + "<b><i>x\r\n   </i>\r\n</b>" + after, output);
+        }
+
+        #endregion
+    }
+}
