@@ -349,7 +349,11 @@ namespace Zenletia.Aggiorno.PrettyPrinters
     {
       ClosePendingTagIfRequired();
       TrackStartPrintingNode(e);
+      // Indented only when it starts a line.
+      if (Output.LastPositionWritten.Second != 0)
+        Output.Preformated = true;
       Output.WriteEndTag(e.GetAttribute("name"));
+      Output.Preformated = false;
     }
 
     static string GetContentText(XmlElement e)
