@@ -71,6 +71,9 @@ namespace Zenletia.Aggiorno.Tests
             Assert.AreEqual("4", position.Attributes["initialStartRow"].Value);
             Assert.AreEqual("41", position.Attributes["initialStartCol"].Value);
             Assert.AreEqual("57", position.Attributes["initialEndCol"].Value);
+            // Self-closed tags and code blocks end at their '>', as tags closed by '>' do.
+            Assert.AreEqual("60", written.SelectSingleNode("//asp:aspNetControl/x:decs/x:PositionDecoration/@initialEndCol", ns).Value);
+            Assert.AreEqual("19", written.SelectSingleNode("//asp:aspNetInlineCodeBlock/x:decs/x:PositionDecoration/@initialEndCol", ns).Value);
             XmlNodeList code = written.SelectNodes("//asp:aspNetInlineCodeBlock/@kind", ns);
             Assert.AreEqual("expression", code[0].Value);
             Assert.AreEqual("statements", code[1].Value);
@@ -105,10 +108,10 @@ namespace Zenletia.Aggiorno.Tests
         public void WorkflowActionsParseSourcesAndSelectedFragments()
         {
             IMemoryStorage storage = new MemoryStorage();
-            MemoryStorageUtils.CreateContentItemWithPath("/Source/page.aspx", "<p>one</p>\n<div><b>two</b></div>\n<b><i>x</b></i>\n", storage);
+            MemoryStorageUtils.CreateContentItemWithPath("/Source/page.aspx", "<p>one</p>\n<div><b>two</b><br/></div>\n<b><i>x</b></i>\n", storage);
             MemoryStorageUtils.CreateContentItemWithPath("/Ranges/SelectedRanges.xml",
                 "<SelectedFileFragments xmlns=\"urn:textranges.ais\"><Files><File Name=\"page.aspx\"><Selections><Selection>" +
-                "<Range StartLine=\"2\" StartColumn=\"6\" EndLine=\"2\" EndColumn=\"16\" /><Parameters />" +
+                "<Range StartLine=\"2\" StartColumn=\"6\" EndLine=\"2\" EndColumn=\"21\" /><Parameters />" +
                 "</Selection></Selections></File></Files></SelectedFileFragments>", storage);
             var state = new ExecutionState(storage, null, new MessagingManager(), null);
             var astGeneration = new AstGenerationAction();
@@ -126,6 +129,9 @@ namespace Zenletia.Aggiorno.Tests
             XmlNode b = fragment.SelectSingleNode("//x:b/x:decs/x:PositionDecoration", Namespaces(fragment));
             Assert.AreEqual("2", b.Attributes["initialStartRow"].Value);
             Assert.AreEqual("6", b.Attributes["initialStartCol"].Value);
+            XmlNode br = fragment.SelectSingleNode("//x:br/x:decs/x:PositionDecoration", Namespaces(fragment));
+            Assert.AreEqual("2", br.Attributes["initialEndRow"].Value);
+            Assert.AreEqual("20", br.Attributes["initialEndCol"].Value);
         }
 
         #region Error paths

@@ -168,6 +168,17 @@ public class Parser : ParserBase {
 	}
 
 	/// <summary>
+	/// A construct ends at the last character of its last token ("/&gt;", "%&gt;"). It is given as
+	/// a token, which each element taking it copies: a shared location would be moved twice by
+	/// the fragment adjuster (start and closing tag of an inlined tag).
+	/// </summary>
+	Token LastCharOf(Token tok) {
+		Token last = tok.Clone();
+		last.pos += tok.val.Length - 1; last.col += tok.val.Length - 1;
+		return last;
+	}
+
+	/// <summary>
 	/// The text after a construct starts just after its last token.
 	/// </summary>
 	void EndConstruct() {
@@ -230,7 +241,7 @@ public class Parser : ParserBase {
 			tag = ParserUtilities.NewTag(name, Globals.XHTML_NS, attrs);
 		}
 		tag.StartLocation = open;
-		tag.FinalLocation = t;
+		tag.FinalLocation = LastCharOf(t);
 		elements.Add(tag);
 		EndConstruct();
 		if (rawContent) ScriptBlock();
@@ -277,7 +288,7 @@ public class Parser : ParserBase {
 		else SynErr(_CLOSEASPTAG, 0, _CLOSEASPTAG);
 		Tag directive = new TagInlined(ParserUtilities.GetAspDirectiveTagName(attrs), Globals.ASP_NS, attrs.RemoveFirst());
 		directive.StartLocation = open;
-		directive.FinalLocation = t;
+		directive.FinalLocation = LastCharOf(t);
 		elements.Add(directive);
 		EndConstruct();
 	}
@@ -312,7 +323,7 @@ public class Parser : ParserBase {
 		string code = scanner.Buffer.GetString(codeStart, codeEnd).Trim();
 		AttributeList alist = new AttributeList();
 		alist.AddSerializedAttribute("kind", kind, new Location(), new Location());
-		elements.Add(ParserUtilities.CreateTagBlock(Globals.ASPNET_INLINE_CODE_ELEMENT_TAG, Globals.ASP_NS, alist, new Text(code), open, t));
+		elements.Add(ParserUtilities.CreateTagBlock(Globals.ASPNET_INLINE_CODE_ELEMENT_TAG, Globals.ASP_NS, alist, new Text(code), open, LastCharOf(t)));
 		EndConstruct();
 	}
 
