@@ -84,6 +84,20 @@ namespace Zenletia.UI.Graphics.Controls
             }
         }
 
+        /// <summary>
+        /// The formatted text is kept when the window is (re)created: the Mono text box starts
+        /// the new window from the plain text, losing the colors.
+        /// </summary>
+        protected override void CreateHandle()
+        {
+            string rtf = Rtf;
+            base.CreateHandle();
+            if (Rtf != rtf)
+            {
+                Rtf = rtf;
+            }
+        }
+
         protected override void WndProc(ref Message m)
         {
             base.WndProc(ref m);

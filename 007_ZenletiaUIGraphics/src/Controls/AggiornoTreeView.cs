@@ -227,13 +227,13 @@ namespace Zenletia.UI.Graphics.Controls
 			AggiornoTreeNode anode = e.Node as AggiornoTreeNode;
 			StringFormat format = new StringFormat(StringFormatFlags.NoWrap);
 			e.Graphics.FillRectangle(Brushes.White, e.Bounds);
-			// Store the control font on the node so later draws and measurements have a font to
-			// use.
-			anode.NodeFont = anode.NodeFont != null ? anode.NodeFont : this.Font;
+			// The node's own font, else the control's; it is not stored on the node, since setting
+			// NodeFont while drawing asks for another draw.
+			Font font = anode.NodeFont != null ? anode.NodeFont : this.Font;
 			
 			e.Graphics.DrawString(
 				anode.Text
-				, anode.NodeFont
+				, font
 				, new SolidBrush(anode.Enabled ? Color.Black : Color.LightGray)
 				, new Rectangle(new Point(e.Bounds.X, e.Bounds.Y + 1), e.Bounds.Size)
                 , format);

@@ -313,6 +313,10 @@ namespace Zenletia.UI.Graphics.Controls
 
                             using (Metafile metafile = new Metafile(stream, hdc))
                             {
+                                // The DC is only the reference of the new metafile: it is released
+                                // at once, as GDI+ under Mono cannot free a graphics whose DC is
+                                // still held.
+                                graphics.ReleaseHdc(hdc);
                                 using (Graphics g = SetGraphicsProperties(Graphics.FromImage(metafile)))
                                 {
                                     // The factor of 15 converts pixels to twips, the unit
@@ -329,10 +333,6 @@ namespace Zenletia.UI.Graphics.Controls
                                 thumbnailImage = metafile.GetThumbnailImage(fixedWidth, fixedHeight, null,
                                                                                              IntPtr.Zero);
                             }
-
-                            // The DC is released only after the metafile that recorded from it is
-                            // disposed.
-                            graphics.ReleaseHdc(hdc);
                         }
                     }
                 }

@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -6,7 +7,8 @@ namespace Zenletia.UI.Graphics.Controls
 {
     /// <summary>
     /// The frame a DocNavigator draws over its thumbnail for the visible part of the document:
-    /// a border, and a fill as opaque as Opacity says (0 to 100).
+    /// the part of the thumbnail under it, covered by its back color as opaque as Opacity says
+    /// (0 to 100), and a border.
     /// </summary>
     public class DocNavigatorView : Panel
     {
@@ -17,7 +19,7 @@ namespace Zenletia.UI.Graphics.Controls
 
         public DocNavigatorView()
         {
-            SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
+            SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
             Cursor = Cursors.Hand;
         }
 
@@ -46,13 +48,32 @@ namespace Zenletia.UI.Graphics.Controls
             set { opacity = value; Invalidate(); }
         }
 
-        /// <summary>
-        /// The fill lets the thumbnail under it show through as Opacity says.
-        /// </summary>
-        public override Color BackColor
+        protected override void OnLocationChanged(EventArgs e)
         {
-            get { return Color.FromArgb(opacity * 255 / 100, base.BackColor); }
-            set { base.BackColor = value; }
+            base.OnLocationChanged(e);
+            Invalidate();
+        }
+
+        /// <summary>
+        /// The thumbnail under the frame is drawn by the frame itself, as the DocNavigator shows
+        /// it (stretched over its client area); then the back color over it.
+        /// </summary>
+        protected override void OnPaintBackground(PaintEventArgs e)
+        {
+            PictureBox thumbnail = Parent as PictureBox;
+            if (thumbnail != null && thumbnail.Image != null)
+            {
+                e.Graphics.Clear(thumbnail.BackColor);
+                e.Graphics.DrawImage(thumbnail.Image, new Rectangle(-Left, -Top, thumbnail.ClientSize.Width, thumbnail.ClientSize.Height));
+                using (Brush brush = new SolidBrush(Color.FromArgb(opacity * 255 / 100, BackColor)))
+                {
+                    e.Graphics.FillRectangle(brush, ClientRectangle);
+                }
+            }
+            else
+            {
+                base.OnPaintBackground(e);
+            }
         }
 
         protected override void OnPaint(PaintEventArgs e)

@@ -34,10 +34,14 @@ namespace Zenletia.UI.Graphics.Controls
                 value.Name = parameter.Key;
                 value.Text = parameter.Value;
                 value.Dock = DockStyle.Fill;
-                table.Controls.Add(name);
-                table.Controls.Add(value);
+                table.RowStyles.Add(new RowStyle(SizeType.AutoSize));
+                table.Controls.Add(name, 0, valueBoxes.Count);
+                table.Controls.Add(value, 1, valueBoxes.Count);
                 valueBoxes.Add(parameter.Key, value);
             }
+            // The last row takes the rest of the height, so the arguments stay at the top.
+            table.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
+            table.RowCount = valueBoxes.Count + 1;
             Controls.Add(table);
             Dock = DockStyle.Fill;
         }

@@ -243,7 +243,7 @@ namespace Zenletia.UI.Graphics.Forms
             this.txtAllChanges.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
             this.txtAllChanges.AutoSize = true;
             this.txtAllChanges.Location = new System.Drawing.Point(120, 571);
-            this.txtAllChanges.MaximumSize = new System.Drawing.Size(468, 13);
+            this.txtAllChanges.MaximumSize = new System.Drawing.Size(468, 0);
             this.txtAllChanges.Name = "txtAllChanges";
             this.txtAllChanges.Size = new System.Drawing.Size(154, 13);
             this.txtAllChanges.TabIndex = 16;
@@ -254,7 +254,7 @@ namespace Zenletia.UI.Graphics.Forms
             this.txtCurrentChanges.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
             this.txtCurrentChanges.AutoSize = true;
             this.txtCurrentChanges.Location = new System.Drawing.Point(120, 588);
-            this.txtCurrentChanges.MaximumSize = new System.Drawing.Size(468, 13);
+            this.txtCurrentChanges.MaximumSize = new System.Drawing.Size(468, 0);
             this.txtCurrentChanges.Name = "txtCurrentChanges";
             this.txtCurrentChanges.Size = new System.Drawing.Size(130, 13);
             this.txtCurrentChanges.TabIndex = 17;
