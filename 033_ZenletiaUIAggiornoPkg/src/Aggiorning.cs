@@ -97,13 +97,18 @@ namespace Zenletia.UI.AggiornoPkg
                 // The options kept from earlier runs are offered, and the ones chosen now kept.
                 TransformationOptionsProvider.InitializeOptions(registry.Transformations);
                 dialog.SetItems(available, registry.Transformations);
+                // Under Mono the list forgets the clicked transformation with its window, so the
+                // choice is read as the dialog closes (or after, when it was never shown).
+                ITransformation chosen = null;
+                ITransformationArgs chosenArgs = null;
+                dialog.FormClosing += delegate { chosen = dialog.SelectedItem; chosenArgs = dialog.TransformationArgs; };
                 if (ide.ShowDialog(dialog) != DialogResult.OK)
                 {
                     State = AggiorningState.Cancel;
                     return State;
                 }
-                Transformation = dialog.SelectedItem;
-                TransformationArgs = dialog.TransformationArgs ?? Transformation.CreateArguments();
+                Transformation = chosen ?? dialog.SelectedItem;
+                TransformationArgs = (chosen != null ? chosenArgs : dialog.TransformationArgs) ?? Transformation.CreateArguments();
                 TransformationOptionsProvider.Save();
             }
             State = AggiorningState.OK;
