@@ -84,7 +84,8 @@ namespace VisualStudio.StandIn
             {
                 selectedFiles = SolutionExplorer.FindPages(folder);
             }
-            return IDEServiceProvider.Create(folder, selectedFiles, editor);
+            // The IDE's editor service is there with no document open too (its colours colour the preview).
+            return IDEServiceProvider.Create(folder, selectedFiles, editor ?? new TextEditor(null, 0, 0, 0, 0));
         }
     }
 }
