@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using VisualStudio.StandIn;
+using Zenletia.Aggiorno.Core.Common.Utils;
 using Zenletia.Aggiorno.Services.Interaction;
 using Zenletia.Aggiorno.Services.Interaction.Engine;
 using Zenletia.Aggiorno.Transformers;
@@ -27,6 +28,7 @@ namespace Zenletia.Aggiorno.Tests
 
         private string folder;
         private string page;
+        private string applicationDataFolder;
 
         /// <summary>
         /// Answers each dialog with the given function instead of showing it, and records the
@@ -67,11 +69,15 @@ namespace Zenletia.Aggiorno.Tests
             Directory.CreateDirectory(folder);
             page = Path.Combine(folder, "Default.aspx");
             File.WriteAllText(page, Page);
+            // The options kept by the user's own runs are not offered here.
+            applicationDataFolder = IOUtils.AggiornoApplicationDataFolder;
+            IOUtils.AggiornoApplicationDataFolder = Path.Combine(folder, "Aggiorno");
         }
 
         [TestCleanup]
         public void DeletePage()
         {
+            IOUtils.AggiornoApplicationDataFolder = applicationDataFolder;
             Directory.Delete(folder, true);
         }
 
@@ -105,6 +111,16 @@ namespace Zenletia.Aggiorno.Tests
                 }
                 return DialogResult.OK;
             };
+        }
+
+        /// <summary>
+        /// Shows the dialog and answers it once it is on the screen, so that it closes as the
+        /// user's answer closes it.
+        /// </summary>
+        private static DialogResult AnswerShown(Form dialog, Func<Form, DialogResult> answer)
+        {
+            dialog.Shown += delegate { dialog.DialogResult = answer(dialog); };
+            return dialog.ShowDialog();
         }
 
         [TestMethod]
@@ -148,7 +164,10 @@ namespace Zenletia.Aggiorno.Tests
         [TestMethod]
         public void TransformCurrentDocumentOffersTheFileTransformations()
         {
-            var ui = new AnsweringUIService(Choose("IE8CompatibilityTag", null));
+            // IE8CompatibilityTag is not the first one offered: the choice made in the shown dialog
+            // is the one that runs.
+            Func<Form, DialogResult> choose = Choose("IE8CompatibilityTag", null);
+            var ui = new AnsweringUIService(dialog => dialog is OptionDialog ? AnswerShown(dialog, choose) : choose(dialog));
             var package = CreatePackage(ui, 0, 0, 0, page);
 
             package.TransformCurrentDocument();
