@@ -139,13 +139,19 @@ namespace Zenletia.UI.AggiornoPkg
 
         /// <summary>
         /// The text before and after the run, each with the changes of the item's navigation.
+        /// After is the explained output beside the navigation (deleted text kept, to be struck
+        /// out), where the navigation counts its positions; the output itself where there is none.
         /// Added files have no text before.
         /// </summary>
         private static ExplainFileInfo CreateExplainFileInfo(ITransformationItem item, IMemoryStorage storage)
         {
             ExplainFileInfo info = new ExplainFileInfo(item);
             SearchResult<IStorageItem> navigation = storage.Retrieve(item.ChangesNavFile);
-            SearchResult<IStorageItem> output = storage.Retrieve(item.OutputFile);
+            SearchResult<IStorageItem> output = storage.Retrieve(item.ChangesNavFile.Replace(".nav.xml", ".Changes.Out"));
+            if (!output.Found)
+            {
+                output = storage.Retrieve(item.OutputFile);
+            }
             if (navigation.Found && output.Found)
             {
                 NavigationTrackerType tracker = NavigationTrackerType.Read(((IContentItem<string>)navigation.Element).Content);

@@ -177,6 +177,24 @@ namespace Zenletia.Aggiorno.Tests
         }
 
         [TestMethod]
+        public void PreviewShowsTheTextItsChangesAreCountedIn()
+        {
+            File.WriteAllText(page, Page.Replace("</body>", "</span>\n</body>"));
+            string after = null;
+            Func<Form, DialogResult> choose = Choose("StructuralTidy", null);
+            var ui = new AnsweringUIService(dialog => dialog is AcceptanceDialog
+                ? AnswerShown(dialog, shown => { after = ((AcceptanceDialog)shown).AfterTextEditor.Text; return DialogResult.OK; })
+                : choose(dialog));
+            var package = CreatePackage(ui, 0, 0, 0, page);
+
+            package.TransformCurrentDocument();
+
+            // The removed stray end tag stays in the preview, to be struck out where it was.
+            StringAssert.Contains(after, "</span>");
+            Assert.IsFalse(File.ReadAllText(page).Contains("</span>"));
+        }
+
+        [TestMethod]
         public void TransformSelectedFilesChangesEveryFile()
         {
             string other = Path.Combine(folder, "Other.html");
