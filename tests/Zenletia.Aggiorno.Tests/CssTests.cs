@@ -28,23 +28,7 @@ namespace Zenletia.Aggiorno.Tests
     {
         private const string Page = "page.aspx";
 
-        private static TransformationRegistry registry;
-
-        private static TransformationRegistry Registry
-        {
-            get
-            {
-                if (registry == null)
-                {
-                    registry = new TransformationRegistry();
-                    using (Stream stream = typeof(TransformationRegistry).Assembly.GetManifestResourceStream("Zenletia.UI.Graphics.Classes.TransformationDetection.TransformationList.xml"))
-                    {
-                        registry.Load(new StreamReader(stream));
-                    }
-                }
-                return registry;
-            }
-        }
+        private static readonly TransformationRegistry Registry = RegisteredTransformations.Load();
 
         /// <summary>
         /// Runs the registered transformation over the selection (one-based, end exclusive) of the

@@ -63,20 +63,10 @@ namespace Zenletia.Aggiorno.Tests
             Application.DoEvents();
         }
 
-        private static TransformationRegistry LoadRegistry()
-        {
-            TransformationRegistry registry = new TransformationRegistry();
-            using (Stream stream = typeof(TransformationRegistry).Assembly.GetManifestResourceStream("Zenletia.UI.Graphics.Classes.TransformationDetection.TransformationList.xml"))
-            {
-                registry.Load(new StreamReader(stream));
-            }
-            return registry;
-        }
-
         [TestMethod]
         public void OptionDialogOffersTheAvailableTransformationsAndReturnsTheChosenOneWithItsArguments()
         {
-            TransformationRegistry registry = LoadRegistry();
+            TransformationRegistry registry = RegisteredTransformations.Load();
             List<ITransformation> available = registry.Transformations.Where(t => t.Id == "AddAltTextToImage" || t.Id == "ExtractStyle").ToList();
             using (OptionDialog dialog = new OptionDialog(IDEContext.SourceEditor, null))
             {
@@ -141,7 +131,7 @@ namespace Zenletia.Aggiorno.Tests
         public void AcceptanceDialogPreviewsTheChangedPageAndListsItsWarnings()
         {
             const string page = "<html>\n<body bgcolor=\"yellow\" link=\"blue\">\n<center>Title</center>\n</body>\n</html>\n";
-            ITransformation transformation = LoadRegistry()["FixDeprecatedHtmlElements"];
+            ITransformation transformation = RegisteredTransformations.Load()["FixDeprecatedHtmlElements"];
             IMemoryStorage storage = new MemoryStorage();
             TransformationItem item = new TransformationItem(new FileInfo("page.aspx"));
             MemoryStorageUtils.CreateContentItemWithPath(item.TempInputFile, page, storage);

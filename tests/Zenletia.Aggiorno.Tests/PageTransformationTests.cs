@@ -32,23 +32,7 @@ namespace Zenletia.Aggiorno.Tests
         private const string Page = "page.aspx";
         private const string XhtmlDoctype = "<!DOCTYPE html PUBLIC \"-//W3C//DTD XHTML 1.0 Transitional//EN\" \"http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd\">";
 
-        private static TransformationRegistry registry;
-
-        private static TransformationRegistry Registry
-        {
-            get
-            {
-                if (registry == null)
-                {
-                    registry = new TransformationRegistry();
-                    using (Stream stream = typeof(TransformationRegistry).Assembly.GetManifestResourceStream("Zenletia.UI.Graphics.Classes.TransformationDetection.TransformationList.xml"))
-                    {
-                        registry.Load(new StreamReader(stream));
-                    }
-                }
-                return registry;
-            }
-        }
+        private static readonly TransformationRegistry Registry = RegisteredTransformations.Load();
 
         /// <summary>
         /// Runs the registered transformation over the page with its default arguments, changed by

@@ -33,12 +33,7 @@ namespace Zenletia.Aggiorno.Tests
         /// </summary>
         private static IMemoryStorage Run(params string[] pages)
         {
-            TransformationRegistry registry = new TransformationRegistry();
-            using (Stream stream = typeof(TransformationRegistry).Assembly.GetManifestResourceStream("Zenletia.UI.Graphics.Classes.TransformationDetection.TransformationList.xml"))
-            {
-                registry.Load(new StreamReader(stream));
-            }
-            ITransformation transformation = registry["StructuralTidy"];
+            ITransformation transformation = RegisteredTransformations.Load()["StructuralTidy"];
             IMemoryStorage storage = new MemoryStorage();
             for (int i = 0; i < pages.Length; i += 2)
             {
