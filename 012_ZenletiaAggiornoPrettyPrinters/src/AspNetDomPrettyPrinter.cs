@@ -297,7 +297,10 @@ namespace Zenletia.Aggiorno.PrettyPrinters
       TrackStartPrintingNode(e);
       IndentIfRequired();
       Output.WriteDoctypeString(e.GetAttribute("value"));
-      Output.ChangeLine();
+      // An inserted doctype ends its line; one written in place of the page's keeps the page's
+      // own text after it.
+      if (XmlDomFileLocationUtils.GetOriginalPositionDecorationFromNode(e) == null)
+        Output.ChangeLine();
     }
 
     protected override void VisitLiteralTextNode(XmlElement e)

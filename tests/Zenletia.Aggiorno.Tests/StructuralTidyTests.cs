@@ -77,10 +77,10 @@ namespace Zenletia.Aggiorno.Tests
 
             Assert.AreEqual(
                 Head.Substring(0, Head.IndexOf('\n') + 1) +
-                "<html xmlns=\"http://www.w3.org/1999/xhtml\"><head></head><body>\n" +
-                "   <div><p>x\n      </p>\n   </div><b><i>x\n      </i>\n   </b><ul>\n" +
-                "  <li>one\n  \n         </li><li>two\n\n         </li></ul>\n" +
-                "<table>\n  <tr><td>a</td></tr>\n</table>\ntext</body>\n</html>\n",
+                "<html xmlns=\"http://www.w3.org/1999/xhtml\"><head>\n   </head><body>\n" +
+                "      <div><p>x\n         </p>\n      </div>\n      <b><i>x\n         </i>\n      </b>\n<ul>\n" +
+                "  <li>one\n  \n         </li><li>two\n         </li></ul>\n" +
+                "<table>\n  <tr><td>a</td></tr>\n</table>\ntext\n</body>\n</html>\n",
                 Read(storage, "/Output/page.aspx"));
             // The preview shows the removed end tag where it was, and steps through every change.
             StringAssert.Contains(Read(storage, "/Output/FileChanges/page.aspx.Changes.Out"), "text</span>");
@@ -142,12 +142,15 @@ namespace Zenletia.Aggiorno.Tests
         [TestMethod]
         public void TextAroundARepairIsCopiedByteForByte()
         {
-            string before = Head.Replace("\n", "\r\n") + "\t<p  CLASS=a >caf&eacute;  ";
-            string after = "</p>\r\n\t<TABLE border=1>\r\n\t\t<tr><td><%# Eval(\"a\") %></td></tr>\r\n\t</TABLE>\r\n</body>\r\n</html>\r\n";
+            string before = Head.Replace("\n", "\r\n") + "\t<p  CLASS=a ><b>one</b>";
+            string after = " <em>two</em> caf&eacute;</p>\r\n\t<ul>\r\n\t\t<li>one\r\n\t";
+            string rest = "</ul>\r\n\t<div class=\"note\"><%# Eval(\"a\") %></div>\r\n</body>\r\n</html>\r\n";
 
-            string output = Read(Run("page.aspx", before + "<b><i>x</b></i>" + after), "/Output/page.aspx");
+            IMemoryStorage storage = Run("page.aspx", before + "</span>" + after + rest);
 
-            Assert.AreEqual(before + "<b><i>x\r\n   </i>\r\n</b>" + after, output);
+            // The blank after the removed tag and the line break after the closed list stay.
+            Assert.AreEqual(before + after + "\r\n         </li>" + rest, Read(storage, "/Output/page.aspx"));
+            StringAssert.Contains(Read(storage, "/Output/FileChanges/page.aspx.Changes.Out"), "<b>one</b></span>" + after);
         }
 
         #endregion

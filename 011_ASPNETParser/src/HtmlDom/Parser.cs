@@ -156,14 +156,22 @@ public class Parser : ParserBase {
 	}
 
 	/// <summary>
-	/// Text made only of blanks between elements is layout, not content: it makes no element.
+	/// Text made only of blanks between elements is layout, not content: it makes a Spaces
+	/// element that counts its line breaks. Blanks before the first element or after the last
+	/// make no element.
 	/// </summary>
 	void AppendText(int end) {
 		if (textStart >= 0 && end > textStart) {
 			string text = scanner.Buffer.GetString(textStart, end);
-			if (text.Trim(blanks).Length == 0) return;
-			elements.Add(ParserUtilities.CreateTagBlock(Globals.LITERAL_TEXT_NODE_TAG, Globals.XHTML_NS, new Text(text),
-				htmlScanner.LocationAt(textStart), htmlScanner.LocationAt(end - 1)));
+			ILocation start = htmlScanner.LocationAt(textStart), last = htmlScanner.LocationAt(end - 1);
+			if (text.Trim(blanks).Length == 0) {
+				if (elements.Count == 0 || la.kind == _EOF && end == la.pos) return;
+				AttributeList count = new AttributeList();
+				count.AddSerializedAttribute("count", (text.Split('\n').Length - 1).ToString(), new Location(), new Location());
+				elements.Add(ParserUtilities.SetTagBlock(new TagBlock(ParserUtilities.CreateTag(Globals.SPACES_TAG, Globals.XHTML_NS, count, start, last)), start, last));
+			} else {
+				elements.Add(ParserUtilities.CreateTagBlock(Globals.LITERAL_TEXT_NODE_TAG, Globals.XHTML_NS, new Text(text), start, last));
+			}
 		}
 	}
 

@@ -22,7 +22,8 @@ namespace Zenletia.UI.Graphics.Classes.TransformationDetection
                 {
                     foreach (XmlNode node in content.ChildNodes)
                     {
-                        if (node is XmlElement)
+                        // Blanks between the selected elements (Spaces) are layout, not selected content.
+                        if (node is XmlElement && node.LocalName != "Spaces")
                         {
                             result.Add(node);
                         }

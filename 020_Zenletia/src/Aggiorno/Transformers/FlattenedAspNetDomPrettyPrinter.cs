@@ -45,8 +45,8 @@ namespace Zenletia.Aggiorno.Transformers
 
         /// <summary>
         /// After a verbatim fragment, the next node starts on a new line at its scope indentation
-        /// unless it ends on the fragment's last line. After the last sibling a line break is
-        /// always written.
+        /// unless it starts on the fragment's last line. After the last sibling the line is always
+        /// ended.
         /// </summary>
         protected void AdjustIndentationAfterOriginalFileFragment(XmlNode e)
         {
@@ -61,8 +61,9 @@ namespace Zenletia.Aggiorno.Transformers
                     // indentation adjustment.
                     if (!(NodeEndsSameLineCurrentStarts(nextDecoration, fragmentEndLine)))
                     {
-                        // We need to change line to fix the indentation
-                        Output.ChangeLine();
+                        // We need to change line to fix the indentation, unless the fragment's
+                        // own text has ended its line.
+                        ChangeLineIfRequired();
                         // Indentation is the scope depth times IndentFactor; depth 2 with factor 4
                         // gives 4 * 2 = 8 columns.
                         Output.Indentation = xmlDomHelper.GetElementScopeAttributeValue(e) * Output.IndentFactor;
@@ -70,6 +71,14 @@ namespace Zenletia.Aggiorno.Transformers
                 }
             }
             else // If is the last one, we should change line anyway.
+            {
+                ChangeLineIfRequired();
+            }
+        }
+
+        void ChangeLineIfRequired()
+        {
+            if (Output.LastPositionWritten.Second != 0)
             {
                 Output.ChangeLine();
             }
@@ -80,9 +89,8 @@ namespace Zenletia.Aggiorno.Transformers
             string originalFragment = GetOriginalFragment(e);
 
             TrackStartPrintingNode(e);
-            // initialStartCol is 1-based, so a fragment at column 9 is indented by 8 when it
-            // begins a line.
-            IndentIfStartingLine(Convert.ToInt32(e.Attributes["initialStartCol"].Value) - 1);
+            // Not indented: the blanks before the fragment are the page's own, kept in it or in
+            // the fragment before it.
             SetTargetInitialStartPosition();
             Output.WriteString(originalFragment);
             SetTargetInitialEndPosition();
@@ -99,7 +107,7 @@ namespace Zenletia.Aggiorno.Transformers
 
         protected static bool NodeEndsSameLineCurrentStarts(XmlNode decoration, int fragmentEndLine)
         {
-            return fragmentEndLine == XmlDomFileLocationUtils.GetInitialEndLine(decoration);
+            return fragmentEndLine == XmlDomFileLocationUtils.GetInitialStartLine(decoration);
         }
 
         /// <summary>

@@ -141,6 +141,9 @@ namespace Zenletia.UI.AggiornoPkg.SearchReplaceMocks
         public static Aggiorno.AspNet.AspNetElement GetDocumentFromString(string documentText, MessagingManager messagingManager)
         {
             XmlDocument parseAspToXml = ParserFunctions.ParseASPToXml(documentText, messagingManager);
+            // Blanks between elements are layout: the search neither matches nor binds them.
+            foreach (XmlNode spaces in parseAspToXml.SelectNodes("//*[local-name() = 'Spaces']").Cast<XmlNode>().ToList())
+                spaces.ParentNode.RemoveChild(spaces);
             // Register mappings for reading from the DOM elements
             Aggiorno.SimpleHtml.SimpleHtmlRepresentationReadCodeReg.RegisterElements();
             Aggiorno.AspNet.AspNetElement dom = (Aggiorno.AspNet.AspNetElement)
