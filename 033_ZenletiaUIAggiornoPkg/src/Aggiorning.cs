@@ -30,6 +30,7 @@ namespace Zenletia.UI.AggiornoPkg
     {
         private const string NoTransformationAvailableMessage = "There is no transformation available for the current selection.";
         private const string NoOccurrencesFoundMessage = "No occurrences were found.";
+        private const string DefaultStylesheetName = "Aggiorno.css";
 
         protected readonly IAggiornoIDE ide;
         protected readonly ITransformationRegistry registry;
@@ -181,7 +182,8 @@ namespace Zenletia.UI.AggiornoPkg
         }
 
         /// <summary>
-        /// Writes each item's page under /Source, named by its storage id.
+        /// Writes each item's page under /Source, named by its storage id, and the site's
+        /// stylesheet, where there is one, under /ExtraFiles, so that new styles are added to it.
         /// </summary>
         public void SaveInformationToRepository(IAggiornoIDE iAggiornoIDE, IMemoryStorage inputStorage)
         {
@@ -189,15 +191,37 @@ namespace Zenletia.UI.AggiornoPkg
             {
                 item.WriteData(inputStorage);
             }
+            string stylesheet = Path.Combine(iAggiornoIDE.SolutionService.Path, StylesheetName);
+            if (File.Exists(stylesheet))
+            {
+                MemoryStorageUtils.CreateContentItemWithFileContent("/" + Constants.ExtraFilesFolderName + "/" + StylesheetName, stylesheet, inputStorage);
+            }
         }
 
         /// <summary>
-        /// The context of the IDE, with the arguments of the run in its GenAttributes.
+        /// The stylesheet named in the add-in's options, the default one where none is kept.
+        /// </summary>
+        private string StylesheetName
+        {
+            get { return string.IsNullOrEmpty(ide.AggiornoOptions.CssExternalFile) ? DefaultStylesheetName : ide.AggiornoOptions.CssExternalFile; }
+        }
+
+        /// <summary>
+        /// The context of the IDE, which knows the classes of the site's stylesheet where there is
+        /// one, with the arguments of the run and the add-in's stylesheet options in its
+        /// GenAttributes.
         /// </summary>
         public ExecutionState GenerateExecutionState(IMemoryStorage storage, MessagingManager messagingManager)
         {
-            IContext context = ide.GetTransformationContext().GenerateContext(Transformation.Id, null, null, string.Empty, messagingManager);
+            string stylesheet = Path.Combine(ide.SolutionService.Path, StylesheetName);
+            IContext context;
+            using (Stream css = File.Exists(stylesheet) ? File.OpenRead(stylesheet) : null)
+            {
+                context = ide.GetTransformationContext().GenerateContext(Transformation.Id, null, css, stylesheet, messagingManager);
+            }
             context.SolutionPath = ide.SolutionService.Path;
+            context.GenAttributes[Constants.GenerateExternalStyleKeyName] = ide.AggiornoOptions.CssExternal.ToString();
+            context.GenAttributes[Constants.AggiornoCssNameKeyName] = StylesheetName;
             if (TransformationArgs != null)
             {
                 foreach (KeyValuePair<string, string> argument in TransformationArgs.CreateDefaultParameters())

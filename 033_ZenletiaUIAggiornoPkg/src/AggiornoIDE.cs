@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Zenletia.Aggiorno.Core.Common.CodeContext;
 using Zenletia.Aggiorno.Core.Common.MemoryStorage;
 using Zenletia.Aggiorno.Core.Common.SiteContextInterfaces.Context;
+using Zenletia.Aggiorno.Core.Common.Transformation;
 using Zenletia.Aggiorno.Services.Interaction;
 using Zenletia.Aggiorno.Services.Interaction.Engine;
 using Zenletia.Aggiorno.Services.Interaction.UI;
@@ -71,23 +72,35 @@ namespace Zenletia.UI.AggiornoPkg
 
         /// <summary>
         /// Shows the preview of the run; Apply writes the output back into the files, Cancel
-        /// leaves them unchanged.
+        /// leaves them unchanged. With "Show explain dialog" off the output is written as Apply
+        /// writes it, without the preview.
         /// </summary>
         public void NotifyAggiornoResults(IAggiorning aggiorning, IMemoryStorage storage)
         {
+            CommonOptions options = aggiorning.TransformationArgs as CommonOptions;
+            if (options != null && !options.ShowExplain)
+            {
+                Apply(aggiorning, storage);
+                return;
+            }
             using (IBaseDialog dialog = aggiorning.CreateExplanationDialog(this, storage))
             {
                 if (ShowDialog(dialog) == DialogResult.OK)
                 {
-                    UndoService.OpenContext(aggiorning.Transformation.Name);
-                    aggiorning.FinalizeProcess(this, storage);
-                    UndoService.CloseContext();
+                    Apply(aggiorning, storage);
                 }
                 else
                 {
                     aggiorning.State = AggiorningState.Cancel;
                 }
             }
+        }
+
+        private void Apply(IAggiorning aggiorning, IMemoryStorage storage)
+        {
+            UndoService.OpenContext(aggiorning.Transformation.Name);
+            aggiorning.FinalizeProcess(this, storage);
+            UndoService.CloseContext();
         }
 
         /// <summary>
@@ -145,6 +158,7 @@ namespace Zenletia.UI.AggiornoPkg
         public void InitializeLog(string logPath, MessagingManager manager)
         {
             manager.Initialize(logPath);
+            runMessagingManager = manager;
             SessionLog.Reset();
             manager.Logger.RegisterObserver((Zenletia.Aggiorno.SharedCommon.DesignPatterns.IObserver<ILogEntry>)SessionLog);
         }

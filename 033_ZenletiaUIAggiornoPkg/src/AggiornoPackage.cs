@@ -10,7 +10,9 @@ using Zenletia.Aggiorno.Services.Interaction;
 using Zenletia.Aggiorno.Services.Interaction.Engine;
 using Zenletia.Aggiorno.Services.Interaction.UI;
 using Zenletia.Aggiorno.SharedCommon.Logging;
+using Zenletia.UI.Graphics.Classes;
 using Zenletia.UI.Graphics.Classes.TransformationDetection;
+using Zenletia.UI.Graphics.Forms;
 using Zenletia.UI.AggiornoPkg.SearchReplaceMocks;
 
 namespace Zenletia.UI.AggiornoPkg
@@ -23,6 +25,7 @@ namespace Zenletia.UI.AggiornoPkg
     {
         private readonly AggiornoIDE ide;
         private readonly ITransformationRegistry registry;
+        private readonly PersistentAggiorningOptions options;
 
         public AggiornoPackage(IIDEServiceProvider serviceProvider)
         {
@@ -32,6 +35,10 @@ namespace Zenletia.UI.AggiornoPkg
                 Path.GetDirectoryName(typeof(AggiornoPackage).Assembly.Location)));
             this.ide = new AggiornoIDE(serviceProvider);
             this.ide.AggiorningCreationService = new AggiorningCreationService(this.ide, this.registry);
+            // The add-in's own options, as they were kept.
+            this.options = new PersistentAggiorningOptions();
+            this.options.Load();
+            this.ide.AggiornoOptions = this.options;
         }
 
         public IAggiornoIDE IDE
@@ -115,6 +122,17 @@ namespace Zenletia.UI.AggiornoPkg
             catch (Exception e)
             {
                 ide.Notify(e);
+            }
+        }
+
+        /// <summary>
+        /// Edits the add-in's own options; OK writes them.
+        /// </summary>
+        public void EditOptions()
+        {
+            using (AggiornoOptionsDialog dialog = new AggiornoOptionsDialog(options))
+            {
+                ide.ShowDialog(dialog);
             }
         }
 

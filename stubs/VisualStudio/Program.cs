@@ -12,7 +12,8 @@ namespace VisualStudio.StandIn
     /// FOLDER is the solution. COMMAND is one of: selection, document (editor commands: FILE is the
     /// open document and the range its selection, lines and columns from 1, the end column just
     /// after the last selected character); files, smells, search (solution explorer commands:
-    /// the FILEs are the selected files, all the pages of the folder when none is given).
+    /// the FILEs are the selected files, all the pages of the folder when none is given); options
+    /// (the add-in's own options).
     /// </summary>
     public static class Program
     {
@@ -28,7 +29,7 @@ namespace VisualStudio.StandIn
             }
             if (args.Length < 2)
             {
-                Console.Error.WriteLine("usage: VisualStudio.exe FOLDER selection|document|files|smells|search [FILE [START-LINE START-COLUMN END-LINE END-COLUMN] | FILE...]");
+                Console.Error.WriteLine("usage: VisualStudio.exe FOLDER selection|document|files|smells|search|options [FILE [START-LINE START-COLUMN END-LINE END-COLUMN] | FILE...]");
                 return 2;
             }
             Application.EnableVisualStyles();
@@ -52,6 +53,9 @@ namespace VisualStudio.StandIn
                     break;
                 case "search":
                     package.SearchAndReplace();
+                    break;
+                case "options":
+                    package.EditOptions();
                     break;
                 default:
                     Console.Error.WriteLine("Unknown command: " + command);

@@ -5,9 +5,11 @@ using System.Linq;
 using System.Windows.Forms;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using VisualStudio.StandIn;
+using Zenletia.Aggiorno.Core.Common.Transformation;
 using Zenletia.Aggiorno.Core.Common.Utils;
 using Zenletia.Aggiorno.Services.Interaction;
 using Zenletia.Aggiorno.Services.Interaction.Engine;
+using Zenletia.Aggiorno.Services.Interaction.UI;
 using Zenletia.Aggiorno.Transformers;
 using Zenletia.UI.AggiornoPkg;
 using Zenletia.UI.Graphics.Controls;
@@ -50,16 +52,16 @@ namespace Zenletia.Aggiorno.Tests
                 if (dialog is OptionDialog)
                 {
                     // The other transformations are listed too, disabled.
-                    Offered = FindTree(dialog).Nodes.Cast<AggiornoTreeNode>().Where(n => n.Enabled).Select(n => n.Transformation.Id).ToList();
+                    Offered = Find<AggiornoTreeView>(dialog).Nodes.Cast<AggiornoTreeNode>().Where(n => n.Enabled).Select(n => n.Transformation.Id).ToList();
                 }
                 PreviewShown |= dialog is AcceptanceDialog;
                 return answer(dialog);
             }
         }
 
-        private static AggiornoTreeView FindTree(Control control)
+        private static T Find<T>(Control control) where T : Control
         {
-            return control as AggiornoTreeView ?? control.Controls.Cast<Control>().Select(FindTree).FirstOrDefault(tree => tree != null);
+            return control as T ?? control.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(found => found != null);
         }
 
         [TestInitialize]
@@ -87,7 +89,12 @@ namespace Zenletia.Aggiorno.Tests
         /// </summary>
         private AggiornoPackage CreatePackage(AnsweringUIService ui, int line, int startColumn, int endColumn, params string[] selectedFiles)
         {
-            IDEServiceProvider services = IDEServiceProvider.Create(folder, selectedFiles, new TextEditor(page, line, startColumn, line, endColumn));
+            return CreatePackage(ui, new TextEditor(page, line, startColumn, line, endColumn), selectedFiles);
+        }
+
+        private AggiornoPackage CreatePackage(AnsweringUIService ui, TextEditor editor, params string[] selectedFiles)
+        {
+            IDEServiceProvider services = IDEServiceProvider.Create(folder, selectedFiles, editor);
             services.AddService(typeof(IUserInteractionService), ui);
             return new AggiornoPackage(services);
         }
@@ -206,6 +213,65 @@ namespace Zenletia.Aggiorno.Tests
 
             StringAssert.Contains(File.ReadAllText(page), "X-UA-Compatible");
             StringAssert.Contains(File.ReadAllText(other), "X-UA-Compatible");
+        }
+
+        [TestMethod]
+        public void TidyHtmlWithoutExplainDialogWritesThePagesWithoutPreview()
+        {
+            string other = Path.Combine(folder, "Other.html");
+            File.WriteAllText(other, Page);
+            var ui = new AnsweringUIService(Choose("FixHtmlSyntaxElements", args => ((CommonOptions)args).ShowExplain = false));
+
+            CreatePackage(ui, 0, 0, 0, page, other).TransformSelectedFiles();
+
+            Assert.IsFalse(ui.PreviewShown);
+            StringAssert.Contains(File.ReadAllText(page), "<!DOCTYPE");
+            StringAssert.Contains(File.ReadAllText(other), "<!DOCTYPE");
+            var again = new AnsweringUIService(Choose("FixHtmlSyntaxElements", args => ((CommonOptions)args).ShowExplain = true));
+            CreatePackage(again, 0, 0, 0, page, other).TransformSelectedFiles();
+            Assert.IsTrue(again.PreviewShown);
+        }
+
+        /// <summary>
+        /// The options dialog is shown and answered as the user does: the stylesheet check, its
+        /// name, OK.
+        /// </summary>
+        private void EditOptions(bool external, string name)
+        {
+            CreatePackage(new AnsweringUIService(dialog => AnswerShown(dialog, shown =>
+            {
+                Find<CheckBox>(shown).Checked = external;
+                Find<TextBox>(shown).Text = name;
+                ((IBaseDialog)shown).PerformOKClick();
+                return DialogResult.OK;
+            })), 0, 0, 0).EditOptions();
+        }
+
+        [TestMethod]
+        public void ExternalStylesheetOfTheOptionsGetsTheStylesOfThePagesThatLinkIt()
+        {
+            const string Styled = "<html>\n<head><title>t</title></head>\n<body>\n<div style=\"color: blue\">a</div>\n</body>\n</html>\n";
+            string sub = Path.Combine(folder, "sub", "Page.aspx");
+            Directory.CreateDirectory(Path.GetDirectoryName(sub));
+            File.WriteAllText(sub, Styled.Replace("blue", "navy"));
+            File.WriteAllText(page, Styled);
+            EditOptions(true, "site.css");
+
+            var ui = new AnsweringUIService(Choose("ExtractStyle", null));
+            CreatePackage(ui, new TextEditor(sub, 3, 0, 3, 32), sub).TransformSelection();
+            CreatePackage(ui, 3, 0, 32, page).TransformSelection();
+
+            string css = File.ReadAllText(Path.Combine(folder, "site.css"));
+            StringAssert.Contains(css, ".extractedstyle0001 {\ncolor: navy;");
+            StringAssert.Contains(css, ".extractedstyle0002 {\ncolor: blue;");
+            StringAssert.Contains(File.ReadAllText(sub), "@import url(\"../site.css\");</style></head>");
+            StringAssert.Contains(File.ReadAllText(page), "@import url(\"site.css\");</style></head>");
+            StringAssert.Contains(File.ReadAllText(page), "<div class=\"extractedstyle0002\">a</div>");
+            string offered = null;
+            CreatePackage(new AnsweringUIService(dialog => { offered = Find<TextBox>(dialog).Text; return DialogResult.Cancel; }), 0, 0, 0).EditOptions();
+            Assert.AreEqual("site.css", offered);
+            EditOptions(true, string.Empty);
+            Assert.AreEqual("Aggiorno.css", CreatePackage(new AnsweringUIService(dialog => DialogResult.Cancel), 0, 0, 0).IDE.AggiornoOptions.CssExternalFile);
         }
 
         #region Registry resolution

@@ -129,6 +129,21 @@ namespace Zenletia.Aggiorno.Tests
             Assert.AreEqual(rejectedPage, File.ReadAllText(page));
         }
 
+        [TestMethod]
+        public void FailureInsideARunIsReportedWithItsCauseAndPage()
+        {
+            string invalidPage = Page.Replace("Hello", "Hello \u0001");
+            File.WriteAllText(page, invalidPage);
+            Func<Form, DialogResult> choose = Choose<object>("FixHtmlSyntaxElements", args => { }, DialogResult.OK);
+            MessageDialog report = null;
+
+            CreatePackage(dialog => { report = (dialog as MessageDialog) ?? report; return choose(dialog); }).TransformCurrentDocument();
+
+            StringAssert.Contains(AllControls(report).OfType<Label>().Single().Text, "hexadecimal value 0x01, is an invalid character");
+            CollectionAssert.Contains(AllControls(report).OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(item => item.SubItems[1].Text).ToList(), page);
+            Assert.AreEqual(invalidPage, File.ReadAllText(page));
+        }
+
         private static IEnumerable<Control> AllControls(Control parent)
         {
             return parent.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(AllControls(child)));

@@ -11,7 +11,8 @@ namespace Zenletia.UI.Graphics.Classes
     /// <summary>
     /// The options of one transformation, kept between runs in the file
     /// &lt;application data&gt;\Aggiorno\&lt;transformation name&gt;.&lt;OptionsFileSuffix&gt;
-    /// as name/value pairs.
+    /// as name/value pairs; the add-in's own options in
+    /// &lt;application data&gt;\Aggiorno\&lt;Constants.OptionsFileName&gt;.
     /// </summary>
     public class PersistentAggiorningOptions : IAggiornoPersistentOptions
     {
@@ -22,21 +23,28 @@ namespace Zenletia.UI.Graphics.Classes
         private const string NameAttributeName = "name";
         private const string ValueAttributeName = "value";
 
-        private readonly string transformationName;
+        private readonly string optionsFileName;
         private readonly IDictionary<string, string> values = new Dictionary<string, string>();
         private bool loaded;
 
         public PersistentAggiorningOptions(string transformationName)
         {
-            this.transformationName = transformationName;
+            this.optionsFileName = string.Format("{0}.{1}", transformationName, OptionsFileSuffix);
+        }
+
+        /// <summary>
+        /// The add-in's own options.
+        /// </summary>
+        public PersistentAggiorningOptions()
+        {
+            this.optionsFileName = Constants.OptionsFileName;
         }
 
         public string OptionsFilePath
         {
             get
             {
-                return Path.Combine(IOUtils.AggiornoApplicationDataFolder,
-                                    string.Format("{0}.{1}", transformationName, OptionsFileSuffix));
+                return Path.Combine(IOUtils.AggiornoApplicationDataFolder, optionsFileName);
             }
         }
 

@@ -72,8 +72,8 @@ namespace Zenletia.Aggiorno.Adapters
 
     public class StyleInsertionHelper
     {
-        private const string EncodedAggiornoCssNameKey = "__AggiornoCssName";
-        private const string GenerateExternalStyleKey = "__GenerateExternalStyle";
+        private const string EncodedAggiornoCssNameKey = Constants.AggiornoCssNameKeyName;
+        private const string GenerateExternalStyleKey = Constants.GenerateExternalStyleKeyName;
         IAggiornoServiceProvider serviceProvider;
 
         public StyleInsertionHelper(IAggiornoServiceProvider serviceProvider)
