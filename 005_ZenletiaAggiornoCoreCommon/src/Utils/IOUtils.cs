@@ -236,9 +236,9 @@ namespace Zenletia.Aggiorno.Core.Common.Utils
 		}
 
 		/// <summary>
-		/// Returns a relative path of ".." segments, one per backslash after the root prefix,
-		/// climbing from innerPath back to rootPath. Example: root "C:\a", inner "C:\a\b\c.aspx"
-		/// gives "..".
+		/// Returns a relative path of ".." segments, one per separator ('\' or the system's)
+		/// after the root prefix, climbing from innerPath back to rootPath. Example: root "C:\a",
+		/// inner "C:\a\b\c.aspx" gives "..".
 		/// </summary>
 		public static string GetRelativePathFromRoot(string rootPath, string innerPath)
 		{

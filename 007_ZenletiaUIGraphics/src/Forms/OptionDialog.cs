@@ -348,7 +348,7 @@ namespace Zenletia.UI.Graphics.Forms
 
         /// <summary>
         /// The user selected Item form the list, default value 
-        /// is the first element.
+        /// is the first enabled element.
         /// </summary>
         public override ITransformation SelectedItem
         {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Xml;
 using Zenletia.Aggiorno.AspNet;
 using Zenletia.Aggiorno.Core.Common.Utils;
@@ -73,7 +72,7 @@ namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.EntryPoints
 						throw new InvalidOperationException ("Task is not valid");
 					}
 					else if (!(selectedTask is ISearchAndReplaceTask)) {
-						throw new InvalidOperationException ("Task is not valid, selectedTask must have Bindings attribute.");
+						throw new InvalidOperationException ("Task is not valid, selectedTask must be a search and replace task.");
 					}
 					
 					
