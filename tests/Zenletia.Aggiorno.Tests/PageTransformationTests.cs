@@ -146,13 +146,25 @@ namespace Zenletia.Aggiorno.Tests
             Assert.AreEqual(
                 XhtmlDoctype + "\n" +
                 "<html xmlns=\"http://www.w3.org/1999/xhtml\">\n" +
-                "<body bgcolor=\"yellow\" link=\"blue\">\n" +
+                "<body style=\"background-color: yellow\"  link=\"blue\">\n" +
                 "<div style=\"text-align:center\">Title</div>\n" +
                 "<span style=\"color: red;font-size: small\">text</span>\n" +
                 "<table style=\"background-image: url('bg.gif');height: 50px\"  ><tr><td>x</td></tr></table>\n" +
                 "</body>\n" +
                 "</html>\n", output);
             Assert.IsTrue(log.Entries.Any(entry => entry.Message.Contains("\"link\"") && entry.Line == 2));
+        }
+
+        [TestMethod]
+        public void FixDeprecatedHtmlElementsTurnsTheDeprecatedAttributesOfImgAndTdIntoCss()
+        {
+            string page = "<img src=\"a.png\" align=\"left\" border=\"2\" alt=\"a\">\n<table><tr><td bgcolor=\"yellow\" width=\"50\">x</td></tr></table>\n";
+
+            string output = Run("FixDeprecatedHtmlElements", page);
+
+            Assert.AreEqual(
+                "<img style=\"border-width: 2px;border-style: solid;float: left\" src=\"a.png\"   alt=\"a\">\n" +
+                "<table><tr><td style=\"width: 50px;background-color: yellow\"  >x</td></tr></table>\n", output);
         }
 
         [TestMethod]
