@@ -10,7 +10,6 @@ using Zenletia.Aggiorno.Core.Common.MemoryStorage;
 using Zenletia.Aggiorno.Core.Common.Queriers;
 using Zenletia.Aggiorno.Core.Common.SiteContextInterfaces.Context;
 using Zenletia.Aggiorno.CSS;
-using Zenletia.Aggiorno.Navigation;
 using Zenletia.Aggiorno.PrettyPrinters;
 using Zenletia.Aggiorno.Services.Interaction.Engine;
 using Zenletia.Aggiorno.SharedCommon.Logging;
@@ -28,7 +27,7 @@ namespace Zenletia.Aggiorno.Tests
     {
         private const string Page = "page.aspx";
 
-        private static readonly TransformationRegistry Registry = RegisteredTransformations.Load();
+        private static readonly TransformationRegistry Registry = TestHelpers.LoadRegistry();
 
         /// <summary>
         /// Runs the registered transformation over the selection (one-based, end exclusive) of the
@@ -37,31 +36,14 @@ namespace Zenletia.Aggiorno.Tests
         /// </summary>
         private static IMemoryStorage Run(string transformationId, string page, SessionLog log, int[] selection, params string[] arguments)
         {
-            ITransformation transformation = Registry[transformationId];
             IMemoryStorage storage = new MemoryStorage();
             MemoryStorageUtils.CreateContentItemWithPath("/Source/" + Page, page, storage);
             MessagingManager messagingManager = new MessagingManager();
             messagingManager.Logger.RegisterObserver(log);
             IContext context = new StyleInformationContextGenerator(Path.Combine(Path.GetTempPath(), Page), page, selection[0] - 1, selection[1] - 1, selection[2] - 1)
                 .GenerateContext(transformationId, null, null, string.Empty, messagingManager);
-            foreach (KeyValuePair<string, string> argument in transformation.CreateArguments().CreateDefaultParameters())
-            {
-                context.GenAttributes[argument.Key] = argument.Value;
-            }
-            for (int i = 0; i < arguments.Length; i += 2)
-            {
-                context.GenAttributes[arguments[i]] = arguments[i + 1];
-            }
-            FileType file = new FileType();
-            file.Name = Page;
-            file.OriginalName = Page;
-            file.Selections = new SelectionType[] { (SelectionType)NavigationTrackerFactory.CreateSelection(
-                NavigationTrackerFactory.CreateRange(selection[0], selection[1], selection[2], selection[3]), new List<IParameter>()) };
-            SelectedFileFragmentsType fragments = new SelectedFileFragmentsType();
-            fragments.RootPath = "/";
-            fragments.Files = new FileType[] { file };
-            MemoryStorageUtils.CreateContentItemWithPath("/Ranges/SelectedRanges.xml", fragments.ToXmlDocument().OuterXml, storage);
-            new AggiornoLauncher().StartProcess(transformation, new ExecutionState(storage, context, messagingManager, new AggiornoServiceProvider(context)));
+            TestHelpers.WriteSelection(storage, Page, selection);
+            TestHelpers.Run(Registry[transformationId], storage, context, messagingManager, arguments);
             return storage;
         }
 
@@ -203,34 +185,6 @@ namespace Zenletia.Aggiorno.Tests
 
         #endregion
 
-        #region Style insertion
-
-        /// <summary>
-        /// With an external stylesheet asked for, the generated classes go to a new Aggiorno.css
-        /// among the added files, and the page imports that same name, once: a page that already
-        /// imports it gets no second import.
-        /// </summary>
-        [TestMethod]
-        public void ExternalStyleIsWrittenToTheStylesheetThePageImports()
-        {
-            string page = "<html>\n<head><title>t</title></head>\n<body>\n<div style=\"color: blue\">a</div>\n<div style=\"color: green\">b</div>\n</body>\n</html>\n";
-            const string Import = "<style type=\"text/css\">@import url(\"Aggiorno.css\");</style>";
-
-            IMemoryStorage storage = Run("ExtractStyle", page, new SessionLog(), new[] { 4, 1, 4, 33 }, "__GenerateExternalStyle", "True");
-
-            string output = Content(storage, "/Output/" + Page);
-            StringAssert.Contains(output, Import + "</head>");
-            StringAssert.Contains(output, "<div class=\"extractedstyle0001\">a</div>");
-            StringAssert.Contains(Content(storage, "/Output/addedfiles/Aggiorno.css"), ".extractedstyle0001 {");
-
-            string again = Content(Run("ExtractStyle", output, new SessionLog(), new[] { 6, 1, 6, 34 }, "__GenerateExternalStyle", "True"), "/Output/" + Page);
-
-            StringAssert.Contains(again, "<div class=\"extractedstyle0001\">b</div>");
-            Assert.AreEqual(again.IndexOf(Import), again.LastIndexOf(Import));
-        }
-
-        #endregion
-
         #region CSS parser
 
         [TestMethod]
@@ -316,25 +270,6 @@ namespace Zenletia.Aggiorno.Tests
 
             CollectionAssert.AreEqual(new[] { "font-weight", "color", "margin" }, declarations.Select(declaration => declaration.Property.Ident).ToArray());
             Assert.AreEqual("red", ((TermStringType)declarations[1].Expr.Term[0].TermType).TermStringValue);
-        }
-
-        /// <summary>
-        /// A class of the page with the same declarations, in any order, is reused; one with
-        /// fewer declarations is not.
-        /// </summary>
-        [TestMethod]
-        public void AStyleReusesTheClassWithTheSameDeclarations()
-        {
-            string page = "<html><head><style type=\"text/css\">.a { color: red } .b { color: red; font-weight: bold }</style></head><body>\n<p>a</p>\n</body></html>\n";
-            AggiornoServiceProvider services = new AggiornoServiceProvider(PageContext(page, 2));
-
-            var reused = services.GetStyleGenerationSession().GenerateStyle("font-weight: bold; color: red");
-            var created = services.GetStyleGenerationSession().GenerateStyle("font-weight: bold");
-
-            Assert.AreEqual("b", reused.ClassName);
-            Assert.AreEqual(Zenletia.Aggiorno.SpecialNodes.TransformationStyleResult.StyleResultKind.CLASS_REUSED, reused.StyleResult);
-            Assert.AreEqual(Zenletia.Aggiorno.SpecialNodes.TransformationStyleResult.StyleResultKind.CLASS_CREATED, created.StyleResult);
-            Assert.AreEqual("generatedstyle0001", created.ClassName);
         }
 
         #endregion

@@ -7,9 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using Zenletia.Aggiorno.Core.Common.GlobalState;
-using Zenletia.Aggiorno.Core.Common.Katalight;
 using Zenletia.Aggiorno.Core.Common.MemoryStorage;
-using Zenletia.Aggiorno.Core.Common.Queriers;
 using Zenletia.Aggiorno.Core.Common.Transformation;
 using Zenletia.Aggiorno.Navigation;
 using Zenletia.Aggiorno.Services.Interaction;
@@ -66,7 +64,7 @@ namespace Zenletia.Aggiorno.Tests
         [TestMethod]
         public void OptionDialogOffersTheAvailableTransformationsAndReturnsTheChosenOneWithItsArguments()
         {
-            TransformationRegistry registry = RegisteredTransformations.Load();
+            TransformationRegistry registry = TestHelpers.LoadRegistry();
             List<ITransformation> available = registry.Transformations.Where(t => t.Id == "AddAltTextToImage" || t.Id == "ExtractStyle").ToList();
             using (OptionDialog dialog = new OptionDialog(IDEContext.SourceEditor, null))
             {
@@ -131,19 +129,14 @@ namespace Zenletia.Aggiorno.Tests
         public void AcceptanceDialogPreviewsTheChangedPageAndListsItsWarnings()
         {
             const string page = "<html>\n<body bgcolor=\"yellow\" link=\"blue\">\n<center>Title</center>\n</body>\n</html>\n";
-            ITransformation transformation = RegisteredTransformations.Load()["FixDeprecatedHtmlElements"];
+            ITransformation transformation = TestHelpers.LoadRegistry()["FixDeprecatedHtmlElements"];
             IMemoryStorage storage = new MemoryStorage();
             TransformationItem item = new TransformationItem(new FileInfo("page.aspx"));
             MemoryStorageUtils.CreateContentItemWithPath(item.TempInputFile, page, storage);
-            Context context = new Context(transformation.Id, null);
-            foreach (KeyValuePair<string, string> argument in transformation.CreateArguments().CreateDefaultParameters())
-            {
-                context.GenAttributes[argument.Key] = argument.Value;
-            }
             SessionLog log = new SessionLog();
             MessagingManager messagingManager = new MessagingManager();
             messagingManager.Logger.RegisterObserver(log);
-            new AggiornoLauncher().StartProcess(transformation, new ExecutionState(storage, context, messagingManager, new AggiornoServiceProvider(context)));
+            TestHelpers.Run(transformation, storage, new Context(transformation.Id, null), messagingManager);
             string output = ((IContentItem<string>)storage.RetrieveRequired(item.OutputFile)).Content;
             NavigationTrackerType tracker = NavigationTrackerType.Read(((IContentItem<string>)storage.RetrieveRequired(item.ChangesNavFile)).Content);
             ExplainFileInfo info = new ExplainFileInfo(item);

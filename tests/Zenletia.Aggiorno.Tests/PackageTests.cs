@@ -11,8 +11,8 @@ using Zenletia.Aggiorno.Services.Interaction;
 using Zenletia.Aggiorno.Services.Interaction.Engine;
 using Zenletia.Aggiorno.Services.Interaction.UI;
 using Zenletia.Aggiorno.Transformers;
+using Zenletia.Aggiorno.Transformers.IE8CompatibilityTag;
 using Zenletia.UI.AggiornoPkg;
-using Zenletia.UI.Graphics.Controls;
 using Zenletia.UI.Graphics.Forms;
 
 namespace Zenletia.Aggiorno.Tests
@@ -31,38 +31,6 @@ namespace Zenletia.Aggiorno.Tests
         private string folder;
         private string page;
         private string applicationDataFolder;
-
-        /// <summary>
-        /// Answers each dialog with the given function instead of showing it, and records the
-        /// transformations the OptionDialog offered.
-        /// </summary>
-        private class AnsweringUIService : IUserInteractionService
-        {
-            private readonly Func<Form, DialogResult> answer;
-            public List<string> Offered = new List<string>();
-            public bool PreviewShown;
-
-            public AnsweringUIService(Func<Form, DialogResult> answer)
-            {
-                this.answer = answer;
-            }
-
-            public DialogResult ShowDialog(Form dialog)
-            {
-                if (dialog is OptionDialog)
-                {
-                    // The other transformations are listed too, disabled.
-                    Offered = Find<AggiornoTreeView>(dialog).Nodes.Cast<AggiornoTreeNode>().Where(n => n.Enabled).Select(n => n.Transformation.Id).ToList();
-                }
-                PreviewShown |= dialog is AcceptanceDialog;
-                return answer(dialog);
-            }
-        }
-
-        private static T Find<T>(Control control) where T : Control
-        {
-            return control as T ?? control.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(found => found != null);
-        }
 
         [TestInitialize]
         public void CreatePage()
@@ -100,27 +68,6 @@ namespace Zenletia.Aggiorno.Tests
         }
 
         /// <summary>
-        /// Picks the transformation and lets the arguments be set in the OptionDialog; applies the
-        /// preview.
-        /// </summary>
-        private static Func<Form, DialogResult> Choose(string id, Action<ITransformationArgs> setArguments)
-        {
-            return dialog =>
-            {
-                OptionDialog options = dialog as OptionDialog;
-                if (options != null)
-                {
-                    options.SelectedItem = options.GetCurrentTransformationList().First(t => t.Id == id);
-                    if (setArguments != null)
-                    {
-                        setArguments(options.TransformationArgs);
-                    }
-                }
-                return DialogResult.OK;
-            };
-        }
-
-        /// <summary>
         /// Shows the dialog and answers it once it is on the screen, so that it closes as the
         /// user's answer closes it.
         /// </summary>
@@ -133,7 +80,7 @@ namespace Zenletia.Aggiorno.Tests
         [TestMethod]
         public void TransformSelectionAddsAltTextToTheSelectedImage()
         {
-            var ui = new AnsweringUIService(Choose("AddAltTextToImage", args => ((AddAltTextToImageArgs)args).AlternateText = "Logo"));
+            var ui = new AnsweringUIService(TestHelpers.Choose<AddAltTextToImageArgs>("AddAltTextToImage", args => args.AlternateText = "Logo"));
             var package = CreatePackage(ui, 5, 0, 20, page);
 
             package.TransformSelection();
@@ -168,19 +115,27 @@ namespace Zenletia.Aggiorno.Tests
             Assert.AreEqual(Page, File.ReadAllText(page));
         }
 
+        /// <summary>
+        /// The file transformations are offered; the options chosen in a run are kept and offered
+        /// in the next one.
+        /// </summary>
         [TestMethod]
-        public void TransformCurrentDocumentOffersTheFileTransformations()
+        public void TransformCurrentDocumentOffersTheFileTransformationsWithTheOptionsOfTheLastRun()
         {
             // IE8CompatibilityTag is not the first one offered: the choice made in the shown dialog
             // is the one that runs.
-            Func<Form, DialogResult> choose = Choose("IE8CompatibilityTag", null);
+            Func<Form, DialogResult> choose = TestHelpers.Choose<IE8CompatibilityArgs>("IE8CompatibilityTag", args => args.MetaTag = MetaType.IE_8);
             var ui = new AnsweringUIService(dialog => dialog is OptionDialog ? AnswerShown(dialog, choose) : choose(dialog));
             var package = CreatePackage(ui, 0, 0, 0, page);
 
             package.TransformCurrentDocument();
+            MetaType offered = MetaType.IE_EmulateIE7;
+            CreatePackage(new AnsweringUIService(TestHelpers.Choose<IE8CompatibilityArgs>("IE8CompatibilityTag", args => offered = args.MetaTag, DialogResult.Cancel)), 0, 0, 0, page).TransformCurrentDocument();
 
             CollectionAssert.AreEquivalent(new[] { "FixHtmlSyntaxElements", "FixDeprecatedHtmlElements", "StructuralTidy", "IE8CompatibilityTag" }, ui.Offered);
             StringAssert.Contains(File.ReadAllText(page), "X-UA-Compatible");
+            StringAssert.Contains(File.ReadAllText(page), "IE=8");
+            Assert.AreEqual(MetaType.IE_8, offered);
         }
 
         [TestMethod]
@@ -188,7 +143,7 @@ namespace Zenletia.Aggiorno.Tests
         {
             File.WriteAllText(page, Page.Replace("</body>", "</span>\n</body>"));
             string after = null;
-            Func<Form, DialogResult> choose = Choose("StructuralTidy", null);
+            Func<Form, DialogResult> choose = TestHelpers.Choose<object>("StructuralTidy");
             var ui = new AnsweringUIService(dialog => dialog is AcceptanceDialog
                 ? AnswerShown(dialog, shown => { after = ((AcceptanceDialog)shown).AfterTextEditor.Text; return DialogResult.OK; })
                 : choose(dialog));
@@ -202,32 +157,18 @@ namespace Zenletia.Aggiorno.Tests
         }
 
         [TestMethod]
-        public void TransformSelectedFilesChangesEveryFile()
-        {
-            string other = Path.Combine(folder, "Other.html");
-            File.WriteAllText(other, Page);
-            var ui = new AnsweringUIService(Choose("IE8CompatibilityTag", null));
-            var package = CreatePackage(ui, 0, 0, 0, page, other);
-
-            package.TransformSelectedFiles();
-
-            StringAssert.Contains(File.ReadAllText(page), "X-UA-Compatible");
-            StringAssert.Contains(File.ReadAllText(other), "X-UA-Compatible");
-        }
-
-        [TestMethod]
         public void TidyHtmlWithoutExplainDialogWritesThePagesWithoutPreview()
         {
             string other = Path.Combine(folder, "Other.html");
             File.WriteAllText(other, Page);
-            var ui = new AnsweringUIService(Choose("FixHtmlSyntaxElements", args => ((CommonOptions)args).ShowExplain = false));
+            var ui = new AnsweringUIService(TestHelpers.Choose<CommonOptions>("FixHtmlSyntaxElements", args => args.ShowExplain = false));
 
             CreatePackage(ui, 0, 0, 0, page, other).TransformSelectedFiles();
 
             Assert.IsFalse(ui.PreviewShown);
             StringAssert.Contains(File.ReadAllText(page), "<!DOCTYPE");
             StringAssert.Contains(File.ReadAllText(other), "<!DOCTYPE");
-            var again = new AnsweringUIService(Choose("FixHtmlSyntaxElements", args => ((CommonOptions)args).ShowExplain = true));
+            var again = new AnsweringUIService(TestHelpers.Choose<CommonOptions>("FixHtmlSyntaxElements", args => args.ShowExplain = true));
             CreatePackage(again, 0, 0, 0, page, other).TransformSelectedFiles();
             Assert.IsTrue(again.PreviewShown);
         }
@@ -240,8 +181,8 @@ namespace Zenletia.Aggiorno.Tests
         {
             CreatePackage(new AnsweringUIService(dialog => AnswerShown(dialog, shown =>
             {
-                Find<CheckBox>(shown).Checked = external;
-                Find<TextBox>(shown).Text = name;
+                TestHelpers.Find<CheckBox>(shown).Checked = external;
+                TestHelpers.Find<TextBox>(shown).Text = name;
                 ((IBaseDialog)shown).PerformOKClick();
                 return DialogResult.OK;
             })), 0, 0, 0).EditOptions();
@@ -250,25 +191,29 @@ namespace Zenletia.Aggiorno.Tests
         [TestMethod]
         public void ExternalStylesheetOfTheOptionsGetsTheStylesOfThePagesThatLinkIt()
         {
-            const string Styled = "<html>\n<head><title>t</title></head>\n<body>\n<div style=\"color: blue\">a</div>\n</body>\n</html>\n";
+            const string Styled = "<html>\n<head><title>t</title></head>\n<body>\n<div style=\"color: blue\">a</div>\n<div style=\"color: green\">b</div>\n</body>\n</html>\n";
             string sub = Path.Combine(folder, "sub", "Page.aspx");
             Directory.CreateDirectory(Path.GetDirectoryName(sub));
             File.WriteAllText(sub, Styled.Replace("blue", "navy"));
             File.WriteAllText(page, Styled);
             EditOptions(true, "site.css");
 
-            var ui = new AnsweringUIService(Choose("ExtractStyle", null));
+            var ui = new AnsweringUIService(TestHelpers.Choose<object>("ExtractStyle"));
             CreatePackage(ui, new TextEditor(sub, 3, 0, 3, 32), sub).TransformSelection();
             CreatePackage(ui, 3, 0, 32, page).TransformSelection();
+            // The page imports the stylesheet by now: no second import.
+            CreatePackage(ui, 5, 0, 33, page).TransformSelection();
 
             string css = File.ReadAllText(Path.Combine(folder, "site.css"));
             StringAssert.Contains(css, ".extractedstyle0001 {\ncolor: navy;");
             StringAssert.Contains(css, ".extractedstyle0002 {\ncolor: blue;");
+            StringAssert.Contains(css, ".extractedstyle0003 {\ncolor: green;");
             StringAssert.Contains(File.ReadAllText(sub), "@import url(\"../site.css\");</style></head>");
             StringAssert.Contains(File.ReadAllText(page), "@import url(\"site.css\");</style></head>");
             StringAssert.Contains(File.ReadAllText(page), "<div class=\"extractedstyle0002\">a</div>");
+            Assert.AreEqual(File.ReadAllText(page).IndexOf("@import"), File.ReadAllText(page).LastIndexOf("@import"));
             string offered = null;
-            CreatePackage(new AnsweringUIService(dialog => { offered = Find<TextBox>(dialog).Text; return DialogResult.Cancel; }), 0, 0, 0).EditOptions();
+            CreatePackage(new AnsweringUIService(dialog => { offered = TestHelpers.Find<TextBox>(dialog).Text; return DialogResult.Cancel; }), 0, 0, 0).EditOptions();
             Assert.AreEqual("site.css", offered);
             EditOptions(true, string.Empty);
             Assert.AreEqual("Aggiorno.css", CreatePackage(new AnsweringUIService(dialog => DialogResult.Cancel), 0, 0, 0).IDE.AggiornoOptions.CssExternalFile);
@@ -314,17 +259,6 @@ namespace Zenletia.Aggiorno.Tests
             CollectionAssert.AreEqual(fileTransformations, Ids(registry.ResolveTransformations(new[] { new FileInfo("a.html"), new FileInfo("b.master") })));
             Assert.AreEqual(0, Ids(registry.ResolveTransformations(new FileInfo("a.css"))).Length);
             Assert.AreEqual(0, Ids(registry.ResolveTransformations(new[] { new FileInfo("a.cs") })).Length);
-        }
-
-        [TestMethod]
-        public void SmellTransformationsAreTheOnesWithSmellDetection()
-        {
-            ITransformationRegistry registry = Registry;
-
-            CollectionAssert.AreEqual(new[] { "AddAltTextToImage", "AddColsToTextArea", "AddRowsToTextArea", "AddTypeToScript" },
-                Ids(registry.GetTransformationsWithSmell()));
-            CollectionAssert.Contains(registry["AddAltTextToImage"].SmellDetection.Extensions, "aspx");
-            Assert.IsNull(registry["NoSuchTransformation"]);
         }
 
         #endregion

@@ -5,13 +5,9 @@ using System.IO;
 using System.Linq;
 using System.Xml;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
-using Zenletia.Aggiorno;
 using Zenletia.Aggiorno.Core.Common.GlobalState;
-using Zenletia.Aggiorno.Core.Common.Katalight;
 using Zenletia.Aggiorno.Core.Common.MemoryStorage;
-using Zenletia.Aggiorno.Core.Common.Queriers;
 using Zenletia.Aggiorno.HtmlAttributesToCss;
-using Zenletia.Aggiorno.Navigation;
 using Zenletia.Aggiorno.PrettyPrinters;
 using Zenletia.Aggiorno.Services.Interaction.Engine;
 using Zenletia.Aggiorno.SharedCommon.Logging;
@@ -32,7 +28,7 @@ namespace Zenletia.Aggiorno.Tests
         private const string Page = "page.aspx";
         private const string XhtmlDoctype = "<!DOCTYPE html PUBLIC \"-//W3C//DTD XHTML 1.0 Transitional//EN\" \"http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd\">";
 
-        private static readonly TransformationRegistry Registry = RegisteredTransformations.Load();
+        private static readonly TransformationRegistry Registry = TestHelpers.LoadRegistry();
 
         /// <summary>
         /// Runs the registered transformation over the page with its default arguments, changed by
@@ -42,33 +38,15 @@ namespace Zenletia.Aggiorno.Tests
         /// </summary>
         private static string Run(string transformationId, string page, SessionLog log, int[] selection, params string[] arguments)
         {
-            ITransformation transformation = Registry[transformationId];
             IMemoryStorage storage = new MemoryStorage();
             MemoryStorageUtils.CreateContentItemWithPath("/Source/" + Page, page, storage);
-            Context context = new Context(transformationId, null);
-            foreach (KeyValuePair<string, string> argument in transformation.CreateArguments().CreateDefaultParameters())
-            {
-                context.GenAttributes[argument.Key] = argument.Value;
-            }
-            for (int i = 0; i < arguments.Length; i += 2)
-            {
-                context.GenAttributes[arguments[i]] = arguments[i + 1];
-            }
             if (selection != null)
             {
-                FileType file = new FileType();
-                file.Name = Page;
-                file.OriginalName = Page;
-                file.Selections = new SelectionType[] { (SelectionType)NavigationTrackerFactory.CreateSelection(
-                    NavigationTrackerFactory.CreateRange(selection[0], selection[1], selection[2], selection[3]), new List<IParameter>()) };
-                SelectedFileFragmentsType fragments = new SelectedFileFragmentsType();
-                fragments.RootPath = "/";
-                fragments.Files = new FileType[] { file };
-                MemoryStorageUtils.CreateContentItemWithPath("/Ranges/SelectedRanges.xml", fragments.ToXmlDocument().OuterXml, storage);
+                TestHelpers.WriteSelection(storage, Page, selection);
             }
             MessagingManager messagingManager = new MessagingManager();
             messagingManager.Logger.RegisterObserver(log);
-            new AggiornoLauncher().StartProcess(transformation, new ExecutionState(storage, context, messagingManager, new AggiornoServiceProvider(context)));
+            TestHelpers.Run(Registry[transformationId], storage, new Context(transformationId, null), messagingManager, arguments);
             return ((IContentItem<string>)storage.RetrieveRequired("/Output/" + Page)).Content;
         }
 
@@ -129,14 +107,15 @@ namespace Zenletia.Aggiorno.Tests
         }
 
         [TestMethod]
-        public void FixDeprecatedHtmlElementsTurnsFontCenterAndTableAttributesIntoCss()
+        public void FixDeprecatedHtmlElementsTurnsFontCenterAndTheAttributesOfBodyImgAndTablesIntoCss()
         {
             string page =
                 "<html>\n" +
                 "<body bgcolor=\"yellow\" link=\"blue\">\n" +
                 "<center>Title</center>\n" +
                 "<font color=\"red\" size=\"2\">text</font>\n" +
-                "<table height=\"50\" background=\"bg.gif\"><tr><td>x</td></tr></table>\n" +
+                "<img src=\"a.png\" align=\"left\" border=\"2\" alt=\"a\">\n" +
+                "<table height=\"50\" background=\"bg.gif\"><tr><td bgcolor=\"yellow\" width=\"50\">x</td></tr></table>\n" +
                 "</body>\n" +
                 "</html>\n";
             SessionLog log = new SessionLog();
@@ -149,22 +128,11 @@ namespace Zenletia.Aggiorno.Tests
                 "<body style=\"background-color: yellow\"  link=\"blue\">\n" +
                 "<div style=\"text-align:center\">Title</div>\n" +
                 "<span style=\"color: red;font-size: small\">text</span>\n" +
-                "<table style=\"background-image: url('bg.gif');height: 50px\"  ><tr><td>x</td></tr></table>\n" +
+                "<img style=\"border-width: 2px;border-style: solid;float: left\" src=\"a.png\"   alt=\"a\">\n" +
+                "<table style=\"background-image: url('bg.gif');height: 50px\"  ><tr><td style=\"width: 50px;background-color: yellow\"  >x</td></tr></table>\n" +
                 "</body>\n" +
                 "</html>\n", output);
             Assert.IsTrue(log.Entries.Any(entry => entry.Message.Contains("\"link\"") && entry.Line == 2));
-        }
-
-        [TestMethod]
-        public void FixDeprecatedHtmlElementsTurnsTheDeprecatedAttributesOfImgAndTdIntoCss()
-        {
-            string page = "<img src=\"a.png\" align=\"left\" border=\"2\" alt=\"a\">\n<table><tr><td bgcolor=\"yellow\" width=\"50\">x</td></tr></table>\n";
-
-            string output = Run("FixDeprecatedHtmlElements", page);
-
-            Assert.AreEqual(
-                "<img style=\"border-width: 2px;border-style: solid;float: left\" src=\"a.png\"   alt=\"a\">\n" +
-                "<table><tr><td style=\"width: 50px;background-color: yellow\"  >x</td></tr></table>\n", output);
         }
 
         [TestMethod]

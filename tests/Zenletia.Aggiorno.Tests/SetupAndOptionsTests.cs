@@ -10,15 +10,14 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
 using VisualStudio.StandIn;
 using Zenletia.Aggiorno.Core.Common.Utils;
 using Zenletia.Aggiorno.Services.Interaction;
-using Zenletia.Aggiorno.Transformers.IE8CompatibilityTag;
 using Zenletia.UI.AggiornoPkg;
 using Zenletia.UI.Graphics.Forms;
 
 namespace Zenletia.Aggiorno.Tests
 {
     /// <summary>
-    /// Options kept between runs, the error report of a failed run, the setup and the licence
-    /// activation, run as the package and the installer join them.
+    /// The error report of a failed run, the setup and the licence activation, run as the package
+    /// and the installer join them.
     /// </summary>
     [TestClass]
     public class SetupAndOptionsTests
@@ -28,24 +27,6 @@ namespace Zenletia.Aggiorno.Tests
         private string folder;
         private string page;
         private string applicationDataFolder;
-
-        /// <summary>
-        /// Answers each dialog with the given function instead of showing it.
-        /// </summary>
-        private class AnsweringUIService : IUserInteractionService
-        {
-            private readonly Func<Form, DialogResult> answer;
-
-            public AnsweringUIService(Func<Form, DialogResult> answer)
-            {
-                this.answer = answer;
-            }
-
-            public DialogResult ShowDialog(Form dialog)
-            {
-                return answer(dialog);
-            }
-        }
 
         private class LicenceChoice : IActivationForm
         {
@@ -81,43 +62,13 @@ namespace Zenletia.Aggiorno.Tests
             return new AggiornoPackage(services);
         }
 
-        /// <summary>
-        /// Picks the transformation in the OptionDialog, hands its arguments to the action and
-        /// answers the dialogs with the result.
-        /// </summary>
-        private static Func<Form, DialogResult> Choose<T>(string id, Action<T> action, DialogResult result)
-        {
-            return dialog =>
-            {
-                OptionDialog options = dialog as OptionDialog;
-                if (options != null)
-                {
-                    options.SelectedItem = options.GetCurrentTransformationList().First(t => t.Id == id);
-                    action((T)options.TransformationArgs);
-                }
-                return result;
-            };
-        }
-
-        [TestMethod]
-        public void OptionsChosenInARunAreOfferedInTheNext()
-        {
-            CreatePackage(Choose<IE8CompatibilityArgs>("IE8CompatibilityTag", args => args.MetaTag = MetaType.IE_8, DialogResult.OK)).TransformCurrentDocument();
-            MetaType offered = MetaType.IE_EmulateIE7;
-
-            CreatePackage(Choose<IE8CompatibilityArgs>("IE8CompatibilityTag", args => offered = args.MetaTag, DialogResult.Cancel)).TransformCurrentDocument();
-
-            StringAssert.Contains(File.ReadAllText(page), "IE=8");
-            Assert.AreEqual(MetaType.IE_8, offered);
-        }
-
         [TestMethod]
         public void FailingRunShowsTheErrorReportAndLeavesThePage()
         {
             // Shuffled tags: the parser asks for the page to be mended first.
             const string rejectedPage = "<html>\n<body>\n<font color=red><b>Hello</font></b>\n</body>\n</html>\n";
             File.WriteAllText(page, rejectedPage);
-            Func<Form, DialogResult> choose = Choose<object>("FixHtmlSyntaxElements", args => { }, DialogResult.OK);
+            Func<Form, DialogResult> choose = TestHelpers.Choose<object>("FixHtmlSyntaxElements");
             MessageDialog report = null;
 
             CreatePackage(dialog => { report = (dialog as MessageDialog) ?? report; return choose(dialog); }).TransformCurrentDocument();
@@ -134,7 +85,7 @@ namespace Zenletia.Aggiorno.Tests
         {
             string invalidPage = Page.Replace("Hello", "Hello \u0001");
             File.WriteAllText(page, invalidPage);
-            Func<Form, DialogResult> choose = Choose<object>("FixHtmlSyntaxElements", args => { }, DialogResult.OK);
+            Func<Form, DialogResult> choose = TestHelpers.Choose<object>("FixHtmlSyntaxElements");
             MessageDialog report = null;
 
             CreatePackage(dialog => { report = (dialog as MessageDialog) ?? report; return choose(dialog); }).TransformCurrentDocument();

@@ -18,7 +18,6 @@ using Zenletia.Aggiorno.Transformers;
 using BaseHtmlElement = Zenletia.Aggiorno.XHtml.BaseHtmlElement;
 using Zenletia.UI.AggiornoPkg;
 using Zenletia.UI.AggiornoPkg.SearchReplaceMocks;
-using Zenletia.UI.Graphics.Forms;
 using Zenletia.UI.Graphics.SearchReplace;
 using Zenletia.UI.Graphics.TextEditor;
 
@@ -66,24 +65,6 @@ namespace Zenletia.Aggiorno.Tests
 
             public void Hide()
             {
-            }
-        }
-
-        private class AnsweringUIService : IUserInteractionService
-        {
-            public int OptionDialogs;
-            public bool PreviewShown;
-
-            public DialogResult ShowDialog(Form dialog)
-            {
-                OptionDialog options = dialog as OptionDialog;
-                if (options != null)
-                {
-                    OptionDialogs++;
-                    ((AddAltTextToImageArgs)options.TransformationArgs).AlternateText = "Picture";
-                }
-                PreviewShown |= dialog is AcceptanceDialog;
-                return DialogResult.OK;
             }
         }
 
@@ -161,7 +142,7 @@ namespace Zenletia.Aggiorno.Tests
             string form = CreatePage("form.htm", "<html>\n<body>\n<textarea name=\"t\"></textarea>\n</body>\n</html>\n");
             string script = CreatePage("script.html", "<html>\n<head>\n<script>var a;</script>\n</head>\n</html>\n");
             List<IAggiornoTask> listed = null;
-            AnsweringUIService ui = new AnsweringUIService();
+            AnsweringUIService ui = new AnsweringUIService(TestHelpers.Choose<AddAltTextToImageArgs>("AddAltTextToImage", args => args.AlternateText = "Picture"));
             AggiornoPackage package = CreatePackage(ui, new RecordingShellService(), control =>
             {
                 listed = control.Tasks.ToList();
@@ -189,7 +170,7 @@ namespace Zenletia.Aggiorno.Tests
         {
             string page = CreatePage("fonts.aspx", "<html>\n<body>\n<font color=\"red\">Hot <b>news</b></font>\n<font color=\"blue\">Cold</font>\n</body>\n</html>\n");
             int listed = 0;
-            AggiornoPackage package = CreatePackage(new AnsweringUIService(), new RecordingShellService(), control =>
+            AggiornoPackage package = CreatePackage(new AnsweringUIService(dialog => DialogResult.OK), new RecordingShellService(), control =>
             {
                 listed = control.Tasks.Count;
                 control.Tasks[0].Checked = true;
@@ -211,7 +192,7 @@ namespace Zenletia.Aggiorno.Tests
             string page = CreatePage("plain.htm", "<html>\n<body>\n<p>Nothing here</p>\n</body>\n</html>\n");
             RecordingShellService shell = new RecordingShellService();
             bool windowShown = false;
-            AggiornoPackage package = CreatePackage(new AnsweringUIService(), shell, control => windowShown = true, page);
+            AggiornoPackage package = CreatePackage(new AnsweringUIService(dialog => DialogResult.OK), shell, control => windowShown = true, page);
 
             using (AnswerSearchPatternForm("<font>$x...</font>", "$x..."))
             {
