@@ -191,10 +191,9 @@ namespace Zenletia.UI.AggiornoPkg
             {
                 item.WriteData(inputStorage);
             }
-            string stylesheet = Path.Combine(iAggiornoIDE.SolutionService.Path, StylesheetName);
-            if (File.Exists(stylesheet))
+            if (File.Exists(StylesheetPath))
             {
-                MemoryStorageUtils.CreateContentItemWithFileContent("/" + Constants.ExtraFilesFolderName + "/" + StylesheetName, stylesheet, inputStorage);
+                MemoryStorageUtils.CreateContentItemWithFileContent("/" + Constants.ExtraFilesFolderName + "/" + StylesheetName, StylesheetPath, inputStorage);
             }
         }
 
@@ -207,17 +206,24 @@ namespace Zenletia.UI.AggiornoPkg
         }
 
         /// <summary>
+        /// Where that stylesheet is kept: in the solution's folder.
+        /// </summary>
+        private string StylesheetPath
+        {
+            get { return Path.Combine(ide.SolutionService.Path, StylesheetName); }
+        }
+
+        /// <summary>
         /// The context of the IDE, which knows the classes of the site's stylesheet where there is
         /// one, with the arguments of the run and the add-in's stylesheet options in its
         /// GenAttributes.
         /// </summary>
         public ExecutionState GenerateExecutionState(IMemoryStorage storage, MessagingManager messagingManager)
         {
-            string stylesheet = Path.Combine(ide.SolutionService.Path, StylesheetName);
             IContext context;
-            using (Stream css = File.Exists(stylesheet) ? File.OpenRead(stylesheet) : null)
+            using (Stream css = File.Exists(StylesheetPath) ? File.OpenRead(StylesheetPath) : null)
             {
-                context = ide.GetTransformationContext().GenerateContext(Transformation.Id, null, css, stylesheet, messagingManager);
+                context = ide.GetTransformationContext().GenerateContext(Transformation.Id, null, css, StylesheetPath, messagingManager);
             }
             context.SolutionPath = ide.SolutionService.Path;
             context.GenAttributes[Constants.GenerateExternalStyleKeyName] = ide.AggiornoOptions.CssExternal.ToString();
