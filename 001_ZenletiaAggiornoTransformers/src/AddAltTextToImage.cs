@@ -56,9 +56,9 @@ namespace Zenletia.Aggiorno.Transformers
         }
 
         /// <summary>
-        /// Returns false when there are no unknown attributes, so the control is reported. Only the
-        /// first unknownAttribute is inspected, and any attribute value equal to "alternatetext" in
-        /// any case counts as a match.
+        /// Returns false when there are no unknown attributes, so the control is reported. Every
+        /// unknownAttribute's name is inspected, and a name equal to "alternatetext" in any case
+        /// counts as a match.
         /// </summary>
         private static bool DetectAlternateTextAttribute(XmlNode node)
         {
@@ -69,10 +69,9 @@ namespace Zenletia.Aggiorno.Transformers
             {
                 return false;
             }
-            XmlNode innerNode = node.SelectSingleNode("*[local-name()='unknownAttribute']");
-            foreach (XmlAttribute attribute in innerNode.Attributes)
+            foreach (XmlNode innerNode in node.SelectNodes("*[local-name()='unknownAttribute']"))
             {
-                hasNameValueAttribute |= string.Equals(attribute.Value, "alternatetext", StringComparison.CurrentCultureIgnoreCase);
+                hasNameValueAttribute |= string.Equals(innerNode.Attributes["name"].Value, "alternatetext", StringComparison.CurrentCultureIgnoreCase);
             }
 
             return hasNameValueAttribute;

@@ -118,9 +118,8 @@ namespace Zenletia.Aggiorno.Transformers
 			InsertChange insertChange = new InsertChange();
 			insertChange.Line = position.InitialStartRow;
 			insertChange.Column = position.InitialStartCol + name.Length + prefix.Length + 1;
-			// The value is inserted without escaping, so a double quote inside it ends the
-			// attribute early.
-			insertChange.Content = string.Format(" {0}=\"{1}\"", attributeName, attributeValue);
+			// The value is escaped, so a double quote inside it does not end the attribute early.
+			insertChange.Content = string.Format(" {0}=\"{1}\"", attributeName, attributeValue.Replace("&", "&amp;").Replace("\"", "&quot;").Replace("<", "&lt;").Replace(">", "&gt;"));
 			result.Changes.Add(insertChange);
 
 			return result;

@@ -82,34 +82,10 @@ namespace Zenletia.Aggiorno.Transformers
                 if (!StyleAlreadyExists(attribute, embeddedCss))
                 {
                     builder.AppendLine(string.Format("{0};", attribute));
-                    // Only runs for attributes that were added, letting a mapped float replace an
-                    // inline "float:none" in the embedded text.
-                    embeddedCss = ExtractStylePriorityOrderChanged(attribute.ToString(), embeddedCss);
                 }
             }
 
             return MergeStyleInformation(embeddedCss, builder);
-        }
-
-        /// <summary>
-        /// Replace string with regex when priority of css values has been changed.
-        ///  For example: style="float:left;float:none"
-        /// </summary>
-        private static string ExtractStylePriorityOrderChanged(string result, string embeddedCss)
-        {
-            // Each pattern names an inline declaration that a mapped attribute of higher priority
-            // replaces; here any "float : none" with loose spacing.
-            var priorityOrder = new[]
-                                    {
-                                        "[ ]*float[ ]*:[ ]*none[ ]*"
-                                    };
-
-            foreach (string regex in priorityOrder)
-            {
-                embeddedCss = Regex.Replace(embeddedCss, regex, result);
-            }
-
-            return embeddedCss;
         }
 
         private static bool StyleAlreadyExists(CssAttribute attribute, string styles)

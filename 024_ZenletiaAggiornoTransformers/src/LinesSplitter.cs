@@ -136,8 +136,8 @@ namespace Zenletia.Aggiorno.Transformers
 				int initialCol = 0;
 				if (trimmedContent.Length != content.Length)
 				{
-					// This is a column offset, so the +1 points one past the trimmed tabs and
-					// spaces. Example: "  cd" gives 3.
+					// This is a column, so the +1 points one past the trimmed tabs and spaces.
+					// Example: "  cd" gives 3.
 					initialCol = (content.Length - trimmedContent.Length) + 1;
 				}
 				// Blank or whitespace-only pieces produce no node, so empty lines never become
@@ -149,11 +149,11 @@ namespace Zenletia.Aggiorno.Transformers
 				LiteralTextNode newNode = new LiteralTextNode(trimmedContent);
 				newNode.Decs = new Decs();
 				newNode.Decs.Dec = new List<Dec>();
-				// Only the first piece keeps the node's start column as an offset. Later pieces
-				// start on new rows, so their columns count from zero. Example: a node at row 10,
-				// col 5 holding "ab\n  cd" gives "ab" at row 10, cols 5..6, and "cd" at row 11,
-				// cols 3..4.
-				PositionDecoration pd = SimpleAstUtils.CreateInlineTagPositionDecoration(dec.InitialStartRow + line - 1, line == 1 ? (dec.InitialStartCol + initialCol) : initialCol,
+				// Only the first piece starts from the node's start column, moved past its trimmed
+				// tabs and spaces. Later pieces start on new rows, so their columns count from
+				// zero. Example: a node at row 10, col 5 holding "ab\n  cd" gives "ab" at row 10,
+				// cols 5..6, and "cd" at row 11, cols 3..4.
+				PositionDecoration pd = SimpleAstUtils.CreateInlineTagPositionDecoration(dec.InitialStartRow + line - 1, line == 1 ? (dec.InitialStartCol + content.Length - trimmedContent.Length) : initialCol,
 																						 dec.InitialStartRow + line - 1, line == 1 ? (dec.InitialStartCol + content.Length - 1) : content.Length);
 				newNode.Decs.Dec.Add(pd);
 				yield return newNode;

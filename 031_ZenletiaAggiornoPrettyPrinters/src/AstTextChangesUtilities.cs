@@ -104,8 +104,10 @@ namespace Zenletia.Aggiorno.PrettyPrinters
                     }
                 else
                 {
-                    // Values are written as stored, without escaping quotes.
-                    sb.Append( string.Format( " {0}=\"{1}\"", attribute.name, attribute.value ) );
+                    // Values are written as stored, between single quotes where the value holds a
+                    // double quote, as it was quoted in the page.
+                    string quote = attribute.value.Contains( "\"" ) ? "'" : "\"";
+                    sb.Append( string.Format( " {0}={2}{1}{2}", attribute.name, attribute.value, quote ) );
                 }
             }
 

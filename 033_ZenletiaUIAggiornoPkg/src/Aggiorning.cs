@@ -183,7 +183,8 @@ namespace Zenletia.UI.AggiornoPkg
 
         /// <summary>
         /// Writes each item's page under /Source, named by its storage id, and the site's
-        /// stylesheet, where there is one, under /ExtraFiles, so that new styles are added to it.
+        /// stylesheet, where it is used and there is one, under /ExtraFiles, so that new styles are
+        /// added to it.
         /// </summary>
         public void SaveInformationToRepository(IAggiornoIDE iAggiornoIDE, IMemoryStorage inputStorage)
         {
@@ -191,7 +192,7 @@ namespace Zenletia.UI.AggiornoPkg
             {
                 item.WriteData(inputStorage);
             }
-            if (File.Exists(StylesheetPath))
+            if (ide.AggiornoOptions.CssExternal && File.Exists(StylesheetPath))
             {
                 MemoryStorageUtils.CreateContentItemWithFileContent("/" + Constants.ExtraFilesFolderName + "/" + StylesheetName, StylesheetPath, inputStorage);
             }
@@ -214,14 +215,14 @@ namespace Zenletia.UI.AggiornoPkg
         }
 
         /// <summary>
-        /// The context of the IDE, which knows the classes of the site's stylesheet where there is
-        /// one, with the arguments of the run and the add-in's stylesheet options in its
-        /// GenAttributes.
+        /// The context of the IDE, which knows the classes of the site's stylesheet where it is
+        /// used and there is one, with the arguments of the run and the add-in's stylesheet
+        /// options in its GenAttributes.
         /// </summary>
         public ExecutionState GenerateExecutionState(IMemoryStorage storage, MessagingManager messagingManager)
         {
             IContext context;
-            using (Stream css = File.Exists(StylesheetPath) ? File.OpenRead(StylesheetPath) : null)
+            using (Stream css = ide.AggiornoOptions.CssExternal && File.Exists(StylesheetPath) ? File.OpenRead(StylesheetPath) : null)
             {
                 context = ide.GetTransformationContext().GenerateContext(Transformation.Id, null, css, StylesheetPath, messagingManager);
             }

@@ -74,26 +74,36 @@ namespace Zenletia.Aggiorno.Tests
         {
             string page =
                 "<html>\n" +
-                "<head><style type=\"text/css\">.warn { color: red; }</style></head>\n" +
+                "<head><style type=\"text/css\">.warn { color: red; } .pic { float: left; }</style></head>\n" +
                 "<body>\n" +
                 "<div style=\"color: red\">a</div>\n" +
                 "<p align=\"center\" style=\"font-weight: bold\">b</p>\n" +
+                "<img src=\"a.png\" class=\"pic\" style=\"float: none\" border=\"2\"><span title='Say \"hi\"' style=\"color: blue\">c</span>\n" +
                 "</body>\n" +
                 "</html>\n";
 
-            IMemoryStorage storage = Run("ExtractStyle", page, new SessionLog(), new[] { 4, 1, 5, 50 });
+            IMemoryStorage storage = Run("ExtractStyle", page, new SessionLog(), new[] { 4, 1, 6, 120 });
 
             Assert.AreEqual(
                 "<html>\n" +
-                "<head><style type=\"text/css\">.warn { color: red; }.extractedstyle0001 {\n" +
+                "<head><style type=\"text/css\">.warn { color: red; } .pic { float: left; }.extractedstyle0001 {\n" +
                 "font-weight: bold;\n" +
                 "text-align: center;\n" +
+                "}\n" +
+                ".extractedstyle0002 {\n" +
+                "float: none;\n" +
+                "border-style: solid;\n" +
+                "border-width: 2px;\n" +
+                "}\n" +
+                ".extractedstyle0003 {\n" +
+                "color: blue;\n" +
                 "}\n" +
                 "\n" +
                 "</style></head>\n" +
                 "<body>\n" +
                 "<div class=\"warn\">a</div>\n" +
                 "<p class=\"extractedstyle0001\">b</p>\n" +
+                "<img src=\"a.png\" class=\"pic extractedstyle0002\" /><span title='Say \"hi\"' class=\"extractedstyle0003\">c</span>\n" +
                 "</body>\n" +
                 "</html>\n", Content(storage, "/Output/" + Page).Replace("\r\n", "\n"));
         }
@@ -118,6 +128,9 @@ namespace Zenletia.Aggiorno.Tests
             IMemoryStorage storage = Run("LinesToList", page, new SessionLog(), new[] { 3, 1, 3, 20 });
 
             Assert.AreEqual("<html>\n<body>\n<ul><li>one</li><li>two</li><li>three</li></ul>\n</body>\n</html>\n", Content(storage, "/Output/" + Page));
+            // A selection from the start of indented lines.
+            storage = Run("LinesToList", "<html>\n<body>\n  * a\n  * b\n</body>\n</html>\n", new SessionLog(), new[] { 3, 1, 4, 6 });
+            Assert.AreEqual("<html>\n<body>\n  <ul><li>* a</li>\n  <li>* b</li></ul>\n</body>\n</html>\n", Content(storage, "/Output/" + Page));
         }
 
         [TestMethod]

@@ -80,7 +80,7 @@ namespace Zenletia.Aggiorno.Tests
         [TestMethod]
         public void TransformSelectionAddsAltTextToTheSelectedImage()
         {
-            var ui = new AnsweringUIService(TestHelpers.Choose<AddAltTextToImageArgs>("AddAltTextToImage", args => args.AlternateText = "Logo"));
+            var ui = new AnsweringUIService(TestHelpers.Choose<AddAltTextToImageArgs>("AddAltTextToImage", args => args.AlternateText = "Tom & \"Jerry\" <pic>"));
             var package = CreatePackage(ui, 5, 0, 20, page);
 
             package.TransformSelection();
@@ -88,7 +88,7 @@ namespace Zenletia.Aggiorno.Tests
             CollectionAssert.Contains(ui.Offered, "AddAltTextToImage");
             CollectionAssert.DoesNotContain(ui.Offered, "AddColsToTextArea");
             Assert.IsTrue(ui.PreviewShown);
-            StringAssert.Contains(File.ReadAllText(page), "<img alt=\"Logo\" src=\"logo.png\">");
+            StringAssert.Contains(File.ReadAllText(page), "<img alt=\"Tom &amp; &quot;Jerry&quot; &lt;pic&gt;\" src=\"logo.png\">");
         }
 
         [TestMethod]
@@ -212,6 +212,12 @@ namespace Zenletia.Aggiorno.Tests
             StringAssert.Contains(File.ReadAllText(page), "@import url(\"site.css\");</style></head>");
             StringAssert.Contains(File.ReadAllText(page), "<div class=\"extractedstyle0002\">a</div>");
             Assert.AreEqual(File.ReadAllText(page).IndexOf("@import"), File.ReadAllText(page).LastIndexOf("@import"));
+            // Switched off, the stylesheet is not read: the page's own style block gets the rule.
+            EditOptions(false, "site.css");
+            string other = Path.Combine(folder, "Other.aspx");
+            File.WriteAllText(other, Styled);
+            CreatePackage(ui, new TextEditor(other, 3, 0, 3, 32), other).TransformSelection();
+            StringAssert.Contains(File.ReadAllText(other), "<style type=\"text/css\">\n.extractedstyle0001 {\ncolor: blue;");
             string offered = null;
             CreatePackage(new AnsweringUIService(dialog => { offered = TestHelpers.Find<TextBox>(dialog).Text; return DialogResult.Cancel; }), 0, 0, 0).EditOptions();
             Assert.AreEqual("site.css", offered);
@@ -242,6 +248,8 @@ namespace Zenletia.Aggiorno.Tests
                 Ids(registry.ResolveTransformations("<img src=\"a.png\">", messages)));
             CollectionAssert.DoesNotContain(Ids(registry.ResolveTransformations("<img src=\"a.png\" alt=\"a\">", messages)), "AddAltTextToImage");
             CollectionAssert.DoesNotContain(Ids(registry.ResolveTransformations("<img src=\"a.png\"><img src=\"b.png\">", messages)), "AddAltTextToImage");
+            CollectionAssert.Contains(Ids(registry.ResolveTransformations("<asp:Image ID=\"i\" runat=\"server\" ImageUrl=\"x.png\" />", messages)), "AddAltTextToImage");
+            CollectionAssert.DoesNotContain(Ids(registry.ResolveTransformations("<asp:Image ID=\"i\" runat=\"server\" ImageUrl=\"x.png\" AlternateText=\"Logo\" />", messages)), "AddAltTextToImage");
             CollectionAssert.AreEqual(
                 new[] { "AddColsToTextArea", "AddRowsToTextArea", "ExtractStyle", "SelectionSyntaxTidy", "WebSlices" },
                 Ids(registry.ResolveTransformations("<textarea></textarea>", messages)));
@@ -257,6 +265,8 @@ namespace Zenletia.Aggiorno.Tests
 
             CollectionAssert.AreEqual(fileTransformations, Ids(registry.ResolveTransformations(new FileInfo("a.aspx"))));
             CollectionAssert.AreEqual(fileTransformations, Ids(registry.ResolveTransformations(new[] { new FileInfo("a.html"), new FileInfo("b.master") })));
+            CollectionAssert.AreEqual(fileTransformations, Ids(registry.ResolveTransformations(new[] { new FileInfo("PAGE.ASPX") })));
+            Assert.AreEqual(0, Ids(registry.ResolveTransformations(new[] { new FileInfo("a.aspx"), new FileInfo("a.cs") })).Length);
             Assert.AreEqual(0, Ids(registry.ResolveTransformations(new FileInfo("a.css"))).Length);
             Assert.AreEqual(0, Ids(registry.ResolveTransformations(new[] { new FileInfo("a.cs") })).Length);
         }

@@ -65,6 +65,7 @@ namespace Zenletia.Aggiorno.Tests
                 "<HTML>\r\n" +
                 "<BODY BGCOLOR=white>\r\n" +
                 "<P>Caf\u00e9 &amp\r\nBar &copy</P>\r\n" +
+                "<P CLASS=\"a\" class=\"b\">Fish&chips &AMP;</P>\r\n" +
                 "<INPUT type=checkbox disabled>\r\n" +
                 "<IMG src=\"a.gif\" width=100 alt=\"a\" alt=\"b\">\r\n" +
                 "</BODY>\r\n" +
@@ -77,6 +78,7 @@ namespace Zenletia.Aggiorno.Tests
                 "<html xmlns=\"http://www.w3.org/1999/xhtml\">\r\n" +
                 "<body bgcolor=\"white\">\r\n" +
                 "<p>Caf&eacute; &amp;\r\nBar &copy</p>\r\n" +
+                "<p class=\"a\" >Fish&amp;chips &amp;AMP;</p>\r\n" +
                 "<input type=\"checkbox\" disabled=\"disabled\">\r\n" +
                 "<img src=\"a.gif\" width=\"100\" alt=\"a\" >\r\n" +
                 "</body>\r\n" +
@@ -115,7 +117,7 @@ namespace Zenletia.Aggiorno.Tests
                 "<center>Title</center>\n" +
                 "<font color=\"red\" size=\"2\">text</font>\n" +
                 "<img src=\"a.png\" align=\"left\" border=\"2\" alt=\"a\">\n" +
-                "<table height=\"50\" background=\"bg.gif\"><tr><td bgcolor=\"yellow\" width=\"50\">x</td></tr></table>\n" +
+                "<table height=\"50\" background=\"bg.gif\"><tr><td bgcolor=\"yellow\" width=\"50\">x</td><td bgcolor=\"yellow\" style=\"color: blue;\n  font-weight: bold\">y</td></tr></table>\n" +
                 "</body>\n" +
                 "</html>\n";
             SessionLog log = new SessionLog();
@@ -129,7 +131,7 @@ namespace Zenletia.Aggiorno.Tests
                 "<div style=\"text-align:center\">Title</div>\n" +
                 "<span style=\"color: red;font-size: small\">text</span>\n" +
                 "<img style=\"border-width: 2px;border-style: solid;float: left\" src=\"a.png\"   alt=\"a\">\n" +
-                "<table style=\"background-image: url('bg.gif');height: 50px\"  ><tr><td style=\"width: 50px;background-color: yellow\"  >x</td></tr></table>\n" +
+                "<table style=\"background-image: url('bg.gif');height: 50px\"  ><tr><td style=\"width: 50px;background-color: yellow\"  >x</td><td  style=\"background-color: yellow;color: blue;\n  font-weight: bold\">y</td></tr></table>\n" +
                 "</body>\n" +
                 "</html>\n", output);
             Assert.IsTrue(log.Entries.Any(entry => entry.Message.Contains("\"link\"") && entry.Line == 2));
@@ -154,6 +156,10 @@ namespace Zenletia.Aggiorno.Tests
                 "WebSliceId", "news", "WebSliceTitle", "Latest news");
 
             Assert.AreEqual("<html>\n<body>\n<div class=\"hslice\" id=\"news\"><span class=\"entry-title\">Latest news</span>News</div>\n</body>\n</html>\n", output);
+            // A class that only contains the name is another class.
+            output = Run("WebSlices", page.Replace("<div>", "<div class=\"nohslice\">"), new SessionLog(), new[] { 3, 1, 3, 34 },
+                "WebSliceId", "news", "WebSliceTitle", "Latest news");
+            StringAssert.Contains(output, "<div class=\"hslice nohslice\" id=\"news\">");
         }
 
         #endregion

@@ -168,7 +168,7 @@ namespace Zenletia.Aggiorno.Tests
         [TestMethod]
         public void SearchAndReplaceRewritesOnlyTheChosenMatchesKeepingTheirContent()
         {
-            string page = CreatePage("fonts.aspx", "<html>\n<body>\n<font color=\"red\">Hot <b>news</b></font>\n<font color=\"blue\">Cold</font>\n</body>\n</html>\n");
+            string page = CreatePage("fonts.aspx", "<html>\n<body>\n<font COLOR=\"red\" size=\"2\">Hot <b>news</b></font>\n<font color=\"blue\">Cold</font>\n</body>\n</html>\n");
             int listed = 0;
             AggiornoPackage package = CreatePackage(new AnsweringUIService(dialog => DialogResult.OK), new RecordingShellService(), control =>
             {
@@ -177,13 +177,13 @@ namespace Zenletia.Aggiorno.Tests
                 control.ApplyCheckedTasks();
             }, page);
 
-            using (AnswerSearchPatternForm("<font color=\"$c\">$x...</font>", "<span style=\"color:$c\">$x...</span>"))
+            using (AnswerSearchPatternForm("<font color=\"$c\" $rest>$x...</font>", "<span style=\"color:$c\" $rest>$x...</span>"))
             {
                 package.SearchAndReplace();
             }
 
             Assert.AreEqual(2, listed);
-            Assert.AreEqual("<html>\n<body>\n<span style=\"color:red\">Hot <b>news</b></span>\n<font color=\"blue\">Cold</font>\n</body>\n</html>\n", File.ReadAllText(page));
+            Assert.AreEqual("<html>\n<body>\n<span style=\"color:red\" size=\"2\">Hot <b>news</b></span>\n<font color=\"blue\">Cold</font>\n</body>\n</html>\n", File.ReadAllText(page));
         }
 
         [TestMethod]

@@ -151,10 +151,13 @@ namespace Zenletia.Aggiorno.Core.Common.Utils
 			{
 				foreach (string entityName in entities.Values)
 				{	// entityName includes the leading ampersand and the trailing semicolon.
-					// The match ignores case and does not require the semicolon in the data, so
-					// "&AMP" or "&ampx" counts as starting "&amp;".
+					// The match keeps case and the name must end there, followed by ";" or by a
+					// character that cannot continue a name, so "&amp" counts as starting "&amp;"
+					// while "&AMP" or "&ampx" does not.
+					int nameEnd = startIndex + entityName.Length - 2;
 					if (String.Compare(data, startIndex, entityName, 1,
-						entityName.Length - 2, true) == 0)
+						entityName.Length - 2, false) == 0
+						&& (data.Length == nameEnd || !Char.IsLetterOrDigit(data[nameEnd])))
 					{
 						retVal = true;
 						break;

@@ -203,13 +203,12 @@ namespace Zenletia.Aggiorno.Core.Common.Utils
                 else
                 {
                     int quoteLength = (att.QuoteKind == "none" ? 0 : 1);
-                    // Appending puts ";style" at ValueEndColumn. Prepending puts "style;" just
-                    // past the opening quote, or at ValueStartColumn when the value is unquoted.
-                    // Both inserts use ValueEndLine, so a value spanning several lines is only
-                    // handled correctly when appending.
+                    // Appending puts ";style" at ValueEndColumn of ValueEndLine. Prepending puts
+                    // "style;" on ValueStartLine, just past the opening quote, or at
+                    // ValueStartColumn when the value is unquoted.
                     int positionToStartInserting = insertPositionEnd ? att.ValueEndColumn.Value : att.ValueStartColumn.Value + quoteLength;
                     var changeText = insertPositionEnd ? String.Format(";{0}", additionalStyle) : String.Format("{0};", additionalStyle);
-                    changes.Add(new InsertChange(att.ValueEndLine.Value, positionToStartInserting, changeText));
+                    changes.Add(new InsertChange(insertPositionEnd ? att.ValueEndLine.Value : att.ValueStartLine.Value, positionToStartInserting, changeText));
                 }
             }
         }

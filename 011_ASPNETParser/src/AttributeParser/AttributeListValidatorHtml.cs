@@ -14,7 +14,7 @@ namespace ASPNETParser.AttributeParser
         {
             HtmlDom.HtmlStructure.TagBlock unknownAttributesNode = new HtmlDom.HtmlStructure.TagBlock(new HtmlDom.HtmlStructure.Tag(ParserCommon.Globals.UNKNOWN_ATTRIBUTES_TAG, ParserCommon.Globals.NS_DICTIONARY[ParserCommon.Globals.UNKNOWN_ATTRIBUTES_TAG]));
 
-            System.Collections.Generic.List<string> processedAttributes = new System.Collections.Generic.List<string>();
+            System.Collections.Generic.HashSet<string> processedAttributes = new System.Collections.Generic.HashSet<string>(StringComparer.OrdinalIgnoreCase);
             HtmlDom.HtmlStructure.Attributes.AttributeList knownAttributes = new HtmlDom.HtmlStructure.Attributes.AttributeList();
             HtmlDom.HtmlStructure.ElementSequence decorations = new HtmlDom.HtmlStructure.ElementSequence();
             // Groups the shared state so processAttribute can fill the same lists for each
@@ -147,8 +147,8 @@ namespace ASPNETParser.AttributeParser
             string value =
                 HtmlDom.ParserUtilities.GetAttributeValueAccordingToTag(
                     context.Root.StartTag.TagName, attribute);
-            // A repeated name goes to the unknown block even when it is valid, so only the first
-            // occurrence is kept on the tag.
+            // A repeated name, in any case, goes to the unknown block even when it is valid, so
+            // only the first occurrence is kept on the tag.
             if (!context.Processed.Contains(name)
                 && AttributeValidator.isValidAttibuteForElement(
                     context.Root.StartTag.TagName, name))

@@ -4,6 +4,7 @@ using Zenletia.Aggiorno.Decorations;
 using Zenletia.Aggiorno.SharedCommon.Logging;
 using Zenletia.Aggiorno.SimpleHtml;
 using Zenletia.Aggiorno.TextChanges;
+using System;
 using System.Collections.Generic;
 
 namespace Zenletia.Aggiorno.Transformers.WebSlices
@@ -146,9 +147,9 @@ namespace Zenletia.Aggiorno.Transformers.WebSlices
         /// <returns>True, if the value exists in the list; otherwise false.</returns>
         private static bool AttributeContains(string attributeValues, string value)
         {
-            // This is a substring test, so a value that appears inside a longer class name also
-            // counts as present.
-            return attributeValues.Contains(value);
+            // The space-separated names are compared, so a longer class name holding the value
+            // does not count as present.
+            return Array.IndexOf(attributeValues.Split(new char[] { ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries), value) >= 0;
         }
     }
 }

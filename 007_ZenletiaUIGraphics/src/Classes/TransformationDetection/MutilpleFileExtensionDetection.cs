@@ -32,8 +32,8 @@ namespace Zenletia.UI.Graphics.Classes.TransformationDetection
         }
 
         /// <summary>
-        /// Only the first file is checked, because the loop breaks after one pass; an empty array
-        /// returns true.
+        /// Every file is checked, the loop stopping at the first one without a listed extension; an
+        /// empty array returns true.
         /// </summary>
         public override bool Detect(FileInfo[] files)
         {
@@ -50,9 +50,10 @@ namespace Zenletia.UI.Graphics.Classes.TransformationDetection
                     gotExt = file.Extension;
                 }
                 List<string> extensionsList = new List<string>(extensions);
-                // Unlike single-file detection, this comparison is case-sensitive.
-                detected = extensionsList.Contains(gotExt);
-                break;
+                // As in single-file detection, this comparison ignores case.
+                detected = extensionsList.Exists(delegate(string extension) { return string.Compare(gotExt, extension, true) == 0; });
+                if (!detected)
+                    break;
             }
             return detected;
         }

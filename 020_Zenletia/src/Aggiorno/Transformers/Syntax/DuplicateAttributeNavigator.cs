@@ -39,9 +39,8 @@ namespace Zenletia.Aggiorno.Transformers.Syntax
 				var elements = attributeInfo.AttributePosition;
 				Predicate<AttributePosition> predicate = delegate(AttributePosition otherAttribute)
 					{
-						// Ids are compared case-sensitively here, while the removal passes ignore
-						// case.
-						return otherAttribute.Id == currentAttribute.Id;
+						// Ids are compared ignoring case, as the removal passes compare them.
+						return string.Compare(otherAttribute.Id, currentAttribute.Id, true) == 0;
 					};
 				int result = IEnumerableUtils.Count<AttributePosition>(IEnumerableUtils.FindAllFrom<AttributePosition>(nextStart, elements, predicate));
 				if (result > 0)

@@ -57,7 +57,7 @@ namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.Matchers {
 			if (subMatchResult.Matched && this.IsNamed)
 			{
 				// With no matchers all attributes are bound; otherwise attributes named by a
-				// matcher are left out, compared case-sensitively.
+				// matcher are left out, compared ignoring case as the matchers find them.
 				return new SingleMatchResult (subMatchResult.Bindings.Append (this.GetAttributesToBind (attributes)));
 			}
 			
@@ -82,7 +82,7 @@ namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.Matchers {
 		
 		private IDictionary<string, string> GetAttributesToExclude ()
 		{
-			IDictionary<string, string> result = new Dictionary<string, string> ();
+			IDictionary<string, string> result = new Dictionary<string, string> (StringComparer.OrdinalIgnoreCase);
 			foreach(IAttributeMatcher matcher in attributesMatcher)
 			{
 				// Two matchers for the same attribute name make Add throw.
