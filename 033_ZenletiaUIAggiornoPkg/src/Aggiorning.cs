@@ -192,7 +192,7 @@ namespace Zenletia.UI.AggiornoPkg
             {
                 item.WriteData(inputStorage);
             }
-            if (ide.AggiornoOptions.CssExternal && File.Exists(StylesheetPath))
+            if (ExistingStylesheetUsed)
             {
                 MemoryStorageUtils.CreateContentItemWithFileContent("/" + Constants.ExtraFilesFolderName + "/" + StylesheetName, StylesheetPath, inputStorage);
             }
@@ -204,6 +204,14 @@ namespace Zenletia.UI.AggiornoPkg
         private string StylesheetName
         {
             get { return string.IsNullOrEmpty(ide.AggiornoOptions.CssExternalFile) ? DefaultStylesheetName : ide.AggiornoOptions.CssExternalFile; }
+        }
+
+        /// <summary>
+        /// Whether the options use that stylesheet and it is there already: only then is it read.
+        /// </summary>
+        private bool ExistingStylesheetUsed
+        {
+            get { return ide.AggiornoOptions.CssExternal && File.Exists(StylesheetPath); }
         }
 
         /// <summary>
@@ -222,7 +230,7 @@ namespace Zenletia.UI.AggiornoPkg
         public ExecutionState GenerateExecutionState(IMemoryStorage storage, MessagingManager messagingManager)
         {
             IContext context;
-            using (Stream css = ide.AggiornoOptions.CssExternal && File.Exists(StylesheetPath) ? File.OpenRead(StylesheetPath) : null)
+            using (Stream css = ExistingStylesheetUsed ? File.OpenRead(StylesheetPath) : null)
             {
                 context = ide.GetTransformationContext().GenerateContext(Transformation.Id, null, css, StylesheetPath, messagingManager);
             }
