@@ -67,6 +67,7 @@ namespace Zenletia.Aggiorno.Transformers
 		protected void SetParameters(BaseHtmlElement aspNetElement, IContext context)
 		{
 			SetParameters(context);
+			if (aspNetElement.Decs == null || aspNetElement.Decs.Dec == null) return;
 			SearchResult<Dec> searchResult = IEnumerableUtils.FindFirst((IEnumerable<Dec>)aspNetElement.Decs.Dec, d => d is TransformationParametersDecoration);
 			if (searchResult.Found)
 			{
