@@ -395,7 +395,8 @@ public class AspNetControlDirective : Directive {
     /// subclasses of this type.
     /// </summary>
     public override bool Equals(object obj) {
-        return (typeof(AspNetControlDirective).IsAssignableFrom(obj.GetType()) 
+        return (obj != null 
+                    && typeof(AspNetControlDirective).IsAssignableFrom(obj.GetType()) 
                     && MyUtils.CheckEqualObjects(this._AutoEventWireup, ((AspNetControlDirective)(obj))._AutoEventWireup) 
                     && MyUtils.CheckEqualObjects(this._ClassName, ((AspNetControlDirective)(obj))._ClassName) 
                     && MyUtils.CheckEqualObjects(this._CodeBehind, ((AspNetControlDirective)(obj))._CodeBehind) 
