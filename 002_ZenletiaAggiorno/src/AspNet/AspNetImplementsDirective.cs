@@ -80,7 +80,7 @@ namespace Zenletia.Aggiorno.AspNet
 		/// </summary>
 		public override bool Equals(Object obj)
 		{
-			if ( typeof(AspNetImplementsDirective).IsAssignableFrom(obj.GetType())
+			if ( obj != null && typeof(AspNetImplementsDirective).IsAssignableFrom(obj.GetType())
 				&& MyUtils.CheckEqualObjects(_interface, ((AspNetImplementsDirective)obj)._interface))
 				return true;
 			else 
