@@ -79,7 +79,7 @@ namespace Zenletia.Aggiorno.AspNet
 		/// </summary>
 		public override bool Equals(Object obj)
 		{
-			if ( typeof(AspNetImportDirective).IsAssignableFrom(obj.GetType())
+			if ( obj != null && typeof(AspNetImportDirective).IsAssignableFrom(obj.GetType())
 				&& MyUtils.CheckEqualObjects(_Namespace, ((AspNetImportDirective)obj)._Namespace))
 				return true;
 			else 
