@@ -68,17 +68,19 @@ namespace Zenletia.Aggiorno.AspNet
 		}
 		
 		/// <summary>
-		/// Equality only checks the type, so any two UnknownDirective instances compare equal
-		/// whatever their name or children.
+		/// Equality checks the type, the name and the unknownAttributes and decs children.
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-			return obj != null && (typeof(UnknownDirective).IsAssignableFrom(obj.GetType()));
+			UnknownDirective other = obj as UnknownDirective;
+			return other != null && object.Equals(this.Name, other.Name)
+				&& object.Equals(this.UnknownAttributes, other.UnknownAttributes)
+				&& object.Equals(this.Decs, other.Decs);
 		}
 			
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return this.Name == null ? 0 : this.Name.GetHashCode();
 		}
 		
 	}
