@@ -1192,8 +1192,8 @@ namespace Zenletia.Aggiorno.CSS
 		}	
 
 		/// <summary>
-		/// Only the sign, value and unit attributes are restored here. No property exposes the
-		/// numeric type field.
+		/// All four attributes are restored here. No property exposes the numeric type field, so
+		/// it is set directly.
 		/// </summary>
 		public static AbstractSyntaxNode ReadFrom(XmlElement element)
 		{
@@ -1204,6 +1204,7 @@ namespace Zenletia.Aggiorno.CSS
 				UnaryOperator = MyUtils.GetAttributeValue(element.Attributes["unary_operator"]),
 					
 					
+				_term_numeric_type = MyUtils.GetAttributeValue(element.Attributes["term_numeric_type"]),
 				TermNumericValue = MyUtils.GetAttributeValue(element.Attributes["term_numeric_value"]),
 					
 					
@@ -1292,7 +1293,7 @@ namespace Zenletia.Aggiorno.CSS
 
 		public static AbstractSyntaxNode ReadFrom(XmlElement element)
 		{
-			return new TermStringType
+			return new TermStringType(MyUtils.GetAttributeValue(element.Attributes["term_string_type"]), null)
 			{				
 				TermStringValue = MyUtils.GetAttributeValue(element.Attributes["term_string_value"]),					
 			};
