@@ -468,11 +468,24 @@ namespace Zenletia.Aggiorno.Decorations
 		}
 
 		/// <summary>
-		/// Always returns false, even when compared with itself.
+		/// Compares the parameters by name and value.
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-			return false;
+			TransformationParametersDecoration other = obj as TransformationParametersDecoration;
+			if (other == null || other.parameters.Count != parameters.Count)
+			{
+				return false;
+			}
+			foreach (KeyValuePair<string, string> pair in parameters)
+			{
+				string value;
+				if (!other.parameters.TryGetValue(pair.Key, out value) || value != pair.Value)
+				{
+					return false;
+				}
+			}
+			return true;
 		}
 
 		public override int GetHashCode()
