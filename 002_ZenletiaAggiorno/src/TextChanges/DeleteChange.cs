@@ -69,14 +69,17 @@ namespace Zenletia.Aggiorno.TextChanges
         
 
         /// <summary>
-        /// Matches any DeleteChange regardless of its bounds, because AbstractRangeChange.Equals is
-        /// not called. Two deletes over different spans therefore compare equal.
+        /// Matches a DeleteChange only when all four bounds are equal. Two deletes over
+        /// different spans therefore compare unequal.
         /// </summary>
         public override bool Equals(Object obj)
         {
              if (typeof(DeleteChange).IsAssignableFrom(obj.GetType()))
                     
-                return true;
+                return StartLine == ((DeleteChange)obj).StartLine
+                    && StartColumn == ((DeleteChange)obj).StartColumn
+                    && EndLine == ((DeleteChange)obj).EndLine
+                    && EndColumn == ((DeleteChange)obj).EndColumn;
             else
                 return false;
         }                                                                         
