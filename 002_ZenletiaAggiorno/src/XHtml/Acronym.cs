@@ -325,10 +325,15 @@ namespace Zenletia.Aggiorno.XHtml
 		}
 		
 		/// <summary>
-		/// Returns the base hash rather than a hash of the fields compared in Equals.
+		/// Returns a hash of the sixteen attribute fields compared in Equals.
 		/// </summary>
 		public override int GetHashCode(){
-			return base.GetHashCode();
+			unchecked {
+				int h = 17;
+				foreach (string s in new string[] { _id, _class, _style, _title, _lang, _dir, _onclick, _ondblclick, _onmousedown, _onmouseup, _onmouseover, _onmousemove, _onmouseout, _onkeypress, _onkeydown, _onkeyup })
+					h = h * 31 + (s == null ? 0 : s.GetHashCode());
+				return h;
+			}
 		}
 	}
 }
