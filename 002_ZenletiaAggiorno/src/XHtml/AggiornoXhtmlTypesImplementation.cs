@@ -609,6 +609,7 @@ namespace Zenletia.Aggiorno.XHtml {
             _myObject.Style = MyUtils.GetAttributeValue(element.Attributes["style"]);
             _myObject.Title = MyUtils.GetAttributeValue(element.Attributes["title"]);
             _myObject.Lang = MyUtils.GetAttributeValue(element.Attributes["lang"]);
+            _myObject._dir = MyUtils.GetAttributeValue(element.Attributes["dir"]);
             _myObject.Onclick = MyUtils.GetAttributeValue(element.Attributes["onclick"]);
             _myObject.Ondblclick = MyUtils.GetAttributeValue(element.Attributes["ondblclick"]);
             _myObject.Onmousedown = MyUtils.GetAttributeValue(element.Attributes["onmousedown"]);
