@@ -134,7 +134,7 @@ namespace Zenletia.Aggiorno.XHtml {
     public override bool Equals(object obj) {
       // Compares id, size, color and face only. IsAssignableFrom lets an instance of any subclass
       // of Basefont match.
-      return (typeof(Basefont).IsAssignableFrom(obj.GetType())) && (MyUtils.CheckEqualObjects(_id, ((Basefont)(obj))._id))
+      return (obj != null) && (typeof(Basefont).IsAssignableFrom(obj.GetType())) && (MyUtils.CheckEqualObjects(_id, ((Basefont)(obj))._id))
           && (MyUtils.CheckEqualObjects(_size, ((Basefont)(
           obj))._size)) && (MyUtils.CheckEqualObjects(_color, ((Basefont)(
           obj))._color)) && (MyUtils.CheckEqualObjects(_face, ((Basefont)(obj)
