@@ -394,11 +394,15 @@ namespace Zenletia.Aggiorno.XHtml {
         }
         
         /// <summary>
-        /// Delegates to the base implementation and does not use the attribute fields compared in
-        /// Equals.
+        /// Combines the attribute fields compared in Equals, so equal objects give equal hash
+        /// codes.
         /// </summary>
         public override int GetHashCode() {
-            return base.GetHashCode();
+            int hash = 17;
+            foreach (string s in new string[] { _id, _class, _style, _title, _lang, _dir, _onclick, _ondblclick, _onmousedown, _onmouseup, _onmouseover, _onmousemove, _onmouseout, _onkeypress, _onkeydown, _onkeyup, _cite }) {
+                hash = unchecked((hash * 31) + ((s == null) ? 0 : s.GetHashCode()));
+            }
+            return hash;
         }
     }
 }
