@@ -207,9 +207,11 @@ namespace Zenletia.Aggiorno.XHtml
         /// </returns>        
         public override int GetHashCode()
         {
-            // Equal Body nodes may hash differently here, so hashed lookups by value are not
-            // reliable.
-            return base.GetHashCode();
+            // The hash covers the same twenty-four attribute fields that Equals compares.
+            int hash = 17;
+            foreach (string s in new string[] { _id, _class, _style, _title, _lang, _dir, _onclick, _ondblclick, _onmousedown, _onmouseup, _onmouseover, _onmousemove, _onmouseout, _onkeypress, _onkeydown, _onkeyup, _onload, _onunload, _background, _bgcolor, _text, _link, _vlink, _alink })
+                hash = unchecked(hash * 31 + (s == null ? 0 : s.GetHashCode()));
+            return hash;
         }
         #endregion
 
