@@ -324,11 +324,17 @@ namespace Zenletia.Aggiorno.XHtml
 		}
 
 		/// <summary>
-		/// The hash comes from the base type and does not use the attribute fields.
+		/// The hash is built from the sixteen attribute fields that Equals compares.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int hash = 17;
+				foreach (string s in new string[] { _id, _class, _style, _title, _lang, _dir, _onclick, _ondblclick, _onmousedown, _onmouseup, _onmouseover, _onmousemove, _onmouseout, _onkeypress, _onkeydown, _onkeyup })
+					hash = hash * 31 + (s == null ? 0 : s.GetHashCode());
+				return hash;
+			}
 		}
 	}
 }
