@@ -499,12 +499,16 @@ namespace Zenletia.Aggiorno.XHtml
 		}
 
 		/// <summary>
-		/// The hash comes from the base class and ignores the fields Equals compares. Equal cols
-		/// may therefore hash differently, which matters for hash-based collections.
+		/// The hash is computed from the same fields Equals compares, so equal cols hash alike.
 		/// </summary>
 		public override int GetHashCode()
         {
-			return base.GetHashCode();
+			int hash = 17;
+			foreach (string s in new string[] { _id, _class, _style, _title, _lang, _dir, _onclick, _ondblclick, _onmousedown, _onmouseup, _onmouseover, _onmousemove, _onmouseout, _onkeypress, _onkeydown, _onkeyup, _span, _width, _align, _char, _charoff, _valign })
+			{
+				hash = unchecked(hash * 31 + (s == null ? 0 : s.GetHashCode()));
+			}
+			return hash;
         }
 }
 }
