@@ -350,7 +350,7 @@ namespace Zenletia.Aggiorno.XHtml {
       // Compares only the sixteen attributes declared here, via CheckEqualObjects.
       // UnknownAttributes, Decs and children take no part. IsAssignableFrom lets an instance of
       // any subclass of Dfn match.
-      return (typeof(Dfn).IsAssignableFrom(obj.GetType())) && (MyUtils.CheckEqualObjects(_id, ((Dfn)(obj))._id))
+      return (obj != null) && (typeof(Dfn).IsAssignableFrom(obj.GetType())) && (MyUtils.CheckEqualObjects(_id, ((Dfn)(obj))._id))
           && (MyUtils.CheckEqualObjects(_class, ((Dfn)(obj))._class)) && (MyUtils.CheckEqualObjects(
           _style, ((Dfn)(obj))._style)) && (MyUtils.CheckEqualObjects(
           _title, ((Dfn)(obj))._title)) && (MyUtils.CheckEqualObjects(_lang, ((Dfn)(obj))._lang)) && (MyUtils.CheckEqualObjects(
