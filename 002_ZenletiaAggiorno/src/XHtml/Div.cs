@@ -172,8 +172,11 @@ namespace Zenletia.Aggiorno.XHtml
         /// </returns>        
         public override int GetHashCode()
         {
-            // Equal Div nodes are not guaranteed equal hash codes from this call.
-            return base.GetHashCode();
+            // Built from the same seventeen attribute fields that Equals compares.
+            int hash = 17;
+            foreach (string s in new string[] { _id, _class, _style, _title, _lang, _dir, _onclick, _ondblclick, _onmousedown, _onmouseup, _onmouseover, _onmousemove, _onmouseout, _onkeypress, _onkeydown, _onkeyup, _align })
+                hash = unchecked(hash * 31 + (s == null ? 0 : s.GetHashCode()));
+            return hash;
         }
         #endregion
 
