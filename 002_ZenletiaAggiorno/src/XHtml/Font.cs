@@ -227,7 +227,7 @@ namespace Zenletia.Aggiorno.XHtml {
     public override bool Equals(object obj) {
       // Compares only the nine attributes declared here. UnknownAttributes, Decs and children take
       // no part. IsAssignableFrom lets an instance of any subclass of Font match.
-      return (typeof(Font).IsAssignableFrom(obj.GetType())) && (MyUtils.CheckEqualObjects(_id, ((Font)(obj))._id))
+      return (obj != null) && (typeof(Font).IsAssignableFrom(obj.GetType())) && (MyUtils.CheckEqualObjects(_id, ((Font)(obj))._id))
           && (MyUtils.CheckEqualObjects(_class, ((Font)(obj))._class)) && (MyUtils.CheckEqualObjects(
           _style, ((Font)(obj))._style)) && (MyUtils.CheckEqualObjects(
           _title, ((Font)(obj))._title)) && (MyUtils.CheckEqualObjects(_lang, ((Font)(obj))._lang)) && (MyUtils.CheckEqualObjects(
