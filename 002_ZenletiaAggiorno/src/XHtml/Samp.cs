@@ -349,7 +349,7 @@ namespace Zenletia.Aggiorno.XHtml {
       // Compares only the sixteen attributes declared here, via CheckEqualObjects.
       // UnknownAttributes, Decs and children take no part. IsAssignableFrom lets an instance of
       // any subclass of Samp match.
-      return (typeof(Samp).IsAssignableFrom(obj.GetType())) && (MyUtils.CheckEqualObjects(_id, ((Samp)(obj))._id))
+      return (obj != null) && (typeof(Samp).IsAssignableFrom(obj.GetType())) && (MyUtils.CheckEqualObjects(_id, ((Samp)(obj))._id))
           && (MyUtils.CheckEqualObjects(_class, ((Samp)(obj))._class)) && (MyUtils.CheckEqualObjects(
           _style, ((Samp)(obj))._style)) && (MyUtils.CheckEqualObjects(
           _title, ((Samp)(obj))._title)) && (MyUtils.CheckEqualObjects(_lang, ((Samp)(obj))._lang)) && (MyUtils.CheckEqualObjects(
