@@ -310,7 +310,8 @@ namespace Zenletia.Aggiorno.XHtml
                      && MyUtils.CheckEqualObjects(_onmouseout, ((UnderlineElement)obj)._onmouseout)
                      && MyUtils.CheckEqualObjects(_onkeypress, ((UnderlineElement)obj)._onkeypress)
                      && MyUtils.CheckEqualObjects(_onkeydown, ((UnderlineElement)obj)._onkeydown)
-                     && MyUtils.CheckEqualObjects(_onkeyup, ((UnderlineElement)obj)._onkeyup);
+                     && MyUtils.CheckEqualObjects(_onkeyup, ((UnderlineElement)obj)._onkeyup)
+                     && MyUtils.ElementsEquals<BaseHtmlElement>(_BaseHtmlElementCollection, ((UnderlineElement)obj)._BaseHtmlElementCollection);
     }
     public override int GetHashCode()
     {
