@@ -157,7 +157,7 @@ namespace Zenletia.Aggiorno.XHtml {
 
 		public virtual IList<ListItem> ListItems {
             get { return _liCollection; }
-			set { _liCollection = (List<ListItem>)value; }
+			set { _liCollection = (value == null || value is List<ListItem>) ? (List<ListItem>)value : new List<ListItem>(value); }
         }
 
 		/// <summary>
