@@ -201,19 +201,28 @@ namespace Zenletia.Aggiorno.Core.Common.Transformation
             foreach (var p in this.GetType().GetProperties(
                 BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly ))
             {
+                if (AttributeUtilities.LocateAttributeOfType(typeof(AggiornoNonOptionPropertyAttribute), p.GetCustomAttributes(false)).Found)
+                {
+                    continue;
+                }
+
                 string name = GetPropertyName(p);
 
-                // Every declared property, including non-option ones, must have an entry, or
-                // loading stops with an exception partway, leaving earlier properties already set.
+                // Every declared option property must have an entry, or loading stops with an
+                // exception partway, leaving earlier properties already set.
                 if (propertiesDictionary.ContainsKey(name))
                 {
                     object value = null;
-                    // Only Boolean, String and enum types load; the switch is on the short type
-                    // name. bool.Parse and Enum.Parse throw on text they cannot read, and enum
+                    // Only Boolean, String, Color and enum types load; the switch is on the short
+                    // type name. bool.Parse and Enum.Parse throw on text they cannot read, and enum
                     // names are case-sensitive here.
                     switch (p.PropertyType.Name)
                     {
                         case "Boolean": value = bool.Parse((string)propertiesDictionary[name]);
+                            break;
+                        case "Color":
+                            string[] rgb = ((string)propertiesDictionary[name]).Trim('(', ')').Split(',');
+                            value = Color.FromArgb(int.Parse(rgb[0]), int.Parse(rgb[1]), int.Parse(rgb[2]));
                             break;
                         case "String": value = propertiesDictionary[name];
                             break;
