@@ -138,9 +138,9 @@ namespace Zenletia.Aggiorno.Core.Common.UI
 					// text inserted by other controls at or before it. Example: offset 10, second
 					// occurrence, new value length 3, 5 chars from others gives 10 + 3 + 5 = 18.
 					int realOffset = offset  + i * newValue.Length + GetInsertionsBeforeOffset(offset, parameterControl);
-					// Compared against the current text length, not the shifted position; offsets
+					// Compared against the current text length at the shifted position; offsets
 					// past the end are skipped but still counted in i.
-					if (offset < AffectedProperty.Length)
+					if (realOffset + oldValue.Length <= AffectedProperty.Length)
 					{
 						AffectedProperty = AffectedProperty.Remove(realOffset, oldValue.Length);
 						AffectedProperty = AffectedProperty.Insert(realOffset, newValue);
