@@ -193,7 +193,7 @@ namespace Zenletia.UI.Graphics.Classes
 				// Only the leading "digits.digits" part is used. For example, "9.0.30729.1" gives
 				// mayor "9" and minor "0", which the extractor turns into
 				// SOFTWARE\Microsoft\VisualStudio\9.0.
-				Match match = Regex.Match(VsVersion, @"^([0-9])+\.([0-9])+");
+				Match match = Regex.Match(VsVersion, @"^([0-9]+)\.([0-9]+)");
 				if (match.Success)
 				{
 					mayor = match.Groups[1].Value;
