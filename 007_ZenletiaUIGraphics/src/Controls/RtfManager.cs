@@ -61,6 +61,10 @@ namespace Zenletia.UI.Graphics.Controls
             // BeginRtfIndex + 10 takes in "\colortbl" (9 characters) plus the character after it;
             // a missing table gives -1, and the header is then just the first 9 characters.
             _HEAD = rtfText.Substring(0, BeginRtfIndex + 10);
+            if (BeginRtfIndex < 0)
+            {
+                return new Pair<string, string>(string.Empty, rtfText.Remove(0, _HEAD.Length));
+            }
 
             int EndRtfIndex = rtfText.IndexOf("}", BeginRtfIndex);
             // Moves past the keyword and its separator, so colorText is the list of entries up to
