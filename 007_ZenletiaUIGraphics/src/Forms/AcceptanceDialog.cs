@@ -231,6 +231,8 @@ namespace Zenletia.UI.Graphics.Forms
                 afterThumbnail.Image = null;
                 afterThumbnail.Refresh();
             }
+            else
+                afterTextEditor.Text = string.Empty;
 
             if (tabPage.Navigation != null && tabPage.Navigation.HasChanges())
             {
