@@ -249,6 +249,7 @@ namespace Zenletia.UI.Graphics.Forms
 
         protected override void OnLoad(EventArgs e)
         {
+            base.OnLoad(e);
             if (!this.DesignMode)
             {
                 // The dialog always opens compact, with the parameter grid collapsed.
