@@ -294,9 +294,9 @@ namespace Zenletia.UI.Graphics.TextEditor
             int positionBeforeSpace = currentIndex;
             // Walks back over the letters of the word under the cursor to reach the character just
             // before it.
-            while (positionBeforeSpace > 0 && Char.IsLetter(doc[positionBeforeSpace]))
+            while (positionBeforeSpace > 0 && positionBeforeSpace < doc.Length && Char.IsLetter(doc[positionBeforeSpace]))
                 positionBeforeSpace--;
-            if (positionBeforeSpace > 0)
+            if (positionBeforeSpace > 0 && positionBeforeSpace < doc.Length)
             {
                 if (doc[positionBeforeSpace] == ' ' || doc[positionBeforeSpace] == '\n')
                 {
