@@ -42,7 +42,8 @@ namespace Zenletia.UI.Graphics.TextEditor
             }
 
             // Escape closes the form but is not swallowed, so the key still reaches its target.
-            if (IsEscapeKeyDown(m))
+            var escapeTarget = IsEscapeKeyDown(m) ? Control.FromChildHandle(m.HWnd) : null;
+            if (escapeTarget != null && escapeTarget.FindForm() == this)
             {
                 CloseForm();
             }
@@ -57,13 +58,13 @@ namespace Zenletia.UI.Graphics.TextEditor
                 RegisterNewCurrentFiltered(m);
             }
 
-            if (IsMessage(m, WMessagesIds.MOUSE_RIGHT_BUTTON_PRESSED))
+            if (IsMessage(m, WMessagesIds.MOUSE_RIGHT_BUTTON_PRESSED) && editors.ContainsKey(m.HWnd.ToInt32()))
             {
                 HandleRightMouseButtonPressed(m);
                 return true;
             }
 
-            if (IsMessage(m, WMessagesIds.MOUSE_RIGHT_BUTTON_RELEASED) || IsApplicationsKeyDown(m))
+            if ((IsMessage(m, WMessagesIds.MOUSE_RIGHT_BUTTON_RELEASED) || IsApplicationsKeyDown(m)) && editors.ContainsKey(m.HWnd.ToInt32()))
             {
                 ShowContextMenu(m);
                 return true;
@@ -337,7 +338,7 @@ namespace Zenletia.UI.Graphics.TextEditor
 
             foreach (var control in editors.Values)
             {
-                if ((object)control.Editor == (object)currentFiltered)
+                if ((object)control.Window == (object)currentFiltered)
                 {
                     editorFound = true;
                 }
