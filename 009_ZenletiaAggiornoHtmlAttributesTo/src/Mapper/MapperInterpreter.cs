@@ -69,7 +69,7 @@ namespace Zenletia.Aggiorno.HtmlAttributesToCss.Mapper
                     {
                         foreach (KeyValuePair<string, string[]> kv in tmpResult.Warnings)
                         {
-                            warnings.Add(kv);
+                            warnings[kv.Key] = kv.Value;
                         }
                     }
                 }
@@ -99,8 +99,8 @@ namespace Zenletia.Aggiorno.HtmlAttributesToCss.Mapper
                 {
                     return null;
                 }
-                // Returns only the last result's warnings, not the accumulated set checked above.
-                return cachedResult.LastResult.Warnings;
+                // Returns the accumulated set checked above.
+                return warnings;
             }
         }
 
