@@ -28,8 +28,12 @@ namespace Zenletia.Aggiorno.HtmlAttributesToCss.Styles
             XmlElement unknownAttributeNode = (XmlElement)node.SelectSingleNode(string.Format("*[name()='unknownAttributes']/*[name()='unknownAttribute' and @name='{0}']", name));
             // A real attribute takes precedence; when neither exists a new real attribute is
             // created.
-            if (node.Attributes != null && node.Attributes[name] != null ||
-                unknownAttributeNode == null)
+            XmlAttribute existingAttribute = node.Attributes != null ? LocateAttributeCaseInsensitive(node, name) : null;
+            if (existingAttribute != null)
+            {
+                existingAttribute.Value = value;
+            }
+            else if (unknownAttributeNode == null)
             {
                 ((XmlElement)node).SetAttribute(name, value);
             }
