@@ -132,8 +132,8 @@ namespace ASPNETParser.HtmlDom.HtmlSoup.StructureTolerance
             FilterFalseShuffled();    // Filtros los False Positivos
             CollectShuffledContainers();
             // Rebuilt because filtering and container collection replaced the pair list.
-            // BuildPaths adds to the path list without clearing it, so after this call the path
-            // list can be longer than the pair list.
+            // BuildPaths clears the path list first, so after this call both lists have the same
+            // length.
             this.BuildPaths();        // Actualiza Paths del Scope (util)
 
             //Construir los Scopes a partir de la info de las Pilas y los Paths
@@ -300,7 +300,7 @@ namespace ASPNETParser.HtmlDom.HtmlSoup.StructureTolerance
         }
 
         /// <summary>
-        /// Recomputes one path pair per collected pair and appends it to CollectedShuffledPaths;
+        /// Recomputes one path pair per collected pair and stores it in a cleared CollectedShuffledPaths;
         /// the pair list is rebuilt with the same order.
         /// </summary>
         private void BuildPaths()
@@ -308,6 +308,7 @@ namespace ASPNETParser.HtmlDom.HtmlSoup.StructureTolerance
             //Construimos lista los paths de los ancestros de donde estaban etiquetados -< ek solapamiento
             //lo necesitamos para crear los scopes asociados a cada par de elementos solapados
             List<KeyValuePair<HtmlElement, HtmlElement>> sanaList = new List<KeyValuePair<HtmlElement, HtmlElement>>(collectedShuffled.Count);
+            CollectedShuffledPaths.Clear();
 
             foreach(KeyValuePair<HtmlElement, HtmlElement> pair in collectedShuffled)
             {
