@@ -158,12 +158,16 @@ namespace ASPNETParser.HtmlDom.HtmlSoup.StructureTolerance.Scopes
 
         /// <summary>
         /// Walks the shortest path and stops at the first element not shared by every path; its
-        /// parent becomes the deepest common ancestor. If every element is shared, the ancestor is
-        /// left unchanged.
+        /// parent becomes the deepest common ancestor. If every element is shared, the last element
+        /// of the shortest path becomes the ancestor.
         /// </summary>
         private void ComputeCommonAncestor()
         {
             List<HtmlElement> ShortestPath = GetShortestPath();
+            if (ShortestPath.Count > 0)
+            {
+                DeepestCommonAncestor = ShortestPath[ShortestPath.Count - 1];
+            }
             foreach (HtmlElement ancestor in ShortestPath)
             {
                 if (!IsCommonAncestor(ancestor))
