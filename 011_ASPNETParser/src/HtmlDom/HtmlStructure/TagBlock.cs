@@ -38,6 +38,7 @@ namespace ASPNETParser.HtmlDom.HtmlStructure
         {
             startTag = openTag;
             endTag = closeTag;
+            body = new ElementSequence();
 		}
 
         public TagBlock(Tag openTag, EndTag closeTag, ElementSequence b)
@@ -61,6 +62,7 @@ namespace ASPNETParser.HtmlDom.HtmlStructure
         {
             startTag = new Tag("Comment", NewNameSpace);
             endTag = new EndTag("Comment");
+            body = new ElementSequence(c);
         }
 
 		/// <summary>
