@@ -12,7 +12,7 @@ namespace ASPNETParser.HtmlDom
         public override void Visit(TagBlockArtificiallyOpened t)
         {
             RemoveInvalidAttributes(t.StartTag.Attributes);
-            base.Visit(new TagBlock(t.StartTag, t.ClosingTag, t.Body));
+            Visit(new TagBlock(t.StartTag, t.ClosingTag, t.Body));
         }
 
         /// <summary>
