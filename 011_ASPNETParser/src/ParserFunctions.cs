@@ -90,13 +90,15 @@ namespace ASPNETParser {
         }
 
         /// <summary>
-        /// Opens the file read-only with FileShare.Read. The FileStream is never disposed here, so
-        /// the file stays open until it is collected.
+        /// Opens the file read-only with FileShare.Read. The FileStream is disposed once parsing
+        /// ends, whether it succeeds or throws.
         /// </summary>
         public static XmlDocument ParseASPToXml(string FileName, string inputID, XmlWriter output, MessagingManager messagingManager)
         {
-            Stream input = new FileStream(FileName, FileMode.Open, FileAccess.Read, FileShare.Read);
-            return ParseASPToXml(input, inputID, output, messagingManager);
+            using (Stream input = new FileStream(FileName, FileMode.Open, FileAccess.Read, FileShare.Read))
+            {
+                return ParseASPToXml(input, inputID, output, messagingManager);
+            }
         }
 
         public static XmlDocument ParseASPToXml(Stream input, string inputID, XmlWriter output,MessagingManager messagingManager)
