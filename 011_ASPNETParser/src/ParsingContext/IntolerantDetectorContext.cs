@@ -16,10 +16,9 @@ namespace ASPNETParser.ParsingContext
         }
 
         /// <summary>
-        /// One shared checker instance for all contexts of this type, so it must hold no state per
-        /// document.
+        /// One checker instance per context, so its state belongs to a single document.
         /// </summary>
-        private static readonly IStructureToleranceChecker structureChecker = new ShuffledTagDetectorTolerantMatcher();
+        private readonly IStructureToleranceChecker structureChecker = new ShuffledTagDetectorTolerantMatcher();
 
         public override IStructureToleranceChecker StructureChecker
         {
