@@ -35,14 +35,13 @@ namespace Zenletia.Aggiorno.Transformers.Containment
             var htmlNodeResult = document.Content.FindFirst(SimpleAstUtils.IsHtmlElementWithNameP("html"));
             if (htmlNodeResult.Found)
             {
-               // The doctype is searched across the whole content, so one nested inside html or
-               // head can be found here and rewritten in place rather than a new one being
-               // inserted.
+               // FindFirst walks the content's own elements only, so a doctype nested inside html
+               // or head is not found here: a new one is inserted instead.
                var doctypeNodeResult = document.Content.FindFirst(e => e is Doctype);
                ChangeDoctype(document, htmlNodeResult, doctypeNodeResult);
                AddXHtmlNamespace(htmlNodeResult);
                // Runs after ChangeDoctype, so any doctype left nested inside html is marked for
-               // removal; the first doctype found is only removed here when it lies below html.
+               // removal; the top-level doctype found above is kept.
                RemoveUselessDoctype( (HtmlElement)htmlNodeResult.Element);
             }
             else
@@ -77,7 +76,7 @@ namespace Zenletia.Aggiorno.Transformers.Containment
         {
             // Positions are collected before the slots are overwritten, so the replacement does
             // not disturb the search; the list length never changes here.
-            foreach (var index in htmlElement.ChildNodes.FindSequencePositions(e => e is Doctype))
+            foreach (var index in new List<int>(htmlElement.ChildNodes.FindSequencePositions(e => e is Doctype)))
             {
                 htmlElement.ChildNodes[index] = Remove.CreateRemoveElementMarkForDeletedBaseElement(
                     htmlElement.ChildNodes[index]);
@@ -124,10 +123,15 @@ namespace Zenletia.Aggiorno.Transformers.Containment
                 //Create the new doctype
                 var newDoc = new Doctype(DoctypeString);
                 // Prefers the current position and falls back to the original one; if the element
-                // has neither decoration, the fallback call dereferences a null result.
+                // has neither decoration, no position is used.
                 var positionDecoration =
-                    ((HtmlElement)htmlElement).Decorations.GetDecorationOfType<PositionDecoration>() ??
-                    ((HtmlElement) htmlElement).Decorations.GetDecorationOfType<OriginalPositionDecoration>().PositionDecoration;
+                    ((HtmlElement)htmlElement).Decorations.GetDecorationOfType<PositionDecoration>();
+                if (positionDecoration == null)
+                {
+                    var originalPositionDecoration = ((HtmlElement) htmlElement).Decorations.GetDecorationOfType<OriginalPositionDecoration>();
+                    if (originalPositionDecoration != null)
+                        positionDecoration = originalPositionDecoration.PositionDecoration;
+                }
                 if (positionDecoration != null)
                 {
                     if (newDoc.Decs == null)
