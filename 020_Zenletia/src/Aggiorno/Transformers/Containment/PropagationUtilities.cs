@@ -50,7 +50,7 @@ namespace Zenletia.Aggiorno.Transformers.Containment
 
 		public static void PropagateToDefinitionListItemsChildren(HtmlElement parent, BaseHtmlElement child)
 		{
-			PropagateToListChildren(parent, child, SimpleAstUtils.IsHtmlElementWithANameInP("dd", "dl"));
+			PropagateToListChildren(parent, child, SimpleAstUtils.IsHtmlElementWithANameInP("dd", "dt"));
 		}
 
 		public static void PropagateToListChildren(HtmlElement parent, BaseHtmlElement child, Predicate<BaseHtmlElement> childPredicate)
