@@ -76,7 +76,7 @@ namespace Zenletia.Aggiorno.Transformers.Deprecated
                                 // covers columns 10 to 14.
                                 Changes.Add(new ReplaceChange(attributeDecoration.IdLine.Value,attributeDecoration.IdColumn.Value,
                                 attributeDecoration.IdLine.Value, attributeDecoration.IdColumn.Value + sourceAtt.Length - 1,
-                                resultOfMapping.Second));
+                                resultOfMapping.First));
                             }
                             else//if the attribute value is not valid, rename attribute and replace value..
                             {
