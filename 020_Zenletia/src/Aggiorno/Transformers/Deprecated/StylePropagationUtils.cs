@@ -12,7 +12,7 @@ namespace Zenletia.Aggiorno.Transformers.Deprecated
 		/// </summary>
 		static private Dictionary<string, string> deprecatedElementToMap;
 		/// <summary>
-		/// Looked up with the element name as given, without lowercasing.
+		/// Keys are lowercase; lookups lowercase the element name before searching.
 		/// </summary>
 		static private Dictionary<string, bool> blockTagNames;
         static StylePropagationUtils()
@@ -70,7 +70,7 @@ namespace Zenletia.Aggiorno.Transformers.Deprecated
 		/// <param name="e">The element to check</param>
 		public static bool IsBlockTag(HtmlElement e)
 		{
-			return blockTagNames.ContainsKey(e.Name);
+			return blockTagNames.ContainsKey(e.Name.ToLower());
 		}
 
 		/// <summary>
