@@ -63,8 +63,8 @@ namespace Zenletia.Aggiorno.Transformers.Syntax
             {
                 return IEnumerableUtils.FindFirst<AttributePosition>(decoration.AttributePosition, delegate(AttributePosition att)
                 {
-                    // Unlike ChangeAttributes, this runs on every Id without a null check.
-                    return Regex.IsMatch(att.Id, "[A-Z]");
+                    // Like ChangeAttributes, an attribute with a null Id is skipped.
+                    return att.Id != null && Regex.IsMatch(att.Id, "[A-Z]");
                 }).Found;
             }
             return false;
