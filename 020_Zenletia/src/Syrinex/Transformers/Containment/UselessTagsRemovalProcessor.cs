@@ -140,10 +140,12 @@ namespace Zenletia.Aggiorno.Transformers.Containment
                     {
                         // No head is known yet, so the whole stray head is queued and inserted
                         // into the html element after the walk. It is queued only if an html
-                        // element has already been seen.
-                        htmlElement.ChildNodes[i] = ContainmentUtils.CreateRemovedElementMark();
+                        // element has already been seen; otherwise it is left in place.
                         if (currentHtmlElement != null)
+                        {
+                            htmlElement.ChildNodes[i] = ContainmentUtils.CreateRemovedElementMark();
                             this.elementsToAddToHtml.Add(headElement);
+                        }
                     }
                 }
             }
@@ -159,9 +161,10 @@ namespace Zenletia.Aggiorno.Transformers.Containment
 
         public override Zenletia.Aggiorno.AspNet.AspNetElement Process(Zenletia.Aggiorno.AspNet.AspNetElement document)
         {
-            // The queue is reset at the start of each run, but the head and html references
-            // persist from earlier runs.
+            // The queue and the head and html references are reset at the start of each run.
             this.elementsToAddToHtml = new List<HtmlElement>();
+            this.currentHeadElement = null;
+            this.currentHtmlElement = null;
             var ret =  base.Process(document);
             if (currentHtmlElement != null)
             {
