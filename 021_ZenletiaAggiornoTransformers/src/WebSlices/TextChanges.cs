@@ -57,8 +57,8 @@ namespace Zenletia.Aggiorno.Transformers.WebSlices
                 changeSet = SimpleAstSpecificUtils.InsertNewChange(changeSet, boundaries[0], boundaries[1], template.MicroFormatBeforeContent);
                 // Removing the last character drops that trailing space, e.g. id="ws1" class="x"
                 // becomes <span id="ws1" class="x">. With no container attributes, attrs is empty
-                // and Remove(-1) throws.
-                changeSet = SimpleAstSpecificUtils.InsertNewChange(changeSet, boundaries[0], boundaries[1], string.Format(defaultHeader, attrs.Remove(attrs.Length - 1)));
+                // and is used as it is.
+                changeSet = SimpleAstSpecificUtils.InsertNewChange(changeSet, boundaries[0], boundaries[1], string.Format(defaultHeader, attrs.Length > 0 ? attrs.Remove(attrs.Length - 1) : attrs));
                 // The end column is advanced by one so the footer lands after the last character
                 // of the element rather than before it.
                 changeSet = SimpleAstSpecificUtils.InsertNewChange(changeSet, boundaries[2], boundaries[3] + 1, defaultFooter);
