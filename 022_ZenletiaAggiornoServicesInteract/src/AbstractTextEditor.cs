@@ -7,11 +7,9 @@ namespace Zenletia.Aggiorno.Services.Interaction
     {
         public bool SearchLinkToStylesheetInContents(string contents, string relativeReference)
         {
-            // Backslashes are doubled before dots are escaped, so that the escapes added for dots
-            // are not doubled as well. Other regex metacharacters in the path pass through
-            // unescaped.
-            var escapedReference = relativeReference.Replace("\\", "\\\\");
-            escapedReference = escapedReference.Replace(".", "\\.");
+            // All regex metacharacters in the path, including backslashes and dots, are escaped
+            // so that the path is matched literally.
+            var escapedReference = Regex.Escape(relativeReference);
             // The (.*\n)* groups let a match span several lines, because '.' does not match a
             // newline.
             Regex styleBlockRe = new Regex(String.Format(@"\<style.*\>(.*\n)*.*\@import\ *url\ *\(\ *[""']{0}[""']\ *\)(.*\n)*.*\</style\>", escapedReference), RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
