@@ -28,6 +28,8 @@ namespace Zenletia.Aggiorno.Adapters
             // Fragments are named by 1-based index in selection order, so the fragment list must
             // line up with SelectionsList.
             int indx = 1;
+            linesOffset = 0;
+            colsOffset = 0;
             List<ChangeType> changes = new List<ChangeType>();
             foreach (ISelection selection in (@file.SelectionsList))
             {
@@ -63,8 +65,8 @@ namespace Zenletia.Aggiorno.Adapters
 
         ChangeType AdjustChange(ChangeType change, IRangeType selectionRange)
         {
-            IRangeType adjustedInput = AdjustRange(selectionRange, change.Input, 0);
-            IRangeType adjustedOutput = AdjustRange(selectionRange, change.Output, linesOffset);
+            IRangeType adjustedInput = AdjustRange(selectionRange, change.Input, 0, 0);
+            IRangeType adjustedOutput = AdjustRange(selectionRange, change.Output, linesOffset, colsOffset);
             return NavigationTrackerFactory.CreateChange(adjustedInput, adjustedOutput);
         }
 
@@ -74,13 +76,13 @@ namespace Zenletia.Aggiorno.Adapters
         /// to 1:8, and zero offsets give 10:7 to 10:13. The end column is one higher than the start
         /// calculation because it omits the -1.
         /// </summary>
-        IRangeType AdjustRange(IRangeType selectionRange, IRangeType range, int acumulatedlinesOffset)
+        IRangeType AdjustRange(IRangeType selectionRange, IRangeType range, int acumulatedlinesOffset, int acumulatedColsOffset)
         {
             return NavigationTrackerFactory.CreateRange(
                     selectionRange.StartLine + range.StartLine + acumulatedlinesOffset - 1,
-                    range.StartLine == 1 ? range.StartColumn + selectionRange.StartColumn + colsOffset - 1 : range.StartColumn,
+                    range.StartLine == 1 ? range.StartColumn + selectionRange.StartColumn + acumulatedColsOffset - 1 : range.StartColumn,
                     selectionRange.StartLine + range.EndLine + acumulatedlinesOffset - 1,
-                    range.EndLine == 1 ? range.EndColumn + selectionRange.StartColumn + colsOffset : range.EndColumn);
+                    range.EndLine == 1 ? range.EndColumn + selectionRange.StartColumn + acumulatedColsOffset : range.EndColumn);
         }
     }
 }
