@@ -65,7 +65,7 @@ namespace Zenletia.Aggiorno.Core.Common.MemoryStorage
         /// </summary>
         public static IContentItem<string> CreateContentItemWithPath(string fullItemPath, string content, IMemoryStorage storage)
         {
-            string path = MemoryStorageUtils.ItemPath(fullItemPath);
+            string path = fullItemPath.Contains("/") ? MemoryStorageUtils.ItemPath(fullItemPath) : string.Empty;
             string name = MemoryStorageUtils.ItemName(fullItemPath);
 
             IStorageFolder folder;
