@@ -330,7 +330,7 @@ namespace Zenletia.Aggiorno.Core.Common.CodeContext {
 
             // The imports found while building this resource are appended before it, because
             // CreateRulesetResource recurses into them first.
-            styleContexts.Insert(styleContexts.Count, CreateRulesetResource(CreateCssAst(temp), cssResourceFileName, locationKind, styleContexts, messagingManager));
+            styleContexts.Add(CreateRulesetResource(CreateCssAst(temp), cssResourceFileName, locationKind, styleContexts, messagingManager));
         }
 
         #region CSS Helpers
