@@ -310,7 +310,12 @@ namespace Zenletia.Aggiorno.Core.Common.Queriers
         /// </summary>
         private void SortRulesetAccordingToSpecificity(List<RulesetWithSpecificity> specRulesets)
         {
-            specRulesets.Sort(RulesetWithSpecificity.Compare);
+            List<RulesetWithSpecificity> original = new List<RulesetWithSpecificity>(specRulesets);
+            specRulesets.Sort(delegate(RulesetWithSpecificity x, RulesetWithSpecificity y)
+            {
+                int r = RulesetWithSpecificity.Compare(x, y);
+                return r != 0 ? r : original.IndexOf(x).CompareTo(original.IndexOf(y));
+            });
             specRulesets.Reverse();
         }
 
@@ -397,7 +402,7 @@ namespace Zenletia.Aggiorno.Core.Common.Queriers
 
             foreach (SimpleSelectorContent selectorCont in selector.SimpleSelectorContent)
             {
-                if (this.IsIdSelector(selectorCont))
+                if (selectorCont.ElementName != null && this.IsIdSelector(selectorCont))
                 {
                     if (!element.Attributes.TryGetValue("id", out attrVal))
                         return false;
@@ -547,7 +552,9 @@ namespace Zenletia.Aggiorno.Core.Common.Queriers
                         SimpleSelectorContent selCont = selector.SimpleSelectorContent[0];
                         if (selCont.ElementName != null)
                             this.currentSpecificity.d++;
-                        this.currentSpecificity.c++;
+                        foreach (SimpleSelectorContent part in selector.SimpleSelectorContent)
+                            if (part.SimplSelectType.Count > 0 && part.SimplSelectType[0] is Class)
+                                this.currentSpecificity.c++;
                     }
                 }
                 else
@@ -599,7 +606,7 @@ namespace Zenletia.Aggiorno.Core.Common.Queriers
                              !found && ancestor != null;
                              ancestor = ancestor.Parent)
                         {
-                            found = this.IsApplicableToCombination(nextSelector, rest, ancestor);
+                            found = this.IsApplicableToCombination(nextSelector, new List<SimpleSelector>(rest), ancestor);
                         }
                         return found;
                     }
