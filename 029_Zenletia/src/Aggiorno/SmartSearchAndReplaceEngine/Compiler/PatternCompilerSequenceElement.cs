@@ -21,8 +21,8 @@ namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.Compiler
 		{ 
 			get
 			{
-				// The bracketed form "$[...]" is not compared here, so it reports true.
-				return name != "$...";	
+				// Both unnamed forms "$..." and "$[...]" report false.
+				return name != "$..." && name != "$[...]";	
 			}
 		}
 	}
