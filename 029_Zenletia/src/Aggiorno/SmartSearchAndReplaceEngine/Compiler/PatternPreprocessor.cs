@@ -64,7 +64,7 @@ namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.Compiler
 				if (m.Success) {
 					// Each pass replaces the first remaining placeholder; placeholders appear in
 					// text order, so the key read matches the one being replaced.
-					result = this.reinsertInlineRegex.Replace (result, this.collectedInline [int.Parse (m.Groups ["key"].ToString ())], 1);
+					result = this.reinsertInlineRegex.Replace (result, this.collectedInline [int.Parse (m.Groups ["key"].ToString ())].Replace ("$", "$$"), 1);
 				}
 			}
 			
@@ -77,7 +77,7 @@ namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.Compiler
 			MatchCollection matches = this.reinsertCommentRegex.Matches (result);
 			foreach (Match m in matches) {
 				if (m.Success) {
-					result = this.reinsertCommentRegex.Replace (result, this.collectedComment [int.Parse (m.Groups ["key"].ToString ())], 1);
+					result = this.reinsertCommentRegex.Replace (result, this.collectedComment [int.Parse (m.Groups ["key"].ToString ())].Replace ("$", "$$"), 1);
 				}
 			}
 			
