@@ -23,9 +23,9 @@ namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.Matchers
 
 		public ISingleMatchResult Match(BaseHtmlElement element)
 		{
-			// The document value is trimmed but the pattern value is not, and the comparison is
-			// case-sensitive. A pattern with surrounding spaces therefore never matches.
-			if (element is Doctype && ((Doctype) element).Value.Trim().Equals(doctypeContent))
+			// Both the document value and the pattern value are trimmed, and the comparison is
+			// case-sensitive. Surrounding spaces in a pattern are therefore ignored.
+			if (element is Doctype && ((Doctype) element).Value.Trim().Equals(doctypeContent.Trim()))
 			{
 				return new SingleMatchResult(NullBindingSet.Instance);
 			}
