@@ -66,11 +66,11 @@ namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.Matchers
             ISequenceMatchResult<T> matchable = null;
             // The loop stops at the first index where the rest of the pattern matches, so the
             // shortest run is chosen.
-            for (;index < elements.Count && !matched;index++)
+            for (;index <= elements.Count && !matched;index++)
             {                                                                   
                 matchable = RestMatcher.Match(elements, index);                
                 matched = matchable.Matched;
-                if (!matched)
+                if (!matched && index < elements.Count)
                 {
                     unMatchedNodes.Add(elements[index]);
                 }
