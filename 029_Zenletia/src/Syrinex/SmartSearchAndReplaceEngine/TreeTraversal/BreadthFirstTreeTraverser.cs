@@ -36,35 +36,33 @@ namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.TreeTraversal
                 int index
             )
         {
-            var unMatchedNodes = new Queue<BaseHtmlElement>();
+            // Only children of unmatched nodes are searched further. Their sequences are queued and
+            // taken in order, so each level is searched before the next, which gives the
+            // breadth-first order.
+            var unMatchedNodes = new Queue<IList<BaseHtmlElement>>();
+            unMatchedNodes.Enqueue(seqReferent);
             int currentIndex = index;
-            // Matched runs are skipped as a whole, so matches at one level never overlap and their
-            // inner nodes are not searched again.
-            while (currentIndex < seqReferent.Count)
+            while (unMatchedNodes.Count > 0)
             {
-                ISequenceMatchResult<BaseHtmlElement> matchResult =
-                    Matcher.Match(seqReferent, currentIndex);
-                if (matchResult.Matched)
+                IList<BaseHtmlElement> sequence = unMatchedNodes.Dequeue();
+                // Matched runs are skipped as a whole, so matches at one level never overlap and their
+                // inner nodes are not searched again.
+                while (currentIndex < sequence.Count)
                 {
-                    yield return matchResult;
-                    currentIndex = matchResult.NextIndex;
+                    ISequenceMatchResult<BaseHtmlElement> matchResult =
+                        Matcher.Match(sequence, currentIndex);
+                    if (matchResult.Matched)
+                    {
+                        yield return matchResult;
+                        currentIndex = matchResult.NextIndex;
+                    }
+                    else
+                    {
+                        unMatchedNodes.Enqueue(GetChildNodes(sequence[currentIndex]));
+                        currentIndex++;
+                    }
                 }
-                else
-                {
-                    unMatchedNodes.Enqueue(seqReferent[currentIndex]);
-                    currentIndex++;
-                }
-            }
-
-            // Only unmatched nodes are searched further, and only after every sibling has been
-            // tried, which gives the breadth-first order.
-            foreach (BaseHtmlElement node in unMatchedNodes)
-            {
-                foreach (ISequenceMatchResult<BaseHtmlElement> result
-                    in GetMatchesRec(GetChildNodes(node), 0))
-                {
-                    yield return result;
-                }
+                currentIndex = 0;
             }
         }
     }
