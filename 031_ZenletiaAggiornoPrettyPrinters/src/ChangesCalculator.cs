@@ -104,6 +104,7 @@ namespace Zenletia.Aggiorno.PrettyPrinters
             if (!IsFirstChange &&
                 CurrentChangeBeginsInPreviousEndLine(currentInputRange) 
                 && RangeSpansOneLine(currentInputRange)
+                && CurrentChangeOffset.First == 0
                 )
             {
                 // Same line as the previous change: both the earlier shift on this line and this
