@@ -158,7 +158,10 @@ namespace Zenletia.Aggiorno.PrettyPrinters
                         // The end column moves by the net length change of a single-line replace.
                         // Replacing columns 3..5 (three chars) with "abcde" gives 5 - 3 = 2, so
                         // the end column drops by 2.
-                        rangeChange.EndColumn -= replaceChange.Content.Length - (replaceChange.EndColumn + 1 - replaceChange.StartColumn);
+                        var lengthChange = replaceChange.Content.Length - (replaceChange.EndColumn.Value + 1 - replaceChange.StartColumn.Value);
+                        rangeChange.EndColumn -= lengthChange;
+                        // update the following changes on the same line
+                        UpdateNextChangesWithColumnChange(replaceChange.StartLine.Value, replaceChange.StartColumn.Value, -lengthChange);
                     }
                     else
                     {
@@ -346,7 +349,7 @@ namespace Zenletia.Aggiorno.PrettyPrinters
                 else
                 {
                     // the last line is deleted but they preserve the rest of the first line
-                    return -deleteChange.EndColumn.Value;
+                    return -(deleteChange.EndColumn.Value + 1 - deleteChange.StartColumn.Value);
                 }
             }
 
