@@ -61,8 +61,10 @@ namespace Zenletia.Aggiorno.Tests
             string page = "<html>\n<body>\n<p><div>x</div></p>\n<b><i>x</b></i>\n<ul>\n  <li>one\n  <li>two\n</ul>\n" +
                 "<table>\n  <tr><td>a</td></tr>\n</table>\ntext</span>\n</body>\n</html>\n";
             string correctPage = Head.Replace("\n", "\r\n") + "\t<P CLASS=a>caf&eacute; <%= Now %></P>\r\n</body>\r\n</html>\r\n";
+            string doctypeInHead = "<html>\n<head>\n<!DOCTYPE html PUBLIC \"-//W3C//DTD HTML 4.01//EN\">\n<title>t</title>\n</head>\n<body><p>x</p></body>\n</html>\n";
+            string headInFragment = "<div>\n<head><title>t</title></head>\n<p>x</p>\n</div>\n";
 
-            IMemoryStorage storage = Run("page.aspx", page, "correct.aspx", correctPage);
+            IMemoryStorage storage = Run("page.aspx", page, "correct.aspx", correctPage, "doctype.aspx", doctypeInHead, "fragment.aspx", headInFragment);
 
             Assert.AreEqual(
                 Head.Substring(0, Head.IndexOf('\n') + 1) +
@@ -79,6 +81,12 @@ namespace Zenletia.Aggiorno.Tests
 
             Assert.AreEqual(correctPage, Read(storage, "/Output/correct.aspx"));
             Assert.IsNull(NavigationTrackerType.Read(Read(storage, "/Output/FileChanges/correct.aspx.nav.xml")).Changes);
+
+            // A doctype inside head gives way to the XHTML one before html; a head in a page
+            // without html keeps its content.
+            Assert.AreEqual(Head.Substring(0, Head.IndexOf('\n') + 1) + "<html xmlns=\"http://www.w3.org/1999/xhtml\">\n<head>\n\n<title>t</title>\n</head>\n<body><p>x</p></body>\n</html>\n",
+                Read(storage, "/Output/doctype.aspx"));
+            StringAssert.Contains(Read(storage, "/Output/fragment.aspx"), "<title>t</title>");
         }
 
         #endregion
