@@ -156,12 +156,12 @@ public static class MyUtils
         return o1 == o2 || (o1 != null && o2 != null && o1.Equals(o2));
     }
 
-    internal static bool CheckEqualStrings(string p, string p_2, bool ignoreCase)
+    internal static bool CheckEqualStrings(string first, string second, bool ignoreCase)
     {
         // A case-insensitive compare uses the current culture. If either string is null it falls
         // back to exact equality, so only null matches null.
-        if (ignoreCase && p != null && p_2 != null)
-            return p.Equals(p_2, StringComparison.CurrentCultureIgnoreCase);
-        return MyUtils.CheckEqualObjects(p, p_2);
+        if (ignoreCase && first != null && second != null)
+            return first.Equals(second, StringComparison.CurrentCultureIgnoreCase);
+        return MyUtils.CheckEqualObjects(first, second);
     }
 }

@@ -360,8 +360,7 @@ namespace Zenletia.Aggiorno.Decorations
 
 		public static new AbstractSyntaxNode ReadFrom(XmlElement element)
 		{
-			ToBeClosedDecoration ret = new ToBeClosedDecoration();
-			return ret;
+			return new ToBeClosedDecoration();
 		}
 
 		public override void WriteTo(XmlWriter w)
@@ -398,8 +397,7 @@ namespace Zenletia.Aggiorno.Decorations
 
 		public static new AbstractSyntaxNode ReadFrom(XmlElement element)
 		{
-			IllegalInlineClosingDecoration ret = new IllegalInlineClosingDecoration();
-			return ret;
+			return new IllegalInlineClosingDecoration();
 		}
 
 		public override void WriteTo(XmlWriter w)

@@ -201,7 +201,7 @@ namespace Zenletia.Aggiorno.XHtml
             // unknownAttributes and decs nodes are recognised only when they come first and in
             // that order. If decs appears before unknownAttributes, unknownAttributes is not taken
             // as the special node and is passed on with the content children.
-            int uid = 0;
+            int index = 0;
             result.Id = MyUtils.GetAttributeValue(element.Attributes["id"]);
             result.Class = MyUtils.GetAttributeValue(element.Attributes["class"]);
             result.Style = MyUtils.GetAttributeValue(element.Attributes["style"]);
@@ -220,20 +220,20 @@ namespace Zenletia.Aggiorno.XHtml
             result.Onkeyup = MyUtils.GetAttributeValue(element.Attributes["onkeyup"]);
             // The bounds check comes first so that an element with no children never indexes
             // ChildNodes[0].
-            if ((uid < element.ChildNodes.Count) && (element.ChildNodes[uid].LocalName == "unknownAttributes"))
+            if ((index < element.ChildNodes.Count) && (element.ChildNodes[index].LocalName == "unknownAttributes"))
             {
-                result.UnknownAttributes = (UnknownAttributes)MyUtils.ReadSingleFrom(element.ChildNodes[uid]);;
-                uid++;
+                result.UnknownAttributes = (UnknownAttributes)MyUtils.ReadSingleFrom(element.ChildNodes[index]);;
+                index++;
             }
-            if ((uid < element.ChildNodes.Count) && (element.ChildNodes[uid].LocalName == "decs"))
+            if ((index < element.ChildNodes.Count) && (element.ChildNodes[index].LocalName == "decs"))
             {
-                result.Decs = (Decs)MyUtils.ReadSingleFrom(element.ChildNodes[uid]);;
-                uid++;
+                result.Decs = (Decs)MyUtils.ReadSingleFrom(element.ChildNodes[index]);;
+                index++;
             }
-            // Content children start at uid, which skips the zero, one or two special nodes
+            // Content children start at index, which skips the zero, one or two special nodes
             // already consumed. For example, with unknownAttributes and decs both present, content
             // is read from child index 2.
-            result.BaseHtmlElement = MyUtils.ReadManyFromChilds<BaseHtmlElement>(element, uid);
+            result.BaseHtmlElement = MyUtils.ReadManyFromChilds<BaseHtmlElement>(element, index);
             return result;
         }
 

@@ -261,37 +261,37 @@ namespace Zenletia.Aggiorno.XHtml {
         /// Builds a Menu from an element. Each attribute is looked up by its exact lowercase name.
         /// </summary>
         public static AbstractSyntaxNode ReadFrom(XmlElement element){
-            Menu _myObject = new Menu();
+            Menu result = new Menu();
             int index = 0;
-            _myObject.Id = MyUtils.GetAttributeValue(element.Attributes["id"]);
-            _myObject.Class = MyUtils.GetAttributeValue(element.Attributes["class"]);
-            _myObject.Style = MyUtils.GetAttributeValue(element.Attributes["style"]);
-            _myObject.Title = MyUtils.GetAttributeValue(element.Attributes["title"]);
-            _myObject.Lang = MyUtils.GetAttributeValue(element.Attributes["lang"]);
-            _myObject.Dir = MyUtils.GetAttributeValue(element.Attributes["dir"]);
-            _myObject.Onclick = MyUtils.GetAttributeValue(element.Attributes["onclick"]);
-            _myObject.Ondblclick = MyUtils.GetAttributeValue(element.Attributes["ondblclick"]);
-            _myObject.Onmousedown = MyUtils.GetAttributeValue(element.Attributes["onmousedown"]);
-            _myObject.Onmouseup = MyUtils.GetAttributeValue(element.Attributes["onmouseup"]);
-            _myObject.Onmouseover = MyUtils.GetAttributeValue(element.Attributes["onmouseover"]);
-            _myObject.Onmousemove = MyUtils.GetAttributeValue(element.Attributes["onmousemove"]);
-            _myObject.Onmouseout = MyUtils.GetAttributeValue(element.Attributes["onmouseout"]);
-            _myObject.Onkeypress = MyUtils.GetAttributeValue(element.Attributes["onkeypress"]);
-            _myObject.Onkeydown = MyUtils.GetAttributeValue(element.Attributes["onkeydown"]);
-            _myObject.Onkeyup = MyUtils.GetAttributeValue(element.Attributes["onkeyup"]);
-            _myObject.Compact = MyUtils.GetAttributeValue(element.Attributes["compact"]);
+            result.Id = MyUtils.GetAttributeValue(element.Attributes["id"]);
+            result.Class = MyUtils.GetAttributeValue(element.Attributes["class"]);
+            result.Style = MyUtils.GetAttributeValue(element.Attributes["style"]);
+            result.Title = MyUtils.GetAttributeValue(element.Attributes["title"]);
+            result.Lang = MyUtils.GetAttributeValue(element.Attributes["lang"]);
+            result.Dir = MyUtils.GetAttributeValue(element.Attributes["dir"]);
+            result.Onclick = MyUtils.GetAttributeValue(element.Attributes["onclick"]);
+            result.Ondblclick = MyUtils.GetAttributeValue(element.Attributes["ondblclick"]);
+            result.Onmousedown = MyUtils.GetAttributeValue(element.Attributes["onmousedown"]);
+            result.Onmouseup = MyUtils.GetAttributeValue(element.Attributes["onmouseup"]);
+            result.Onmouseover = MyUtils.GetAttributeValue(element.Attributes["onmouseover"]);
+            result.Onmousemove = MyUtils.GetAttributeValue(element.Attributes["onmousemove"]);
+            result.Onmouseout = MyUtils.GetAttributeValue(element.Attributes["onmouseout"]);
+            result.Onkeypress = MyUtils.GetAttributeValue(element.Attributes["onkeypress"]);
+            result.Onkeydown = MyUtils.GetAttributeValue(element.Attributes["onkeydown"]);
+            result.Onkeyup = MyUtils.GetAttributeValue(element.Attributes["onkeyup"]);
+            result.Compact = MyUtils.GetAttributeValue(element.Attributes["compact"]);
             // The optional children must appear in this order and at the very start: an
             // "unknownAttributes" node first, then a "decs" node. Each check looks only at the
             // current index, so a "decs" node placed before "unknownAttributes" leaves
             // "unknownAttributes" unread. Every node left over, from index onward, is then read as
             // a list item.
-            if (index < element.ChildNodes.Count && element.ChildNodes[index].LocalName == "unknownAttributes") { _myObject.UnknownAttributes = (UnknownAttributes)MyUtils.ReadSingleFrom(element.ChildNodes[index]); index++; }
-            if (index < element.ChildNodes.Count && element.ChildNodes[index].LocalName == "decs") { _myObject.Decs = (Decs)MyUtils.ReadSingleFrom(element.ChildNodes[index]); index++; }
+            if (index < element.ChildNodes.Count && element.ChildNodes[index].LocalName == "unknownAttributes") { result.UnknownAttributes = (UnknownAttributes)MyUtils.ReadSingleFrom(element.ChildNodes[index]); index++; }
+            if (index < element.ChildNodes.Count && element.ChildNodes[index].LocalName == "decs") { result.Decs = (Decs)MyUtils.ReadSingleFrom(element.ChildNodes[index]); index++; }
             // Children are read from index onward. With both optional nodes present, index is 2
             // here, so only the third child and later become list items. With neither present,
             // every child counts.
-            _myObject.Li = MyUtils.ReadManyFromChilds<ListItem>(element, index);
-            return _myObject;
+            result.Li = MyUtils.ReadManyFromChilds<ListItem>(element, index);
+            return result;
         }
 
         public override void WriteTo(XmlWriter w) {
@@ -602,31 +602,31 @@ namespace Zenletia.Aggiorno.XHtml {
         /// Builds a Dir from an element. Attributes are looked up by their exact lowercase names.
         /// </summary>
         public static AbstractSyntaxNode ReadFrom(XmlElement element){
-            Dir _myObject = new Dir();
+            Dir result = new Dir();
             int index = 0;
-            _myObject.Id = MyUtils.GetAttributeValue(element.Attributes["id"]);
-            _myObject.Class = MyUtils.GetAttributeValue(element.Attributes["class"]);
-            _myObject.Style = MyUtils.GetAttributeValue(element.Attributes["style"]);
-            _myObject.Title = MyUtils.GetAttributeValue(element.Attributes["title"]);
-            _myObject.Lang = MyUtils.GetAttributeValue(element.Attributes["lang"]);
-            _myObject._dir = MyUtils.GetAttributeValue(element.Attributes["dir"]);
-            _myObject.Onclick = MyUtils.GetAttributeValue(element.Attributes["onclick"]);
-            _myObject.Ondblclick = MyUtils.GetAttributeValue(element.Attributes["ondblclick"]);
-            _myObject.Onmousedown = MyUtils.GetAttributeValue(element.Attributes["onmousedown"]);
-            _myObject.Onmouseup = MyUtils.GetAttributeValue(element.Attributes["onmouseup"]);
-            _myObject.Onmouseover = MyUtils.GetAttributeValue(element.Attributes["onmouseover"]);
-            _myObject.Onmousemove = MyUtils.GetAttributeValue(element.Attributes["onmousemove"]);
-            _myObject.Onmouseout = MyUtils.GetAttributeValue(element.Attributes["onmouseout"]);
-            _myObject.Onkeypress = MyUtils.GetAttributeValue(element.Attributes["onkeypress"]);
-            _myObject.Onkeydown = MyUtils.GetAttributeValue(element.Attributes["onkeydown"]);
-            _myObject.Onkeyup = MyUtils.GetAttributeValue(element.Attributes["onkeyup"]);
-            _myObject.Compact = MyUtils.GetAttributeValue(element.Attributes["compact"]);
+            result.Id = MyUtils.GetAttributeValue(element.Attributes["id"]);
+            result.Class = MyUtils.GetAttributeValue(element.Attributes["class"]);
+            result.Style = MyUtils.GetAttributeValue(element.Attributes["style"]);
+            result.Title = MyUtils.GetAttributeValue(element.Attributes["title"]);
+            result.Lang = MyUtils.GetAttributeValue(element.Attributes["lang"]);
+            result._dir = MyUtils.GetAttributeValue(element.Attributes["dir"]);
+            result.Onclick = MyUtils.GetAttributeValue(element.Attributes["onclick"]);
+            result.Ondblclick = MyUtils.GetAttributeValue(element.Attributes["ondblclick"]);
+            result.Onmousedown = MyUtils.GetAttributeValue(element.Attributes["onmousedown"]);
+            result.Onmouseup = MyUtils.GetAttributeValue(element.Attributes["onmouseup"]);
+            result.Onmouseover = MyUtils.GetAttributeValue(element.Attributes["onmouseover"]);
+            result.Onmousemove = MyUtils.GetAttributeValue(element.Attributes["onmousemove"]);
+            result.Onmouseout = MyUtils.GetAttributeValue(element.Attributes["onmouseout"]);
+            result.Onkeypress = MyUtils.GetAttributeValue(element.Attributes["onkeypress"]);
+            result.Onkeydown = MyUtils.GetAttributeValue(element.Attributes["onkeydown"]);
+            result.Onkeyup = MyUtils.GetAttributeValue(element.Attributes["onkeyup"]);
+            result.Compact = MyUtils.GetAttributeValue(element.Attributes["compact"]);
             // Same ordering rule as in Menu: "unknownAttributes" first, then "decs", both before
             // the items.
-            if (index < element.ChildNodes.Count && element.ChildNodes[index].LocalName == "unknownAttributes") { _myObject.UnknownAttributes = (UnknownAttributes)MyUtils.ReadSingleFrom(element.ChildNodes[index]); index++; }
-            if (index < element.ChildNodes.Count && element.ChildNodes[index].LocalName == "decs") { _myObject.Decs = (Decs)MyUtils.ReadSingleFrom(element.ChildNodes[index]); index++; }
-            _myObject.Li = MyUtils.ReadManyFromChilds<ListItem>(element, index);
-            return _myObject;
+            if (index < element.ChildNodes.Count && element.ChildNodes[index].LocalName == "unknownAttributes") { result.UnknownAttributes = (UnknownAttributes)MyUtils.ReadSingleFrom(element.ChildNodes[index]); index++; }
+            if (index < element.ChildNodes.Count && element.ChildNodes[index].LocalName == "decs") { result.Decs = (Decs)MyUtils.ReadSingleFrom(element.ChildNodes[index]); index++; }
+            result.Li = MyUtils.ReadManyFromChilds<ListItem>(element, index);
+            return result;
         }
 
         /// <summary>
@@ -930,34 +930,34 @@ namespace Zenletia.Aggiorno.XHtml {
         /// reach this method.
         /// </summary>
         public static new AbstractSyntaxNode ReadFrom(XmlElement element){
-            ListItem _myObject = new ListItem();
+            ListItem result = new ListItem();
             int index = 0;
-            _myObject.Id = MyUtils.GetAttributeValue(element.Attributes["id"]);
-            _myObject.Class = MyUtils.GetAttributeValue(element.Attributes["class"]);
-            _myObject.Style = MyUtils.GetAttributeValue(element.Attributes["style"]);
-            _myObject.Title = MyUtils.GetAttributeValue(element.Attributes["title"]);
-            _myObject.Lang = MyUtils.GetAttributeValue(element.Attributes["lang"]);
-            _myObject.Dir = MyUtils.GetAttributeValue(element.Attributes["dir"]);
-            _myObject.Onclick = MyUtils.GetAttributeValue(element.Attributes["onclick"]);
-            _myObject.Ondblclick = MyUtils.GetAttributeValue(element.Attributes["ondblclick"]);
-            _myObject.Onmousedown = MyUtils.GetAttributeValue(element.Attributes["onmousedown"]);
-            _myObject.Onmouseup = MyUtils.GetAttributeValue(element.Attributes["onmouseup"]);
-            _myObject.Onmouseover = MyUtils.GetAttributeValue(element.Attributes["onmouseover"]);
-            _myObject.Onmousemove = MyUtils.GetAttributeValue(element.Attributes["onmousemove"]);
-            _myObject.Onmouseout = MyUtils.GetAttributeValue(element.Attributes["onmouseout"]);
-            _myObject.Onkeypress = MyUtils.GetAttributeValue(element.Attributes["onkeypress"]);
-            _myObject.Onkeydown = MyUtils.GetAttributeValue(element.Attributes["onkeydown"]);
-            _myObject.Onkeyup = MyUtils.GetAttributeValue(element.Attributes["onkeyup"]);
-            _myObject.Type = MyUtils.GetAttributeValue(element.Attributes["type"]);
-            _myObject.Value = MyUtils.GetAttributeValue(element.Attributes["value"]);
+            result.Id = MyUtils.GetAttributeValue(element.Attributes["id"]);
+            result.Class = MyUtils.GetAttributeValue(element.Attributes["class"]);
+            result.Style = MyUtils.GetAttributeValue(element.Attributes["style"]);
+            result.Title = MyUtils.GetAttributeValue(element.Attributes["title"]);
+            result.Lang = MyUtils.GetAttributeValue(element.Attributes["lang"]);
+            result.Dir = MyUtils.GetAttributeValue(element.Attributes["dir"]);
+            result.Onclick = MyUtils.GetAttributeValue(element.Attributes["onclick"]);
+            result.Ondblclick = MyUtils.GetAttributeValue(element.Attributes["ondblclick"]);
+            result.Onmousedown = MyUtils.GetAttributeValue(element.Attributes["onmousedown"]);
+            result.Onmouseup = MyUtils.GetAttributeValue(element.Attributes["onmouseup"]);
+            result.Onmouseover = MyUtils.GetAttributeValue(element.Attributes["onmouseover"]);
+            result.Onmousemove = MyUtils.GetAttributeValue(element.Attributes["onmousemove"]);
+            result.Onmouseout = MyUtils.GetAttributeValue(element.Attributes["onmouseout"]);
+            result.Onkeypress = MyUtils.GetAttributeValue(element.Attributes["onkeypress"]);
+            result.Onkeydown = MyUtils.GetAttributeValue(element.Attributes["onkeydown"]);
+            result.Onkeyup = MyUtils.GetAttributeValue(element.Attributes["onkeyup"]);
+            result.Type = MyUtils.GetAttributeValue(element.Attributes["type"]);
+            result.Value = MyUtils.GetAttributeValue(element.Attributes["value"]);
             // Same ordering rule as in the other elements: "unknownAttributes" first, then "decs".
             // Every child after them goes into the BaseHtmlElement collection.
-            if (index < element.ChildNodes.Count && element.ChildNodes[index].LocalName == "unknownAttributes") { _myObject.UnknownAttributes = (UnknownAttributes)MyUtils.ReadSingleFrom(element.ChildNodes[index]); index++; }
-            if (index < element.ChildNodes.Count && element.ChildNodes[index].LocalName == "decs") { _myObject.Decs = (Decs)MyUtils.ReadSingleFrom(element.ChildNodes[index]); index++; }
+            if (index < element.ChildNodes.Count && element.ChildNodes[index].LocalName == "unknownAttributes") { result.UnknownAttributes = (UnknownAttributes)MyUtils.ReadSingleFrom(element.ChildNodes[index]); index++; }
+            if (index < element.ChildNodes.Count && element.ChildNodes[index].LocalName == "decs") { result.Decs = (Decs)MyUtils.ReadSingleFrom(element.ChildNodes[index]); index++; }
             // A list item can hold any BaseHtmlElement as content, so its children are read
             // through the general base type rather than a single element type.
-            _myObject.BaseHtmlElement = MyUtils.ReadManyFromChilds<BaseHtmlElement>(element,index);
-            return _myObject;
+            result.BaseHtmlElement = MyUtils.ReadManyFromChilds<BaseHtmlElement>(element,index);
+            return result;
         }
 
         /// <summary>

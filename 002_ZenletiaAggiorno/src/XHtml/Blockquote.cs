@@ -247,49 +247,49 @@ namespace Zenletia.Aggiorno.XHtml {
         public static AbstractSyntaxNode ReadFrom(System.Xml.XmlElement element) {
             // Builds the object through the public setters rather than the constructor, so an
             // override of a setter in a subclass still runs during reading.
-            Blockquote _element = new Blockquote();
+            Blockquote result = new Blockquote();
             // Index into element.ChildNodes of the next child still to be consumed; the optional
             // children below each move it forward by one.
-            int _pos = 0;
+            int index = 0;
             // Attributes are looked up by name only; any attribute not in this list is not picked
             // up here.
-            _element.Id = MyUtils.GetAttributeValue(element.Attributes["id"]);
-            _element.Class = MyUtils.GetAttributeValue(element.Attributes["class"]);
-            _element.Style = MyUtils.GetAttributeValue(element.Attributes["style"]);
-            _element.Title = MyUtils.GetAttributeValue(element.Attributes["title"]);
-            _element.Lang = MyUtils.GetAttributeValue(element.Attributes["lang"]);
-            _element.Dir = MyUtils.GetAttributeValue(element.Attributes["dir"]);
-            _element.Onclick = MyUtils.GetAttributeValue(element.Attributes["onclick"]);
-            _element.Ondblclick = MyUtils.GetAttributeValue(element.Attributes["ondblclick"]);
-            _element.Onmousedown = MyUtils.GetAttributeValue(element.Attributes["onmousedown"]);
-            _element.Onmouseup = MyUtils.GetAttributeValue(element.Attributes["onmouseup"]);
-            _element.Onmouseover = MyUtils.GetAttributeValue(element.Attributes["onmouseover"]);
-            _element.Onmousemove = MyUtils.GetAttributeValue(element.Attributes["onmousemove"]);
-            _element.Onmouseout = MyUtils.GetAttributeValue(element.Attributes["onmouseout"]);
-            _element.Onkeypress = MyUtils.GetAttributeValue(element.Attributes["onkeypress"]);
-            _element.Onkeydown = MyUtils.GetAttributeValue(element.Attributes["onkeydown"]);
-            _element.Onkeyup = MyUtils.GetAttributeValue(element.Attributes["onkeyup"]);
-            _element.Cite = MyUtils.GetAttributeValue(element.Attributes["cite"]);
+            result.Id = MyUtils.GetAttributeValue(element.Attributes["id"]);
+            result.Class = MyUtils.GetAttributeValue(element.Attributes["class"]);
+            result.Style = MyUtils.GetAttributeValue(element.Attributes["style"]);
+            result.Title = MyUtils.GetAttributeValue(element.Attributes["title"]);
+            result.Lang = MyUtils.GetAttributeValue(element.Attributes["lang"]);
+            result.Dir = MyUtils.GetAttributeValue(element.Attributes["dir"]);
+            result.Onclick = MyUtils.GetAttributeValue(element.Attributes["onclick"]);
+            result.Ondblclick = MyUtils.GetAttributeValue(element.Attributes["ondblclick"]);
+            result.Onmousedown = MyUtils.GetAttributeValue(element.Attributes["onmousedown"]);
+            result.Onmouseup = MyUtils.GetAttributeValue(element.Attributes["onmouseup"]);
+            result.Onmouseover = MyUtils.GetAttributeValue(element.Attributes["onmouseover"]);
+            result.Onmousemove = MyUtils.GetAttributeValue(element.Attributes["onmousemove"]);
+            result.Onmouseout = MyUtils.GetAttributeValue(element.Attributes["onmouseout"]);
+            result.Onkeypress = MyUtils.GetAttributeValue(element.Attributes["onkeypress"]);
+            result.Onkeydown = MyUtils.GetAttributeValue(element.Attributes["onkeydown"]);
+            result.Onkeyup = MyUtils.GetAttributeValue(element.Attributes["onkeyup"]);
+            result.Cite = MyUtils.GetAttributeValue(element.Attributes["cite"]);
             // An unknownAttributes child is taken only when it is the very first child node.
             // Matching is by LocalName, so its namespace is not checked.
-            if (((_pos < element.ChildNodes.Count) 
-                        && (element.ChildNodes[_pos].LocalName == "unknownAttributes"))) {
-                _element.UnknownAttributes = ((UnknownAttributes)(MyUtils.ReadSingleFrom(element.ChildNodes[_pos])));
-                _pos = (_pos + 1);
+            if (((index < element.ChildNodes.Count) 
+                        && (element.ChildNodes[index].LocalName == "unknownAttributes"))) {
+                result.UnknownAttributes = ((UnknownAttributes)(MyUtils.ReadSingleFrom(element.ChildNodes[index])));
+                index = (index + 1);
             }
             // A decs child is taken only when it directly follows unknownAttributes, or comes
             // first if that is absent. If the order is reversed, decs is consumed here and
             // unknownAttributes falls through to the general child list below.
-            if (((_pos < element.ChildNodes.Count) 
-                        && (element.ChildNodes[_pos].LocalName == "decs"))) {
-                _element.Decs = ((Decs)(MyUtils.ReadSingleFrom(element.ChildNodes[_pos])));
-                _pos = (_pos + 1);
+            if (((index < element.ChildNodes.Count) 
+                        && (element.ChildNodes[index].LocalName == "decs"))) {
+                result.Decs = ((Decs)(MyUtils.ReadSingleFrom(element.ChildNodes[index])));
+                index = (index + 1);
             }
-            // Every child from _pos onward becomes the BaseHtmlElement list. For example, with
-            // children [unknownAttributes, decs, p, p], _pos is 2 and the two p elements form the
+            // Every child from index onward becomes the BaseHtmlElement list. For example, with
+            // children [unknownAttributes, decs, p, p], index is 2 and the two p elements form the
             // list.
-            _element.BaseHtmlElement = MyUtils.ReadManyFromChilds<BaseHtmlElement>(element, _pos);
-            return _element;
+            result.BaseHtmlElement = MyUtils.ReadManyFromChilds<BaseHtmlElement>(element, index);
+            return result;
         }
         
         /// <summary>

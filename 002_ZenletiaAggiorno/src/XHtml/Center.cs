@@ -234,47 +234,47 @@ namespace Zenletia.Aggiorno.XHtml {
         public static AbstractSyntaxNode ReadFrom(System.Xml.XmlElement element) {
             // Built through the public setters so that overridden setters still run during
             // reading.
-            Center _element = new Center();
+            Center result = new Center();
             // Index of the next unread child node; each optional leading child found below moves
             // it forward by one.
-            int _pos = 0;
+            int index = 0;
             // Only these named attributes are read; any other attribute on the element is not
             // picked up here.
-            _element.Id = MyUtils.GetAttributeValue(element.Attributes["id"]);
-            _element.Class = MyUtils.GetAttributeValue(element.Attributes["class"]);
-            _element.Style = MyUtils.GetAttributeValue(element.Attributes["style"]);
-            _element.Title = MyUtils.GetAttributeValue(element.Attributes["title"]);
-            _element.Lang = MyUtils.GetAttributeValue(element.Attributes["lang"]);
-            _element.Dir = MyUtils.GetAttributeValue(element.Attributes["dir"]);
-            _element.Onclick = MyUtils.GetAttributeValue(element.Attributes["onclick"]);
-            _element.Ondblclick = MyUtils.GetAttributeValue(element.Attributes["ondblclick"]);
-            _element.Onmousedown = MyUtils.GetAttributeValue(element.Attributes["onmousedown"]);
-            _element.Onmouseup = MyUtils.GetAttributeValue(element.Attributes["onmouseup"]);
-            _element.Onmouseover = MyUtils.GetAttributeValue(element.Attributes["onmouseover"]);
-            _element.Onmousemove = MyUtils.GetAttributeValue(element.Attributes["onmousemove"]);
-            _element.Onmouseout = MyUtils.GetAttributeValue(element.Attributes["onmouseout"]);
-            _element.Onkeypress = MyUtils.GetAttributeValue(element.Attributes["onkeypress"]);
-            _element.Onkeydown = MyUtils.GetAttributeValue(element.Attributes["onkeydown"]);
-            _element.Onkeyup = MyUtils.GetAttributeValue(element.Attributes["onkeyup"]);
+            result.Id = MyUtils.GetAttributeValue(element.Attributes["id"]);
+            result.Class = MyUtils.GetAttributeValue(element.Attributes["class"]);
+            result.Style = MyUtils.GetAttributeValue(element.Attributes["style"]);
+            result.Title = MyUtils.GetAttributeValue(element.Attributes["title"]);
+            result.Lang = MyUtils.GetAttributeValue(element.Attributes["lang"]);
+            result.Dir = MyUtils.GetAttributeValue(element.Attributes["dir"]);
+            result.Onclick = MyUtils.GetAttributeValue(element.Attributes["onclick"]);
+            result.Ondblclick = MyUtils.GetAttributeValue(element.Attributes["ondblclick"]);
+            result.Onmousedown = MyUtils.GetAttributeValue(element.Attributes["onmousedown"]);
+            result.Onmouseup = MyUtils.GetAttributeValue(element.Attributes["onmouseup"]);
+            result.Onmouseover = MyUtils.GetAttributeValue(element.Attributes["onmouseover"]);
+            result.Onmousemove = MyUtils.GetAttributeValue(element.Attributes["onmousemove"]);
+            result.Onmouseout = MyUtils.GetAttributeValue(element.Attributes["onmouseout"]);
+            result.Onkeypress = MyUtils.GetAttributeValue(element.Attributes["onkeypress"]);
+            result.Onkeydown = MyUtils.GetAttributeValue(element.Attributes["onkeydown"]);
+            result.Onkeyup = MyUtils.GetAttributeValue(element.Attributes["onkeyup"]);
             // unknownAttributes is recognised only as the first child node, matched by LocalName
             // without a namespace check.
-            if (((_pos < element.ChildNodes.Count) 
-                        && (element.ChildNodes[_pos].LocalName == "unknownAttributes"))) {
-                _element.UnknownAttributes = ((UnknownAttributes)(MyUtils.ReadSingleFrom(element.ChildNodes[_pos])));
-                _pos = (_pos + 1);
+            if (((index < element.ChildNodes.Count) 
+                        && (element.ChildNodes[index].LocalName == "unknownAttributes"))) {
+                result.UnknownAttributes = ((UnknownAttributes)(MyUtils.ReadSingleFrom(element.ChildNodes[index])));
+                index = (index + 1);
             }
             // decs is recognised only directly after unknownAttributes, or first when that is
             // absent. If the order is swapped, unknownAttributes ends up in the general child
             // list.
-            if (((_pos < element.ChildNodes.Count) 
-                        && (element.ChildNodes[_pos].LocalName == "decs"))) {
-                _element.Decs = ((Decs)(MyUtils.ReadSingleFrom(element.ChildNodes[_pos])));
-                _pos = (_pos + 1);
+            if (((index < element.ChildNodes.Count) 
+                        && (element.ChildNodes[index].LocalName == "decs"))) {
+                result.Decs = ((Decs)(MyUtils.ReadSingleFrom(element.ChildNodes[index])));
+                index = (index + 1);
             }
-            // All remaining children, from _pos on, become the BaseHtmlElement list. For example,
-            // [decs, div] gives _pos 1 and a one-item list.
-            _element.BaseHtmlElement = MyUtils.ReadManyFromChilds<BaseHtmlElement>(element, _pos);
-            return _element;
+            // All remaining children, from index on, become the BaseHtmlElement list. For example,
+            // [decs, div] gives index 1 and a one-item list.
+            result.BaseHtmlElement = MyUtils.ReadManyFromChilds<BaseHtmlElement>(element, index);
+            return result;
         }
         
         /// <summary>

@@ -37,26 +37,26 @@ namespace Zenletia.Aggiorno.XHtml
 
         public static AbstractSyntaxNode ReadFrom(System.Xml.XmlElement element)
         {
-            Doctype d = new Doctype();
-            int e = 0;
+            Doctype result = new Doctype();
+            int index = 0;
              	 
-            d.Value = MyUtils.GetAttributeValue(element.Attributes["value"]); 	 
+            result.Value = MyUtils.GetAttributeValue(element.Attributes["value"]); 	 
             // Children are matched in fixed order by position: "unknownAttributes" must come
             // before "decs", or the later one is not read and stays null.
-            if (e < element.ChildNodes.Count 
-                && element.ChildNodes[e].LocalName == "unknownAttributes" )
+            if (index < element.ChildNodes.Count 
+                && element.ChildNodes[index].LocalName == "unknownAttributes" )
             {
-                d.UnknownAttributes = (UnknownAttributes)MyUtils.ReadSingleFrom(element.ChildNodes[e]);
-                e++;
+                result.UnknownAttributes = (UnknownAttributes)MyUtils.ReadSingleFrom(element.ChildNodes[index]);
+                index++;
             }
-            if (e < element.ChildNodes.Count 
-                && element.ChildNodes[e].LocalName == "decs" )
+            if (index < element.ChildNodes.Count 
+                && element.ChildNodes[index].LocalName == "decs" )
             {
-                d.Decs = (Decs)MyUtils.ReadSingleFrom(element.ChildNodes[e]);
-                e++;
+                result.Decs = (Decs)MyUtils.ReadSingleFrom(element.ChildNodes[index]);
+                index++;
             }
 
-            return d;
+            return result;
         }
 
         public override void WriteTo(System.Xml.XmlWriter w)

@@ -218,7 +218,7 @@ namespace Zenletia.Aggiorno.XHtml
             Hr result = new Hr();
             // Position of the next unread child. The bounds checks below keep an empty element
             // from being indexed.
-            int uid = 0;
+            int index = 0;
             result.Id = MyUtils.GetAttributeValue(element.Attributes["id"]);
             result.Class = MyUtils.GetAttributeValue(element.Attributes["class"]);
             result.Style = MyUtils.GetAttributeValue(element.Attributes["style"]);
@@ -241,17 +241,17 @@ namespace Zenletia.Aggiorno.XHtml
             result.Width = MyUtils.GetAttributeValue(element.Attributes["width"]);
             // This is matched only at child index 0. If unknownAttributes appears later, it is
             // skipped.
-            if ((uid < element.ChildNodes.Count) && (element.ChildNodes[uid].LocalName == "unknownAttributes"))
+            if ((index < element.ChildNodes.Count) && (element.ChildNodes[index].LocalName == "unknownAttributes"))
             {
-                result.UnknownAttributes = (UnknownAttributes)MyUtils.ReadSingleFrom(element.ChildNodes[uid]);;
-                uid++;
+                result.UnknownAttributes = (UnknownAttributes)MyUtils.ReadSingleFrom(element.ChildNodes[index]);;
+                index++;
             }
             // This is matched at index 0 when unknownAttributes is absent and at index 1 when it
             // is present.
-            if ((uid < element.ChildNodes.Count) && (element.ChildNodes[uid].LocalName == "decs"))
+            if ((index < element.ChildNodes.Count) && (element.ChildNodes[index].LocalName == "decs"))
             {
-                result.Decs = (Decs)MyUtils.ReadSingleFrom(element.ChildNodes[uid]);;
-                uid++;
+                result.Decs = (Decs)MyUtils.ReadSingleFrom(element.ChildNodes[index]);;
+                index++;
             }
             return result;
         }

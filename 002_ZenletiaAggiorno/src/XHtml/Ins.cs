@@ -256,47 +256,47 @@ namespace Zenletia.Aggiorno.XHtml {
         public static AbstractSyntaxNode ReadFrom(System.Xml.XmlElement element) {
             // Populated through the public setters so that subclass overrides of a setter take
             // effect while reading.
-            Ins _element = new Ins();
+            Ins result = new Ins();
             // Index of the next unconsumed child node; the optional leading children below each
             // move it forward.
-            int _pos = 0;
-            _element.Id = MyUtils.GetAttributeValue(element.Attributes["id"]);
-            _element.Class = MyUtils.GetAttributeValue(element.Attributes["class"]);
-            _element.Style = MyUtils.GetAttributeValue(element.Attributes["style"]);
-            _element.Title = MyUtils.GetAttributeValue(element.Attributes["title"]);
-            _element.Lang = MyUtils.GetAttributeValue(element.Attributes["lang"]);
-            _element.Dir = MyUtils.GetAttributeValue(element.Attributes["dir"]);
-            _element.Onclick = MyUtils.GetAttributeValue(element.Attributes["onclick"]);
-            _element.Ondblclick = MyUtils.GetAttributeValue(element.Attributes["ondblclick"]);
-            _element.Onmousedown = MyUtils.GetAttributeValue(element.Attributes["onmousedown"]);
-            _element.Onmouseup = MyUtils.GetAttributeValue(element.Attributes["onmouseup"]);
-            _element.Onmouseover = MyUtils.GetAttributeValue(element.Attributes["onmouseover"]);
-            _element.Onmousemove = MyUtils.GetAttributeValue(element.Attributes["onmousemove"]);
-            _element.Onmouseout = MyUtils.GetAttributeValue(element.Attributes["onmouseout"]);
-            _element.Onkeypress = MyUtils.GetAttributeValue(element.Attributes["onkeypress"]);
-            _element.Onkeydown = MyUtils.GetAttributeValue(element.Attributes["onkeydown"]);
-            _element.Onkeyup = MyUtils.GetAttributeValue(element.Attributes["onkeyup"]);
-            _element.Cite = MyUtils.GetAttributeValue(element.Attributes["cite"]);
+            int index = 0;
+            result.Id = MyUtils.GetAttributeValue(element.Attributes["id"]);
+            result.Class = MyUtils.GetAttributeValue(element.Attributes["class"]);
+            result.Style = MyUtils.GetAttributeValue(element.Attributes["style"]);
+            result.Title = MyUtils.GetAttributeValue(element.Attributes["title"]);
+            result.Lang = MyUtils.GetAttributeValue(element.Attributes["lang"]);
+            result.Dir = MyUtils.GetAttributeValue(element.Attributes["dir"]);
+            result.Onclick = MyUtils.GetAttributeValue(element.Attributes["onclick"]);
+            result.Ondblclick = MyUtils.GetAttributeValue(element.Attributes["ondblclick"]);
+            result.Onmousedown = MyUtils.GetAttributeValue(element.Attributes["onmousedown"]);
+            result.Onmouseup = MyUtils.GetAttributeValue(element.Attributes["onmouseup"]);
+            result.Onmouseover = MyUtils.GetAttributeValue(element.Attributes["onmouseover"]);
+            result.Onmousemove = MyUtils.GetAttributeValue(element.Attributes["onmousemove"]);
+            result.Onmouseout = MyUtils.GetAttributeValue(element.Attributes["onmouseout"]);
+            result.Onkeypress = MyUtils.GetAttributeValue(element.Attributes["onkeypress"]);
+            result.Onkeydown = MyUtils.GetAttributeValue(element.Attributes["onkeydown"]);
+            result.Onkeyup = MyUtils.GetAttributeValue(element.Attributes["onkeyup"]);
+            result.Cite = MyUtils.GetAttributeValue(element.Attributes["cite"]);
             // datetime is kept as the raw string; no date parsing or format check happens here.
-            _element.Datetime = MyUtils.GetAttributeValue(element.Attributes["datetime"]);
+            result.Datetime = MyUtils.GetAttributeValue(element.Attributes["datetime"]);
             // unknownAttributes is taken only from position zero, matched by LocalName alone.
-            if (((_pos < element.ChildNodes.Count) 
-                        && (element.ChildNodes[_pos].LocalName == "unknownAttributes"))) {
-                _element.UnknownAttributes = ((UnknownAttributes)(MyUtils.ReadSingleFrom(element.ChildNodes[_pos])));
-                _pos = (_pos + 1);
+            if (((index < element.ChildNodes.Count) 
+                        && (element.ChildNodes[index].LocalName == "unknownAttributes"))) {
+                result.UnknownAttributes = ((UnknownAttributes)(MyUtils.ReadSingleFrom(element.ChildNodes[index])));
+                index = (index + 1);
             }
             // decs is taken only straight after unknownAttributes, or first when that is absent.
             // In any other position it is read as an ordinary child instead.
-            if (((_pos < element.ChildNodes.Count) 
-                        && (element.ChildNodes[_pos].LocalName == "decs"))) {
-                _element.Decs = ((Decs)(MyUtils.ReadSingleFrom(element.ChildNodes[_pos])));
-                _pos = (_pos + 1);
+            if (((index < element.ChildNodes.Count) 
+                        && (element.ChildNodes[index].LocalName == "decs"))) {
+                result.Decs = ((Decs)(MyUtils.ReadSingleFrom(element.ChildNodes[index])));
+                index = (index + 1);
             }
             // Children are read into the list even though the schema for ins declares no child
-            // sequence; everything from _pos onward goes into it. For example, [unknownAttributes,
-            // span] gives _pos 1 and one item.
-            _element.BaseHtmlElement = MyUtils.ReadManyFromChilds<BaseHtmlElement>(element, _pos);
-            return _element;
+            // sequence; everything from index onward goes into it. For example, [unknownAttributes,
+            // span] gives index 1 and one item.
+            result.BaseHtmlElement = MyUtils.ReadManyFromChilds<BaseHtmlElement>(element, index);
+            return result;
         }
         
         /// <summary>

@@ -251,32 +251,32 @@ namespace Zenletia.Aggiorno.XHtml
 		/// </summary>
 		public static new AbstractSyntaxNode ReadFrom(System.Xml.XmlElement element)
 		{
-			Italic value_ = new Italic();
+			Italic result = new Italic();
 			// Index of the next child node to consume. It is advanced past each optional child
 			// that is present.
 			int next = 0;
-			value_.Id = MyUtils.GetAttributeValue(element.Attributes["id"]);
-			value_.Class = MyUtils.GetAttributeValue(element.Attributes["class"]);
-			value_.Style = MyUtils.GetAttributeValue(element.Attributes["style"]);
-			value_.Title = MyUtils.GetAttributeValue(element.Attributes["title"]);
-			value_.Lang = MyUtils.GetAttributeValue(element.Attributes["lang"]);
-			value_.Dir = MyUtils.GetAttributeValue(element.Attributes["dir"]);
-			value_.Onclick = MyUtils.GetAttributeValue(element.Attributes["onclick"]);
-			value_.Ondblclick = MyUtils.GetAttributeValue(element.Attributes["ondblclick"]);
-			value_.Onmousedown = MyUtils.GetAttributeValue(element.Attributes["onmousedown"]);
-			value_.Onmouseup = MyUtils.GetAttributeValue(element.Attributes["onmouseup"]);
-			value_.Onmouseover = MyUtils.GetAttributeValue(element.Attributes["onmouseover"]);
-			value_.Onmousemove = MyUtils.GetAttributeValue(element.Attributes["onmousemove"]);
-			value_.Onmouseout = MyUtils.GetAttributeValue(element.Attributes["onmouseout"]);
-			value_.Onkeypress = MyUtils.GetAttributeValue(element.Attributes["onkeypress"]);
-			value_.Onkeydown = MyUtils.GetAttributeValue(element.Attributes["onkeydown"]);
-			value_.Onkeyup = MyUtils.GetAttributeValue(element.Attributes["onkeyup"]);
+			result.Id = MyUtils.GetAttributeValue(element.Attributes["id"]);
+			result.Class = MyUtils.GetAttributeValue(element.Attributes["class"]);
+			result.Style = MyUtils.GetAttributeValue(element.Attributes["style"]);
+			result.Title = MyUtils.GetAttributeValue(element.Attributes["title"]);
+			result.Lang = MyUtils.GetAttributeValue(element.Attributes["lang"]);
+			result.Dir = MyUtils.GetAttributeValue(element.Attributes["dir"]);
+			result.Onclick = MyUtils.GetAttributeValue(element.Attributes["onclick"]);
+			result.Ondblclick = MyUtils.GetAttributeValue(element.Attributes["ondblclick"]);
+			result.Onmousedown = MyUtils.GetAttributeValue(element.Attributes["onmousedown"]);
+			result.Onmouseup = MyUtils.GetAttributeValue(element.Attributes["onmouseup"]);
+			result.Onmouseover = MyUtils.GetAttributeValue(element.Attributes["onmouseover"]);
+			result.Onmousemove = MyUtils.GetAttributeValue(element.Attributes["onmousemove"]);
+			result.Onmouseout = MyUtils.GetAttributeValue(element.Attributes["onmouseout"]);
+			result.Onkeypress = MyUtils.GetAttributeValue(element.Attributes["onkeypress"]);
+			result.Onkeydown = MyUtils.GetAttributeValue(element.Attributes["onkeydown"]);
+			result.Onkeyup = MyUtils.GetAttributeValue(element.Attributes["onkeyup"]);
 			
 			// Recognised only as the very first child node. Otherwise it is parsed as an ordinary
 			// child.
 			if(next < element.ChildNodes.Count && element.ChildNodes[next].LocalName == "unknownAttributes")
 			{
-				value_.UnknownAttributes = (UnknownAttributes)((UnknownAttributes)MyUtils.ReadSingleFrom(element.ChildNodes[next]));
+				result.UnknownAttributes = (UnknownAttributes)MyUtils.ReadSingleFrom(element.ChildNodes[next]);
 				next++;
 			}
 			
@@ -284,14 +284,14 @@ namespace Zenletia.Aggiorno.XHtml
 			// it is not picked up here.
 			if(next < element.ChildNodes.Count && element.ChildNodes[next].LocalName == "decs")
 			{
-				value_.Decs = (Decs)((Decs)MyUtils.ReadSingleFrom(element.ChildNodes[next]));
+				result.Decs = (Decs)MyUtils.ReadSingleFrom(element.ChildNodes[next]);
 				next++;
 			}
 			
 			// Reads the children starting at next. For example, with neither optional child
 			// present, reading starts at index 0.
-			value_.Children = MyUtils.ReadManyFromChilds<BaseHtmlElement>(element, next);
-			return value_;
+			result.Children = MyUtils.ReadManyFromChilds<BaseHtmlElement>(element, next);
+			return result;
 		}
 
 		/// <summary>

@@ -192,8 +192,7 @@ namespace Zenletia.Aggiorno.XHtml
 	{
 		public static AbstractSyntaxNode ReadFrom(XmlElement element)
 		{
-			Dec rslt = new Dec();
-			return rslt;
+			return new Dec();
 		}
 		
 		

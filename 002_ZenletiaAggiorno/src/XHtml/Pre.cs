@@ -189,7 +189,7 @@ namespace Zenletia.Aggiorno.XHtml
         {
             Pre result = new Pre();
             // Child cursor. Each special node found moves the content start forward by one.
-            int uid = 0;
+            int index = 0;
             result.Id = MyUtils.GetAttributeValue(element.Attributes["id"]);
             result.Class = MyUtils.GetAttributeValue(element.Attributes["class"]);
             result.Style = MyUtils.GetAttributeValue(element.Attributes["style"]);
@@ -208,19 +208,19 @@ namespace Zenletia.Aggiorno.XHtml
             result.Onkeyup = MyUtils.GetAttributeValue(element.Attributes["onkeyup"]);
             result.Width = MyUtils.GetAttributeValue(element.Attributes["width"]);
             // The bounds check guards an empty pre element before indexing its first child.
-            if ((uid < element.ChildNodes.Count) && (element.ChildNodes[uid].LocalName == "unknownAttributes"))
+            if ((index < element.ChildNodes.Count) && (element.ChildNodes[index].LocalName == "unknownAttributes"))
             {
-                result.UnknownAttributes = (UnknownAttributes)MyUtils.ReadSingleFrom(element.ChildNodes[uid]);;
-                uid++;
+                result.UnknownAttributes = (UnknownAttributes)MyUtils.ReadSingleFrom(element.ChildNodes[index]);;
+                index++;
             }
-            if ((uid < element.ChildNodes.Count) && (element.ChildNodes[uid].LocalName == "decs"))
+            if ((index < element.ChildNodes.Count) && (element.ChildNodes[index].LocalName == "decs"))
             {
-                result.Decs = (Decs)MyUtils.ReadSingleFrom(element.ChildNodes[uid]);;
-                uid++;
+                result.Decs = (Decs)MyUtils.ReadSingleFrom(element.ChildNodes[index]);;
+                index++;
             }
-            // Reads content from index uid onward. With no special nodes present, this is every
+            // Reads content from index onward. With no special nodes present, this is every
             // child starting at index 0.
-            result.BaseHtmlElement = MyUtils.ReadManyFromChilds<BaseHtmlElement>(element, uid);
+            result.BaseHtmlElement = MyUtils.ReadManyFromChilds<BaseHtmlElement>(element, index);
             return result;
         }
 

@@ -95,34 +95,34 @@ namespace Zenletia.Aggiorno.XHtml {
 
 		#region ReadFrom
 		public static AbstractSyntaxNode ReadFrom(XmlElement element) {
-			Small S_Small_Unique = new Small();
-			int lastReadIndex = 0;
-			S_Small_Unique.Id = (System.String)MyUtils.GetAttributeValue(element.Attributes["id"]);
-			S_Small_Unique.Class = (System.String)MyUtils.GetAttributeValue(element.Attributes["class"]);
-			S_Small_Unique.Style = (System.String)MyUtils.GetAttributeValue(element.Attributes["style"]);
-			S_Small_Unique.Title = (System.String)MyUtils.GetAttributeValue(element.Attributes["title"]);
-			S_Small_Unique.Lang = (System.String)MyUtils.GetAttributeValue(element.Attributes["lang"]);
-			S_Small_Unique.Dir = (System.String)MyUtils.GetAttributeValue(element.Attributes["dir"]);
-			S_Small_Unique.Onclick = (System.String)MyUtils.GetAttributeValue(element.Attributes["onclick"]);
-			S_Small_Unique.Ondblclick = (System.String)MyUtils.GetAttributeValue(element.Attributes["ondblclick"]);
-			S_Small_Unique.Onmousedown = (System.String)MyUtils.GetAttributeValue(element.Attributes["onmousedown"]);
-			S_Small_Unique.Onmouseup = (System.String)MyUtils.GetAttributeValue(element.Attributes["onmouseup"]);
-			S_Small_Unique.Onmouseover = (System.String)MyUtils.GetAttributeValue(element.Attributes["onmouseover"]);
-			S_Small_Unique.Onmousemove = (System.String)MyUtils.GetAttributeValue(element.Attributes["onmousemove"]);
-			S_Small_Unique.Onmouseout = (System.String)MyUtils.GetAttributeValue(element.Attributes["onmouseout"]);
-			S_Small_Unique.Onkeypress = (System.String)MyUtils.GetAttributeValue(element.Attributes["onkeypress"]);
-			S_Small_Unique.Onkeydown = (System.String)MyUtils.GetAttributeValue(element.Attributes["onkeydown"]);
-			S_Small_Unique.Onkeyup = (System.String)MyUtils.GetAttributeValue(element.Attributes["onkeyup"]);
-			if (lastReadIndex < element.ChildNodes.Count && element.ChildNodes[lastReadIndex].LocalName == "unknownAttributes") {
-				S_Small_Unique.UnknownAttributes = (UnknownAttributes)MyUtils.ReadSingleFrom(element.ChildNodes[lastReadIndex]);
-				lastReadIndex ++;
+			Small result = new Small();
+			int index = 0;
+			result.Id = MyUtils.GetAttributeValue(element.Attributes["id"]);
+			result.Class = MyUtils.GetAttributeValue(element.Attributes["class"]);
+			result.Style = MyUtils.GetAttributeValue(element.Attributes["style"]);
+			result.Title = MyUtils.GetAttributeValue(element.Attributes["title"]);
+			result.Lang = MyUtils.GetAttributeValue(element.Attributes["lang"]);
+			result.Dir = MyUtils.GetAttributeValue(element.Attributes["dir"]);
+			result.Onclick = MyUtils.GetAttributeValue(element.Attributes["onclick"]);
+			result.Ondblclick = MyUtils.GetAttributeValue(element.Attributes["ondblclick"]);
+			result.Onmousedown = MyUtils.GetAttributeValue(element.Attributes["onmousedown"]);
+			result.Onmouseup = MyUtils.GetAttributeValue(element.Attributes["onmouseup"]);
+			result.Onmouseover = MyUtils.GetAttributeValue(element.Attributes["onmouseover"]);
+			result.Onmousemove = MyUtils.GetAttributeValue(element.Attributes["onmousemove"]);
+			result.Onmouseout = MyUtils.GetAttributeValue(element.Attributes["onmouseout"]);
+			result.Onkeypress = MyUtils.GetAttributeValue(element.Attributes["onkeypress"]);
+			result.Onkeydown = MyUtils.GetAttributeValue(element.Attributes["onkeydown"]);
+			result.Onkeyup = MyUtils.GetAttributeValue(element.Attributes["onkeyup"]);
+			if (index < element.ChildNodes.Count && element.ChildNodes[index].LocalName == "unknownAttributes") {
+				result.UnknownAttributes = (UnknownAttributes)MyUtils.ReadSingleFrom(element.ChildNodes[index]);
+				index ++;
 			}
-			if (lastReadIndex < element.ChildNodes.Count && element.ChildNodes[lastReadIndex].LocalName == "decs") {
-				S_Small_Unique.Decs = (Decs)MyUtils.ReadSingleFrom(element.ChildNodes[lastReadIndex]);
-				lastReadIndex ++;
+			if (index < element.ChildNodes.Count && element.ChildNodes[index].LocalName == "decs") {
+				result.Decs = (Decs)MyUtils.ReadSingleFrom(element.ChildNodes[index]);
+				index ++;
 			}
-			S_Small_Unique.Children = MyUtils.ReadManyFromChilds<BaseHtmlElement>(element, lastReadIndex);
-			return S_Small_Unique;
+			result.Children = MyUtils.ReadManyFromChilds<BaseHtmlElement>(element, index);
+			return result;
 		}
 		#endregion ReadFrom
 

@@ -151,47 +151,47 @@ namespace Zenletia.Aggiorno.XHtml
     /// </summary>
     public static AbstractSyntaxNode ReadFrom(XmlElement element)
     {
-      Strike obj = new Strike();
+      Strike result = new Strike();
       // index counts the optional leading child nodes consumed so far, 0 to 2.
       int index = 0;
-      obj.Id =
+      result.Id =
         MyUtils.GetAttributeValue(element.Attributes["id"]);
-      obj.Class =
+      result.Class =
         MyUtils.GetAttributeValue(element.Attributes["class"]);
-      obj.Style =
+      result.Style =
         MyUtils.GetAttributeValue(element.Attributes["style"]);
-      obj.Title =
+      result.Title =
         MyUtils.GetAttributeValue(element.Attributes["title"]);
-      obj.Lang =
+      result.Lang =
         MyUtils.GetAttributeValue(element.Attributes["lang"]);
-      obj.Dir =
+      result.Dir =
         MyUtils.GetAttributeValue(element.Attributes["dir"]);
-      obj.Onclick =
+      result.Onclick =
         MyUtils.GetAttributeValue(element.Attributes["onclick"]);
-      obj.Ondblclick =
+      result.Ondblclick =
         MyUtils.GetAttributeValue(element.Attributes["ondblclick"]);
-      obj.Onmousedown =
+      result.Onmousedown =
         MyUtils.GetAttributeValue(element.Attributes["onmousedown"]);
-      obj.Onmouseup =
+      result.Onmouseup =
         MyUtils.GetAttributeValue(element.Attributes["onmouseup"]);
-      obj.Onmouseover =
+      result.Onmouseover =
         MyUtils.GetAttributeValue(element.Attributes["onmouseover"]);
-      obj.Onmousemove =
+      result.Onmousemove =
         MyUtils.GetAttributeValue(element.Attributes["onmousemove"]);
-      obj.Onmouseout =
+      result.Onmouseout =
         MyUtils.GetAttributeValue(element.Attributes["onmouseout"]);
-      obj.Onkeypress =
+      result.Onkeypress =
         MyUtils.GetAttributeValue(element.Attributes["onkeypress"]);
-      obj.Onkeydown =
+      result.Onkeydown =
         MyUtils.GetAttributeValue(element.Attributes["onkeydown"]);
-      obj.Onkeyup =
+      result.Onkeyup =
         MyUtils.GetAttributeValue(element.Attributes["onkeyup"]);
       // Read one
 
       if (index < element.ChildNodes.Count
         && element.ChildNodes[index].LocalName == "unknownAttributes")
       {
-        obj.UnknownAttributes = (UnknownAttributes) MyUtils.ReadSingleFrom(
+        result.UnknownAttributes = (UnknownAttributes) MyUtils.ReadSingleFrom(
           element.ChildNodes[index]);
         index++;
       }
@@ -200,14 +200,14 @@ namespace Zenletia.Aggiorno.XHtml
       if (index < element.ChildNodes.Count
         && element.ChildNodes[index].LocalName == "decs")
       {
-        obj.Decs = (Decs) MyUtils.ReadSingleFrom(
+        result.Decs = (Decs) MyUtils.ReadSingleFrom(
           element.ChildNodes[index]);
         index++;
       }
       // Read many
-      obj.Children = MyUtils.ReadManyFromChilds<BaseHtmlElement>(
+      result.Children = MyUtils.ReadManyFromChilds<BaseHtmlElement>(
         element, index);
-      return obj;
+      return result;
     }
     public override void WriteTo(XmlWriter w)
     {
