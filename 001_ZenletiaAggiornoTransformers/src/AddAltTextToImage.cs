@@ -62,19 +62,19 @@ namespace Zenletia.Aggiorno.Transformers
         /// </summary>
         private static bool DetectAlternateTextAttribute(XmlNode node)
         {
-            bool hasNameValueAttribute = false;
-            hasNameValueAttribute = node == null;
+            bool hasAlternateTextAttribute = false;
+            hasAlternateTextAttribute = node == null;
 
-            if (hasNameValueAttribute)
+            if (hasAlternateTextAttribute)
             {
                 return false;
             }
             foreach (XmlNode innerNode in node.SelectNodes("*[local-name()='unknownAttribute']"))
             {
-                hasNameValueAttribute |= string.Equals(innerNode.Attributes["name"].Value, "alternatetext", StringComparison.CurrentCultureIgnoreCase);
+                hasAlternateTextAttribute |= string.Equals(innerNode.Attributes["name"].Value, "alternatetext", StringComparison.CurrentCultureIgnoreCase);
             }
 
-            return hasNameValueAttribute;
+            return hasAlternateTextAttribute;
         }
 
 		public static bool Detect(XmlNode[] nodes)

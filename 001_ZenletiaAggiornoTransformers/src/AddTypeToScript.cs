@@ -129,7 +129,7 @@ namespace Zenletia.Aggiorno.Transformers
 		/// </summary>
 		private AttributePosition GetLanguageAttributePosition(AttributeInfoDecoration attributeDecoration, string elementName)
 		{
-			return IEnumerableUtils.FindFirst((IEnumerable<AttributePosition>)attributeDecoration.AttributePosition, attPosition => elementName.Equals("script") 
+			return IEnumerableUtils.FindFirst(attributeDecoration.AttributePosition, attPosition => elementName.Equals("script") 
                 && attPosition.Id.ToLower().Equals("language")).Element;
 		}
 

@@ -68,7 +68,7 @@ namespace Zenletia.Aggiorno.Transformers
 		{
 			SetParameters(context);
 			if (aspNetElement.Decs == null || aspNetElement.Decs.Dec == null) return;
-			SearchResult<Dec> searchResult = IEnumerableUtils.FindFirst((IEnumerable<Dec>)aspNetElement.Decs.Dec, d => d is TransformationParametersDecoration);
+			SearchResult<Dec> searchResult = IEnumerableUtils.FindFirst(aspNetElement.Decs.Dec, d => d is TransformationParametersDecoration);
 			if (searchResult.Found)
 			{
 				TransformationParametersDecoration transformationParametersDecoration = (TransformationParametersDecoration)searchResult.Element;
@@ -92,7 +92,7 @@ namespace Zenletia.Aggiorno.Transformers
 			if (aspNetElement.Decs != null && aspNetElement.Decs.Dec != null)
 			{
 				Decs decs = aspNetElement.Decs;
-				SearchResult<Dec> searchResult = IEnumerableUtils.FindFirst((IEnumerable<Dec>)decs.Dec, d => d is OriginalPositionDecoration);
+				SearchResult<Dec> searchResult = IEnumerableUtils.FindFirst(decs.Dec, d => d is OriginalPositionDecoration);
 				if (searchResult.Found)
 				{
 					return (OriginalPositionDecoration)searchResult.Element;

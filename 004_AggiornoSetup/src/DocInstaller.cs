@@ -54,10 +54,10 @@ namespace AggiornoSetup
             // error.
             if (File.Exists(HtxRegFileName))
             {
-                string cmas = string.Format(CmdRegisterNamespace, HelpNamespace, 
+                string registerNamespaceArgs = string.Format(CmdRegisterNamespace, HelpNamespace, 
                     HelpDescription, HelpCollectionFile);
 
-                Process.Execute(HtxRegFileName, cmas, 
+                Process.Execute(HtxRegFileName, registerNamespaceArgs, 
                     Path.Combine(AggiornoInstaller.TargetDir, "Doc"));
             }
         }
@@ -66,10 +66,10 @@ namespace AggiornoSetup
         {
             if (File.Exists(HtxRegFileName))
             {
-                string cmad = string.Format(CmdRegisterDocumentation, HelpNamespace, 
+                string registerHelpFileArgs = string.Format(CmdRegisterDocumentation, HelpNamespace, 
                     HelpNamespace, HelpMainFile);
 
-                Process.Execute(HtxRegFileName, cmad, Path.Combine(
+                Process.Execute(HtxRegFileName, registerHelpFileArgs, Path.Combine(
                     AggiornoInstaller.TargetDir, "Doc"));
             }
         }

@@ -46,8 +46,7 @@ namespace AggiornoSetup
                     return null;
                 // The cast throws InvalidCastException when the value exists but is not a string
                 // (for example a DWORD); a missing value yields null.
-                string result = (string) key.GetValue(valueName);
-                return result;
+                return (string) key.GetValue(valueName);
             }
         }
 

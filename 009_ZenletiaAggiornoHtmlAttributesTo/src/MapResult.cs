@@ -180,9 +180,7 @@ namespace Zenletia.Aggiorno.HtmlAttributesToCss
 
         public CssAttribute GetAttribute(string name)
         {
-            CssAttribute result = currentNodeCssAttributes.Find(delegate(CssAttribute att) { return string.Compare(att.Name, name, true) == 0; });
-
-            return result;
+            return currentNodeCssAttributes.Find(delegate(CssAttribute att) { return string.Compare(att.Name, name, true) == 0; });
         }
         #endregion
 

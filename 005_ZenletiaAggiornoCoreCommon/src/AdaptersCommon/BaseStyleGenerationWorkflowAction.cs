@@ -122,8 +122,7 @@ namespace Zenletia.Aggiorno.Core.Common.AdaptersCommon
             // Both registries are filled before ReadFrom, which needs the element readers
             // registered to rebuild the decoration.
             Decorations.ReadCodeReg.RegisterElements();
-            OriginalPositionDecoration position = (OriginalPositionDecoration) OriginalPositionDecoration.ReadFrom((XmlElement) expectedDecoration);
-            return position;
+            return (OriginalPositionDecoration) OriginalPositionDecoration.ReadFrom((XmlElement) expectedDecoration);
         }
     }
 }

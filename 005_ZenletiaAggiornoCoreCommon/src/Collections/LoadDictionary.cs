@@ -32,10 +32,10 @@ namespace Zenletia.Aggiorno.Core.Common.Collections
 			result[parts[0]] = GetAttributes(parts[1]);
 		}
 
-		private static ISet<string> GetAttributes(string rawRiths)
+		private static ISet<string> GetAttributes(string rawValues)
 		{
 			ISet<string> result = new HashSet<string>();
-			result.AddRange(rawRiths.Split(','));
+			result.AddRange(rawValues.Split(','));
 			return result;
 		}
 

@@ -169,7 +169,7 @@ namespace Zenletia.Aggiorno.Core.Common.Transformation
         {
             // Plain GetProperties, unlike the other lookups, does not filter out non-option
             // properties, but those carry no required attribute.
-            PropertyInfo property = Array.Find<PropertyInfo>(
+            return Array.Find<PropertyInfo>(
                this.GetType().GetProperties(),
                delegate(PropertyInfo p)
                {
@@ -177,8 +177,6 @@ namespace Zenletia.Aggiorno.Core.Common.Transformation
                    return AttributeUtilities.LocateAttributeOfType(typeof(AggiornoRequiredArgumentAttribute), p.GetCustomAttributes(false)).Found;
                }
            );
-
-            return property;
         }
 
         #endregion

@@ -18,11 +18,11 @@ namespace Zenletia.Aggiorno.Core.Common.Utils
 			if (customSeparatorPos == -1)
 				throw new InvalidOperationException("Invalid argument");
 
-			string className = classReferenceString.Substring(customSeparatorPos + 1);
+			string assemblyName = classReferenceString.Substring(customSeparatorPos + 1);
 
-			string assemblyName = classReferenceString.Substring(0, customSeparatorPos);
+			string className = classReferenceString.Substring(0, customSeparatorPos);
 
-			return new Pair<string, string>(className, assemblyName);
+			return new Pair<string, string>(assemblyName, className);
 		}
 
         public static Type ResolveClassReference(string assemblyName, string className)
@@ -59,8 +59,7 @@ namespace Zenletia.Aggiorno.Core.Common.Utils
 			Type classType = assembly.GetType(className);
 			// An overloaded method name throws AmbiguousMatchException, and a missing method gives
 			// null.
-			MethodInfo result = classType.GetMethod(methodName);
-			return result;
+			return classType.GetMethod(methodName);
 		}
 
 		/// <summary>

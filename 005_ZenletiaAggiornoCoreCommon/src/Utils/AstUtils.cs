@@ -32,8 +32,7 @@ namespace Zenletia.Aggiorno.Core.Common.Utils
             doc.WriteTo(w);
             w.Close();
             sw.Close();
-            String busquedaXml = sw.ToString();
-            return busquedaXml;
+            return sw.ToString();
         }
 
     }

@@ -29,10 +29,10 @@ namespace Utils
                 throw new ArgumentException(string.Format("Could not find directory {0}. Please provide a valid path.", path));
             }
             config = new ConfigurationData(path);
-            string s = Path.Combine(IOUtils.AggiornoApplicationDataFolder, @"AggiornoCfg.xml");
+            string configurationFile = Path.Combine(IOUtils.AggiornoApplicationDataFolder, @"AggiornoCfg.xml");
             // The cache is written and an update reported when either file is missing, so the
             // first run always updates.
-            if (!File.Exists(s) || !File.Exists(CacheFilePath))
+            if (!File.Exists(configurationFile) || !File.Exists(CacheFilePath))
             {
                 config.Serialize();
                 return true;

@@ -215,7 +215,7 @@ namespace Zenletia.Aggiorno.Core.Common.Utils
 
         private static Pair<int, int> GetElementEndPosition(XHtmlElement element)
         {
-            bool isHypertextDocElement = element is HtmlElement;
+            bool isHtmlElement = element is HtmlElement;
             PositionDecoration posDecoration = GetPositionDecoration(element);
 
             // The element counts as having an end tag only when final coordinates are set (not -1)
@@ -230,7 +230,7 @@ namespace Zenletia.Aggiorno.Core.Common.Utils
             // An HtmlElement with children but no end tag ends where its last child ends, found
             // recursively. For example, an unclosed element whose last child closes at row 12,
             // column 30 yields (12, 30).
-            if (isHypertextDocElement && ((HtmlElement)element).ChildNodes.Count > 0 && !hasEndTag)
+            if (isHtmlElement && ((HtmlElement)element).ChildNodes.Count > 0 && !hasEndTag)
                 retValue = GetElementEndPosition(((HtmlElement)element).ChildNodes[((HtmlElement)element).ChildNodes.Count - 1]);
             else if (hasEndTag)
             {

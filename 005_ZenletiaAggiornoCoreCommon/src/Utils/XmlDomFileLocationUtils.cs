@@ -107,8 +107,7 @@ namespace Zenletia.Aggiorno.Core.Common.Utils
         {
             // Spaces nodes and children without a PositionDecoration are skipped, so trailing
             // whitespace never decides the last position.
-            XmlElement childElement = (XmlElement)element.SelectSingleNode("*[local-name(.) != 'Spaces' and xht:decs/xht:PositionDecoration][last()]", nsManager);
-            return childElement;
+            return (XmlElement)element.SelectSingleNode("*[local-name(.) != 'Spaces' and xht:decs/xht:PositionDecoration][last()]", nsManager);
         }
 
         /// <summary>
@@ -123,7 +122,7 @@ namespace Zenletia.Aggiorno.Core.Common.Utils
             XmlNode fragmentNode = null;
             if (placeholderContent is XmlElement)
             {
-                XmlElement placeholderDecoration = GetPositionDecorationFromNode((XmlElement)placeholderContent);
+                XmlElement placeholderDecoration = GetPositionDecorationFromNode(placeholderContent);
                 XmlElement originalFileFragment = slaveDocument.CreateElement("OriginalFileFragment", "urn:special.ais");
                 originalFileFragment.SetAttribute("fileName", slaveDocument.DocumentElement.Attributes["fileName"].Value);
 
@@ -167,7 +166,7 @@ namespace Zenletia.Aggiorno.Core.Common.Utils
             XmlNode fragmentNode = null;
             if (placeholderContent is XmlElement)
             {
-                XmlElement placeholderDecoration = GetPositionDecorationFromNode((XmlElement)placeholderContent);
+                XmlElement placeholderDecoration = GetPositionDecorationFromNode(placeholderContent);
                 XmlElement originalFileFragment = slaveDocument.CreateElement("OriginalFileFragment", "urn:special.ais");
                 originalFileFragment.SetAttribute("fileName", slaveDocument.DocumentElement.Attributes["fileName"].Value);
 

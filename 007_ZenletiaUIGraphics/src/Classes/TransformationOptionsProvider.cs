@@ -90,9 +90,9 @@ namespace Zenletia.UI.Graphics.Classes
         private static bool HasSerializedConfiguration(ITransformation transformation)
         {
             bool result = false;
-            string args = transformation.Name;
+            string transformationName = transformation.Name;
             string fullPath = Path.Combine(IOUtils.AggiornoApplicationDataFolder,
-                                string.Format("{0}.{1}", args, PersistentAggiorningOptions.OptionsFileSuffix));
+                                string.Format("{0}.{1}", transformationName, PersistentAggiorningOptions.OptionsFileSuffix));
             result = File.Exists(fullPath);
             return result;
         }
@@ -107,17 +107,17 @@ namespace Zenletia.UI.Graphics.Classes
                 string val = transformationOptions.GetOptionValue(propertyInfo.Name);
                 if (string.IsNullOrEmpty(val))
                     continue;
-                object largeVal = null;
+                object convertedValue = null;
                 if (propertyInfo.PropertyType.IsEnum)
                 {
                     // A saved name that the enum does not define makes Enum.Parse throw.
-                    largeVal = Enum.Parse(propertyInfo.PropertyType, val);
+                    convertedValue = Enum.Parse(propertyInfo.PropertyType, val);
                 }
                 else if (propertyInfo.PropertyType.IsValueType || propertyInfo.PropertyType.IsAssignableFrom(typeof(string)))
                 {
                     // Strings and value types go through ConvertValue, which falls back to a
                     // default instead of throwing.
-                    largeVal = ConvertValue(val, propertyInfo.PropertyType);
+                    convertedValue = ConvertValue(val, propertyInfo.PropertyType);
                 }
                 else if (propertyInfo.PropertyType.IsArray)
                 {
@@ -134,7 +134,7 @@ namespace Zenletia.UI.Graphics.Classes
                         index++;
                     }
 
-                    largeVal = convertedValues;
+                    convertedValue = convertedValues;
                 }
 
                 if (val != null && val.Length > 0)
@@ -142,7 +142,7 @@ namespace Zenletia.UI.Graphics.Classes
                     // Read-only properties are skipped.
                     if (propertyInfo.CanWrite)
                     {
-                        propertyInfo.SetValue(options, largeVal, null);
+                        propertyInfo.SetValue(options, convertedValue, null);
                     }
                 }
             }

@@ -5,10 +5,8 @@ using Microsoft.VisualStudio;
 using Microsoft.VisualStudio.Shell;
 using Microsoft.VisualStudio.Shell.Interop;
 using Microsoft.VisualStudio.TextManager.Interop;
-using Inte = System;
 using Zenletia.Aggiorno.Services.Interaction;
 using Zenletia.Aggiorno.SharedCommon.Utils;
-using Inter = Microsoft.VisualStudio.OLE.Interop;
 using Zenletia.Aggiorno.Core.Common.Utils;
 using Zenletia.Aggiorno.Core.Common.MemoryStorage;
 
@@ -85,7 +83,7 @@ namespace Zenletia.UI.Graphics.Classes
 
         private void SetSolutionName()
         {
-            Inte.IServiceProvider globalProvider = ideServiceProvider.GetIDEService(typeof(Inte.IServiceProvider)) as Inte.IServiceProvider;
+            System.IServiceProvider globalProvider = ideServiceProvider.GetIDEService(typeof(System.IServiceProvider)) as System.IServiceProvider;
             if (globalProvider == null)
             {
                 error = "Error in SetSolutionName.";
@@ -151,17 +149,15 @@ namespace Zenletia.UI.Graphics.Classes
         /// <param name="path"></param>
         public bool SelectFile(string path)
         {
-            bool wasAbleToSelect = true;
-            return wasAbleToSelect;
+            return true;
         }
 
         public void AddSelectedFile(IVsHierarchy hierarchy, uint itemId)
         {
             VsSolutionItem newItem = new VsSolutionItem(hierarchy, itemId);
             // Entries are keyed by the item id, as RemoveUnselectedFiles and RemoveSelectedFile read them.
-            uint key = itemId;
-            if(!this.itemIds.ContainsKey(key))
-                this.itemIds.Add(key, newItem);
+            if(!this.itemIds.ContainsKey(itemId))
+                this.itemIds.Add(itemId, newItem);
         }
 
         public void AddSelectedFiles(VSITEMSELECTION[] selectedItems)
@@ -378,14 +374,12 @@ namespace Zenletia.UI.Graphics.Classes
                 // ReplaceLines swaps out all existing text.
                 textLines.GetLastLineIndex(out lastLineIndex, out lastIndex);
 
-                IContentItem<string> newContent = newFileItem;
-
-                IntPtr newContentPtr = System.Runtime.InteropServices.Marshal.StringToCoTaskMemAuto(newContent.Content);
+                IntPtr newContentPtr = System.Runtime.InteropServices.Marshal.StringToCoTaskMemAuto(newFileItem.Content);
                 // The length counts characters, matching the Unicode string placed in unmanaged
                 // memory above.
-                int s = (null != newContent.Content? newContent.Content.Length : 0);
+                int contentLength = (null != newFileItem.Content? newFileItem.Content.Length : 0);
 
-                textLines.ReplaceLines(0, 0, lastLineIndex, lastIndex, (IntPtr)newContentPtr, s, null);
+                textLines.ReplaceLines(0, 0, lastLineIndex, lastIndex, newContentPtr, contentLength, null);
 
                 textView.SetBuffer(textLines);
             }

@@ -102,29 +102,29 @@ namespace Zenletia.UI.Graphics.Classes
         {
             get
             {
-                string mk = string.Empty;
+                string canonicalName = string.Empty;
                 // The root item and any item whose hierarchy is null both fall to the else branch.
                 if (pHierarchy != null && !this.IsRoot)
                 {
-                    pHierarchy.GetCanonicalName(this.itemId, out mk);
+                    pHierarchy.GetCanonicalName(this.itemId, out canonicalName);
                 }
                 else
                 {
-                    this.pHierarchy.GetCanonicalName(VSConstants.VSITEMID_ROOT, out mk);
+                    this.pHierarchy.GetCanonicalName(VSConstants.VSITEMID_ROOT, out canonicalName);
                 }
 
                 // The short-then-long conversion turns the canonical name into one standard
                 // spelling of the path, so the same file reached under different spellings gives
                 // the same FullPath; a null canonical name becomes empty.
-                mk = (mk != null ? IOUtils.ConvertToShortPathName(mk) : string.Empty);
-                mk = IOUtils.ConvertToLongPathName(mk);
+                canonicalName = (canonicalName != null ? IOUtils.ConvertToShortPathName(canonicalName) : string.Empty);
+                canonicalName = IOUtils.ConvertToLongPathName(canonicalName);
 
                 // Callers test Length on the result, so a null from the long-path conversion is
                 // returned as empty.
-                if (mk == null)
+                if (canonicalName == null)
                     return string.Empty;
 
-                return mk;
+                return canonicalName;
             }
         }
 

@@ -71,7 +71,7 @@ namespace Zenletia.UI.Graphics.Controls
             // them even when HasArguments is true.
             if (transformation.HasArguments && !transformation.IsSmell)
             {
-                this.transformationArgs = (ITransformationArgs)Zenletia.UI.Graphics.Classes.TransformationOptionsProvider.GetOptions(transformation.Name) ?? transformation.CreateArguments();
+                this.transformationArgs = Zenletia.UI.Graphics.Classes.TransformationOptionsProvider.GetOptions(transformation.Name) ?? transformation.CreateArguments();
             }
 
             base.Text = transformation.Name;

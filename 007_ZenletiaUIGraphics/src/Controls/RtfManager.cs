@@ -26,8 +26,7 @@ namespace Zenletia.UI.Graphics.Controls
 
                 // Removes the final closing brace so that more content can be added before the
                 // document is closed.
-                string RTF = _RTF.Substring(0, _RTF.LastIndexOf(@"}")).Trim();
-                return RTF;
+                return _RTF.Substring(0, _RTF.LastIndexOf(@"}")).Trim();
 
             }
         }
@@ -74,9 +73,7 @@ namespace Zenletia.UI.Graphics.Controls
             string text = rtfText.Remove(0, EndRtfIndex + 1);
             string colorText = rtfText.Substring(BeginRtfIndex, EndRtfIndex - BeginRtfIndex);
 
-            Pair<string, string> properties = new Pair<string, string>(colorText, text);
-
-            return properties;
+            return new Pair<string, string>(colorText, text);
 
         }
 

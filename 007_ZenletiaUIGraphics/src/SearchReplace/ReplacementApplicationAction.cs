@@ -27,9 +27,8 @@ namespace Zenletia.UI.Graphics.SearchReplace
 
         public override void Execute(ExecutionState executionState, string elementName)
         {
-            string selectedFragments = elementName;
             //Assuming we already have the file on memory
-            IStorageItem selectedFragmentsStorageItem = MemoryStorageUtils.RetrieveRequired(executionState.Storage, selectedFragments);
+            IStorageItem selectedFragmentsStorageItem = MemoryStorageUtils.RetrieveRequired(executionState.Storage, elementName);
             // The "tasks" argument must be a List of tasks; every task in it is cast to
             // ISearchAndReplaceTask when matched.
             List<IAggiornoTask> extraArgTasks = (List<IAggiornoTask>)executionState.GetExtraArgument("tasks");
@@ -41,7 +40,7 @@ namespace Zenletia.UI.Graphics.SearchReplace
             foreach (XmlElement fileElement in originalSelectedFragmentsDocument.SelectNodes("/tr:SelectedFileFragments/tr:Files/tr:File", nsmgr))
             {
                 string fileNameAttribute = fileElement.Attributes["Name"].Value;
-                string complete = fileElement.Attributes["OriginalName"].Value;
+                string originalFileName = fileElement.Attributes["OriginalName"].Value;
                 List<AbstractTextChange> fileChanges = new List<AbstractTextChange>();
                 foreach (XmlElement rangeElement in fileElement.SelectNodes("tr:Selections/tr:Selection/tr:Range", nsmgr))
                 {
@@ -52,7 +51,7 @@ namespace Zenletia.UI.Graphics.SearchReplace
                     // A task is reused only when its file name matches case-insensitively and its
                     // zero-based position equals the one-based range here minus one on every
                     // coordinate.
-                    IAggiornoTask relatedTask = LocateCorrespondingTask(extraArgTasks, complete, coordinates);
+                    IAggiornoTask relatedTask = LocateCorrespondingTask(extraArgTasks, originalFileName, coordinates);
                     // The file is read from under "/Source" by its Name attribute, while task
                     // matching uses OriginalName, so the two attributes serve different lookups.
                     var originalDocument = (IContentItem<string>) MemoryStorageUtils.RetrieveRequired(executionState.Storage,MemoryStorageUtils.PathCombine("/Source",fileNameAttribute));
@@ -135,8 +134,7 @@ namespace Zenletia.UI.Graphics.SearchReplace
             // no change is produced and the whole action fails.
             if (!result.Matched)
                 throw new InvalidOperationException("Problem while appling replacement on adjusted tasks");
-            var newBindings = new Pair<IBindingSet, string>(result.Bindings, documentAsStringContent);
-            return newBindings;
+            return new Pair<IBindingSet, string>(result.Bindings, documentAsStringContent);
         }
     }
 }

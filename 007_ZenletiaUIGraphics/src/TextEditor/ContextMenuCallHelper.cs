@@ -148,8 +148,8 @@ namespace Zenletia.UI.Graphics.TextEditor
         {
             // Same flow as the multiple-element version, but the replacement is a single "$varN"
             // with no trailing ellipsis.
-            ILocation initTag = ParserFunctions.FindClosingTokenVisitor(Text.Substring(initIndex), -1, 0, new MessagingManager());
-            if (initTag.Pos == -1)
+            ILocation closingTokenLocation = ParserFunctions.FindClosingTokenVisitor(Text.Substring(initIndex), -1, 0, new MessagingManager());
+            if (closingTokenLocation.Pos == -1)
             {
                 string innerContent = Text.Substring(initIndex);
                 AspNetElement doc = GetDocumentFromString(innerContent, new MessagingManager());
@@ -165,20 +165,20 @@ namespace Zenletia.UI.Graphics.TextEditor
                     }
                 }
             }
-            editor.Replace(initIndex, initTag.Pos + 1, GenerateVariableName(), true);
+            editor.Replace(initIndex, closingTokenLocation.Pos + 1, GenerateVariableName(), true);
         }
         /// <summary>
         /// Perform capture of all attributes.
         /// </summary>
-        /// <param name="finalColumnPos">Final column position of the attribute.</param>
+        /// <param name="attributesRange">Start and end position of the attributes.</param>
         /// <param name="editor">Editor.</param>
-        public void PerformCaptureAllAttributes(int[] finalColumnPos, ITextEditor editor)
+        public void PerformCaptureAllAttributes(int[] attributesRange, ITextEditor editor)
         {
             // Both indices are inclusive, so a range of 5 to 12 gives a length of 8.
-            int attributeLenght = finalColumnPos[1] - finalColumnPos[0] + 1;
+            int attributeLenght = attributesRange[1] - attributesRange[0] + 1;
             // The leading space keeps the new variable apart from the tag name that comes before
             // the range.
-            editor.Replace(finalColumnPos[0], attributeLenght, " " + GenerateAttributesVariableName(), true);
+            editor.Replace(attributesRange[0], attributeLenght, " " + GenerateAttributesVariableName(), true);
         }
         /// <summary>
         /// Perform capture children elements.
@@ -290,7 +290,7 @@ namespace Zenletia.UI.Graphics.TextEditor
         /// <returns>Returns an int array 0 index indicates the attribute index and 1 index indicate the attribute leght</returns>
         public int[] IsInAttribute(string doc, int currentIndex)
         {
-            int[] editedText = new int[0];
+            int[] valueRange = new int[0];
             int positionBeforeSpace = currentIndex;
             // Walks back over the letters of the word under the cursor to reach the character just
             // before it.
@@ -308,11 +308,11 @@ namespace Zenletia.UI.Graphics.TextEditor
                     Match m = matcher.Match(doc, currentIndex);
                     if (m.Success && m.Index == currentIndex)
                     {
-                        editedText = new int[] { m.Groups["g"].Index, m.Groups["g"].Length };
+                        valueRange = new int[] { m.Groups["g"].Index, m.Groups["g"].Length };
                     }
                 }
             }
-            return editedText;
+            return valueRange;
         }
         /// <summary>
         /// Get the initial tag index.
@@ -380,8 +380,7 @@ namespace Zenletia.UI.Graphics.TextEditor
             XmlDocument doc = ParserFunctions.ParseASPToXml(documentText, messagingManager);
             // Registers element readers before ReadFrom converts the parsed XML into elements.
             SimpleHtmlRepresentationReadCodeReg.RegisterElements();
-            AspNetElement firstElementDecorated = (Zenletia.Aggiorno.AspNet.AspNetElement)AspNetElement.ReadFrom(doc.DocumentElement);
-            return firstElementDecorated;
+            return (Zenletia.Aggiorno.AspNet.AspNetElement)AspNetElement.ReadFrom(doc.DocumentElement);
         }
 
         private TextRange CreateRangeForTagWithoutEndTokenInformation(BaseHtmlElement baseElement,ref Point point, string newVariable)
@@ -389,12 +388,11 @@ namespace Zenletia.UI.Graphics.TextEditor
             PositionDecoration firstElementDecoration = SimpleAstUtils.GetPositionDecoration(baseElement);
             // The range starts at the cursor and ends at the end of the element's opening token,
             // using the same row and column shift as PerformCaptureChildElements.
-            TextRange newRange = new TextRange(point.X,
-                                               point.Y,
-                                               firstElementDecoration.InitialEndRow + point.X - 1,
-                                               firstElementDecoration.InitialEndCol + (firstElementDecoration.InitialEndRow == firstElementDecoration.InitialStartRow ? point.Y : 0),
-                                               newVariable);
-            return newRange;
+            return new TextRange(point.X,
+                                 point.Y,
+                                 firstElementDecoration.InitialEndRow + point.X - 1,
+                                 firstElementDecoration.InitialEndCol + (firstElementDecoration.InitialEndRow == firstElementDecoration.InitialStartRow ? point.Y : 0),
+                                 newVariable);
         }
     }
 }

@@ -101,7 +101,7 @@ namespace Zenletia.UI.Graphics.TextEditor
 
         /// <summary>
         /// The menu opens at the caret rather than the mouse point, so the menu key and a right
-        /// click behave alike; it falls back to (0, 0) when there is no caret point.
+        /// click behave alike.
         /// </summary>
         private void ShowContextMenu(Message m)
         {
@@ -114,13 +114,10 @@ namespace Zenletia.UI.Graphics.TextEditor
 
                 if (control != null && control.Visible)
                 {
-                    if (control is AspxEditorUserControl)
-                    {
-                        var point = ((AspxEditorUserControl) control).Editor.GetCaretPixelPosition();
-                        pixelX = point.X;
-                        pixelY = point.Y;
-                        ((AspxEditorUserControl)control).CreateContextMenu();
-                    }
+                    var point = control.Editor.GetCaretPixelPosition();
+                    pixelX = point.X;
+                    pixelY = point.Y;
+                    control.CreateContextMenu();
 
                     // Menus with no items are not shown, and the message is still swallowed by the
                     // caller.
@@ -157,17 +154,14 @@ namespace Zenletia.UI.Graphics.TextEditor
 
             if (control != null && control.Visible)
             {
-                if (control is AspxEditorUserControl)
-                {
-                    var editor = ((AspxEditorUserControl)control).Editor;
-                    var position = editor.GetLineColumnFromXY(x, y);
+                var editor = control.Editor;
+                var position = editor.GetLineColumnFromXY(x, y);
 
-                    // A click inside the current selection keeps the caret where it is, so the
-                    // selection survives for the context menu.
-                    if (!editor.IsPointInsideSelection(position))
-                    {
-                        editor.SetCaretPosition(position);
-                    }
+                // A click inside the current selection keeps the caret where it is, so the
+                // selection survives for the context menu.
+                if (!editor.IsPointInsideSelection(position))
+                {
+                    editor.SetCaretPosition(position);
                 }
             }
         }
@@ -338,7 +332,7 @@ namespace Zenletia.UI.Graphics.TextEditor
 
             foreach (var control in editors.Values)
             {
-                if ((object)control.Window == (object)currentFiltered)
+                if (control.Window == currentFiltered)
                 {
                     editorFound = true;
                 }

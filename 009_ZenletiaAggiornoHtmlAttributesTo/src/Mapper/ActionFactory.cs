@@ -50,8 +50,7 @@ namespace Zenletia.Aggiorno.HtmlAttributesToCss.Mapper
                 return singleGenerators[0];
             }
 
-            IAttributeMapper mapper = new MultipleAttributeGenerator(singleGenerators);
-            return mapper;
+            return new MultipleAttributeGenerator(singleGenerators);
         }
 
         private static List<SingleAttributeGenerator> CreateSingleGenerators(XmlNodeList list, IDictionary<string, ICssAttributeValueFormatter> formatters)

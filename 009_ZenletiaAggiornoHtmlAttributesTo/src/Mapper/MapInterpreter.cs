@@ -11,12 +11,12 @@ namespace Zenletia.Aggiorno.HtmlAttributesToCss.Mapper
         private readonly ICondition cond;
         private readonly IAttributeMapper attributeMapper;
         private readonly IList<ChildNodesActionGenerator> childNodesActionGenerators;
-        private string messakey;
+        private string messageKey;
 
-        public MapInterpreter(ICondition cond, IAttributeMapper attributeMapper, IList<ChildNodesActionGenerator> childNodesActionGenerators, string messakey)
+        public MapInterpreter(ICondition cond, IAttributeMapper attributeMapper, IList<ChildNodesActionGenerator> childNodesActionGenerators, string messageKey)
         {
             this.cond = cond;
-            this.messakey = messakey;
+            this.messageKey = messageKey;
             this.attributeMapper = attributeMapper;
             this.childNodesActionGenerators = childNodesActionGenerators;
         }
@@ -41,10 +41,10 @@ namespace Zenletia.Aggiorno.HtmlAttributesToCss.Mapper
             if (matches)
             {
                 // The message key is added as a warning on success, with no format parameters.
-                if (!string.IsNullOrEmpty(messakey))
+                if (!string.IsNullOrEmpty(messageKey))
                 {
                     // Add throws if the condition already recorded a warning under the same key.
-                    warnings.Add(messakey, new string[]{});
+                    warnings.Add(messageKey, new string[]{});
                 }
                 mapResult = MapResult.CreateSuccessResult(attributeMapper.ToCss(tagName, attributeValue),
                                                           InvokeChildNodesActionsGenerators(tagName, attributeValue), warnings);

@@ -25,9 +25,9 @@ namespace Zenletia.UI.Graphics.Classes.TransformationDetection.TransformationSme
             return CollectSmellPositions(SmellDetectionUtils.CreateXmlAst(fileName, messagingManager));
         }
 
-        public IEnumerable<ISmellPositionInfo> CollectSmellPositions(Stream fInfo, string fileName, MessagingManager messagingManager)
+        public IEnumerable<ISmellPositionInfo> CollectSmellPositions(Stream stream, string fileName, MessagingManager messagingManager)
         {
-            return CollectSmellPositions(SmellDetectionUtils.CreateXmlAst(fInfo, fileName, messagingManager));
+            return CollectSmellPositions(SmellDetectionUtils.CreateXmlAst(stream, fileName, messagingManager));
         }
 
         public IEnumerable<ISmellPositionInfo> CollectSmellPositions(FileInfo fInfo, MessagingManager messagingManager)

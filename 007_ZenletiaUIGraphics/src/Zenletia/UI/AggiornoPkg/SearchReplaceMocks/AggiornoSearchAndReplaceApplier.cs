@@ -146,9 +146,8 @@ namespace Zenletia.UI.AggiornoPkg.SearchReplaceMocks
                 spaces.ParentNode.RemoveChild(spaces);
             // Register mappings for reading from the DOM elements
             Aggiorno.SimpleHtml.SimpleHtmlRepresentationReadCodeReg.RegisterElements();
-            Aggiorno.AspNet.AspNetElement dom = (Aggiorno.AspNet.AspNetElement)
+            return (Aggiorno.AspNet.AspNetElement)
                 (Aggiorno.AspNet.AspNetElement.ReadFrom(parseAspToXml.DocumentElement));
-            return dom;
         }
 
         public ITransformationResults ApplySmells(IEnumerable<IAggiornoTask> tasks, IMemoryStorage storage)

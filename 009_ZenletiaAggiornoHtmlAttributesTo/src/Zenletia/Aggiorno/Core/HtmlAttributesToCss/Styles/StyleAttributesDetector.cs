@@ -84,22 +84,22 @@ namespace Zenletia.Aggiorno.Core.HtmlAttributesToCss.Styles
 
         private void GetListFromChildNodes(System.Collections.IEnumerable nodes, ICollection<XmlNode> result, System.Xml.IXmlNamespaceResolver nm, bool recursive)
         {
-            foreach (XmlNode car in nodes)
+            foreach (XmlNode node in nodes)
             {
                 // Skipped tags are excluded themselves, but their children are still visited when
                 // recursive is true.
-                if (!IsIrrelevantTag(nm, car))
+                if (!IsIrrelevantTag(nm, node))
                 {
-                    if (NodeHasStyleAttributes(car))
+                    if (NodeHasStyleAttributes(node))
                     {
-                        result.Add(car);
+                        result.Add(node);
                     }
                 }
 
                 if (recursive)
                 {
                     // Depth-first, so parents are added before their descendants.
-                    GetListFromChildNodes(car.ChildNodes, result, nm, recursive);
+                    GetListFromChildNodes(node.ChildNodes, result, nm, recursive);
                 }
             }
         }
