@@ -62,14 +62,14 @@ namespace ASPNETParser {
 					{
 						TagAsp Newtag = new TagAsp(this.CurrentTagName, this.NameSpace, attributes);
 						SetProperties(Newtag);						
-						return (Tag)Newtag;
+						return Newtag;
 					}
 
 					public override TagInlined NewTagInlined(AttributeList attributes) 
 					{
 						TagInlinedAsp Newtag = new TagInlinedAsp(this.CurrentTagName, this.NameSpace, attributes);
 						SetProperties(Newtag);						
-						return (TagInlined) Newtag;
+						return Newtag;
 					}
 
 					/// <summary>

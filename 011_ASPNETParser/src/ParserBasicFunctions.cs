@@ -88,7 +88,7 @@ namespace ASPNETParser
         {
             // Empty id and -1 start line and column; the empty id also leaves the message file
             // path unset.
-            return ParseASP(input, "", -1, -1, messagingManager);
+            return ParseASP(input, "", ParserBase.NoOffset, ParserBase.NoOffset, messagingManager);
         }
 
         public static HtmlDocument ParseASP(Stream input, string inputId, int startLine, int startColumn, MessagingManager messagingManager)
@@ -281,7 +281,7 @@ namespace ASPNETParser
             HtmlXmlWriterVisitor converter =
                 generateDecorations
                 ? (HtmlXmlWriterVisitor)new HtmlDecXmlWriterVisitor(context.Writer, context.InputID)
-                : (HtmlXmlWriterVisitor)new HtmlXmlWriterVisitor(context.Writer, context.InputID);
+                : new HtmlXmlWriterVisitor(context.Writer, context.InputID);
             // Keeps the caller's writer open so more output can follow.
             converter.CloseWriterOnExit = false;
             doc.Accept(converter);

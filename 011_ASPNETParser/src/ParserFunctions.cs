@@ -18,9 +18,9 @@ namespace ASPNETParser {
         /// <summary>
         /// Visits the tags and finds that close it
         /// </summary>
-        public static ILocation FindClosingTokenVisitor(string input, int PageCode, MessagingManager messagingManager) 
+        public static ILocation FindClosingTokenVisitor(string input, int codePage, MessagingManager messagingManager) 
         {
-            Stream stream = ParseableStreamBuilder.BuildStreamFromString(input,PageCode);
+            Stream stream = ParseableStreamBuilder.BuildStreamFromString(input,codePage);
             return ParserBasicFunctions.FindClosingTokenVisitor(stream, messagingManager);
         }
         

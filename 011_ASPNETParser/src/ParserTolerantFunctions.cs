@@ -96,7 +96,7 @@ namespace ASPNETParser
         /// Returns the first fixable scope not yet processed. A scope found again after processing
         /// goes into FailedScopes once.
         /// </summary>
-        private static Scope GetNextFixableScope(List<Scope> FixableScopes, List<Scope> FixedScopes, List<Scope> FailedScopes)
+        private static Scope GetNextFixableScope(List<Scope> FixableScopes, List<Scope> processedScopes, List<Scope> FailedScopes)
         {
             // Only grows, never resets: the limit tracks the largest list seen so far.
             if (FixableScopes != null && FixableScopes.Count > maxFixableScopes)
@@ -105,13 +105,13 @@ namespace ASPNETParser
             }
             // Guard against runaway loops: with at most 3 scopes seen, more than 3000 processed
             // scopes throws with a dump of the current scopes.
-            if (maxFixableScopes > 0 && FixedScopes.Count > 1000 * maxFixableScopes)
+            if (maxFixableScopes > 0 && processedScopes.Count > 1000 * maxFixableScopes)
             {
                 throw new Exception(ParserBasicFunctions.XmlToString(ScopeCollector.CreateXmlFromScopes(FixableScopes)));
             }
             foreach (Scope scope in FixableScopes)
             {
-                if (FixedScopes.FindIndex(delegate(Scope current)
+                if (processedScopes.FindIndex(delegate(Scope current)
                 {
                     return current.Equals(scope);
                 }) == -1)

@@ -54,7 +54,7 @@ namespace ParserCommon
 			if (!(location is Location))
 				return false;
 			
-			if ((object)location == (object)this) 
+			if (location == this) 
 				return true;
 
 			return this.pos == location.Pos && this.col == location.Col && this.line == location.Line && this.length == location.Length;

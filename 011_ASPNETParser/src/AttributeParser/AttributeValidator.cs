@@ -57,8 +57,7 @@ namespace ASPNETParser.AttributeParser
             {
                 return false;
             }
-            ISet<string> attrList = TagAttributes[elementName];
-            return attrList.Contains(attrName.ToLower());
+            return TagAttributes[elementName].Contains(attrName.ToLower());
         }
 
         /// <summary>

@@ -77,7 +77,7 @@ namespace ASPNETParser.HtmlDom
         /// </summary>
         private TagBlockDecoration ReDecoratePosition(TagBlockDecoration decoration, ILocation location)
         {
-            IDecoration locationDecoration = (IDecoration)location;
+            IDecoration locationDecoration = location;
             if (locationDecoration.DecorationName == "PositionDecoration")
             {
                 return decoration;

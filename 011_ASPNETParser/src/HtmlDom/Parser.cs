@@ -166,9 +166,9 @@ public class Parser : ParserBase {
 			ILocation start = htmlScanner.LocationAt(textStart), last = htmlScanner.LocationAt(end - 1);
 			if (text.Trim(blanks).Length == 0) {
 				if (elements.Count == 0 || la.kind == _EOF && end == la.pos) return;
-				AttributeList count = new AttributeList();
-				count.AddSerializedAttribute("count", (text.Split('\n').Length - 1).ToString(), new Location(), new Location());
-				elements.Add(ParserUtilities.SetTagBlock(new TagBlock(ParserUtilities.CreateTag(Globals.SPACES_TAG, Globals.XHTML_NS, count, start, last)), start, last));
+				AttributeList spacesAttributes = new AttributeList();
+				spacesAttributes.AddSerializedAttribute("count", (text.Split('\n').Length - 1).ToString(), new Location(), new Location());
+				elements.Add(ParserUtilities.SetTagBlock(new TagBlock(ParserUtilities.CreateTag(Globals.SPACES_TAG, Globals.XHTML_NS, spacesAttributes, start, last)), start, last));
 			} else {
 				elements.Add(ParserUtilities.CreateTagBlock(Globals.LITERAL_TEXT_NODE_TAG, Globals.XHTML_NS, new Text(text), start, last));
 			}

@@ -205,8 +205,7 @@ namespace ASPNETParser.HtmlDom
         /// <returns>Tag element containing 'Text element'</returns>
         public static Tag CreateTag(string tagName, string NameSpace, AttributeList aList, ILocation start, ILocation end)
         {
-			var tag = new Tag(tagName,NameSpace, aList) {StartLocation = start, FinalLocation = end,};
-			return tag;
+			return new Tag(tagName,NameSpace, aList) {StartLocation = start, FinalLocation = end,};
 
         }
 

@@ -293,22 +293,20 @@ namespace ASPNETParser.HtmlDom
 			
 			if(result.Matched) 
 			{
-				HtmlElement ie = result.Bindings[1][0];
-				HtmlElement fe = result.Bindings[2][0];
+				HtmlElement outerOpenTag = result.Bindings[1][0];
+				HtmlElement innerOpenTag = result.Bindings[2][0];
                                 
-                int oindex = GetSequencePos(1, 0);				
-                int iindex = GetSequencePos(2, 0);				
-                int cindex = GetSequencePos(4, 0);
-                int findex = GetSequencePos(5, 0);
+                int outerCloseIndex = GetSequencePos(4, 0);
+                int innerCloseIndex = GetSequencePos(5, 0);
 		
 				// Swaps the two closers so <a><b></a></b> becomes <a><b></b></a>.
-				aux = referent[cindex];
-				referent[cindex] = referent[findex];
-				referent[findex] = aux;
+				aux = referent[outerCloseIndex];
+				referent[outerCloseIndex] = referent[innerCloseIndex];
+				referent[innerCloseIndex] = aux;
 
                 // Marks all four tags as moved, which keeps them out of the original-decoration
                 // checks used by later repairs.
-                UpdateLocations(ie, fe, referent[cindex], referent[findex]);
+                UpdateLocations(outerOpenTag, innerOpenTag, referent[outerCloseIndex], referent[innerCloseIndex]);
                 
                 hasChanged = true;
                 
@@ -388,25 +386,25 @@ namespace ASPNETParser.HtmlDom
             {
                 UpdateLocations(outerOpenTag, outerCloseTag);
                 ParserUtilities.RemoveElement(referent, outerTagCloseTagBindingPos);
-                referent.Insert(innerTagCloseTagBindingPos + 1, (HtmlElement)outerCloseTag.Clone());
+                referent.Insert(innerTagCloseTagBindingPos + 1, outerCloseTag.Clone());
             }
             else if (HtmlTag(innerOpenTag))
             {
                 UpdateLocations(innerOpenTag, innerCloseTag);
                 ParserUtilities.RemoveElement(referent, innerTagOpenTagBindingPos);
-                referent.Insert(outerTagOpenTagBindingPos, (HtmlElement)innerOpenTag.Clone());
+                referent.Insert(outerTagOpenTagBindingPos, innerOpenTag.Clone());
             }
             else if (BodyTag(outerOpenTag)) 
             {
                 UpdateLocations(outerOpenTag, outerCloseTag);
                 ParserUtilities.RemoveElement(referent, outerTagCloseTagBindingPos);
-                referent.Insert(innerTagCloseTagBindingPos + 1, (HtmlElement)outerCloseTag.Clone());
+                referent.Insert(innerTagCloseTagBindingPos + 1, outerCloseTag.Clone());
             }
             else if (BodyTag(innerOpenTag))
             {
                 UpdateLocations(innerOpenTag, innerCloseTag);
                 ParserUtilities.RemoveElement(referent, innerTagOpenTagBindingPos);
-                referent.Insert(outerTagOpenTagBindingPos, (HtmlElement)innerOpenTag.Clone());
+                referent.Insert(outerTagOpenTagBindingPos, innerOpenTag.Clone());
             }
             else if (PatternBuilder.IsContextCreatingTag(outerOpenTag.Name))
             {
@@ -433,13 +431,13 @@ namespace ASPNETParser.HtmlDom
                 // is only spaces or closers, the opener can be moved past the outer closer.
                 if (ContainsOnlyRemovedTags(result.Bindings[innerTagOpenPatternPos + 1]) || IsClosingTagsSeq(result.Bindings[innerTagOpenPatternPos + 1]))
                 {
-                    referent.Insert(outerTagCloseTagBindingPos + 1, (HtmlElement)innerOpenTag.Clone());
+                    referent.Insert(outerTagCloseTagBindingPos + 1, innerOpenTag.Clone());
                     ParserUtilities.RemoveElement(referent, innerTagOpenTagBindingPos);
                 }
                 else if (ContainsOnlyRemovedTags(result.Bindings[outerTagClosePatternPos + 1]) || IsClosingTagsSeq(result.Bindings[outerTagClosePatternPos + 1]))
                 {
                     ParserUtilities.RemoveElement(referent, innerTagCloseTagBindingPos);
-                    referent.Insert(outerTagCloseTagBindingPos, (HtmlElement)innerCloseTag.Clone());
+                    referent.Insert(outerTagCloseTagBindingPos, innerCloseTag.Clone());
                 }                
                 else if (Globals.TAG_CONTAINMENT_INFO.IsValidContainment(outerOpenTag.Name, innerOpenTag.Name))
 				{
@@ -621,9 +619,8 @@ namespace ASPNETParser.HtmlDom
 
         private bool IsOriginalDecorationTag(HtmlElement e)
         {
-            // The cast throws if either location is not a decoration.
-            return ((IDecoration) e.StartLocation).DecorationName.Equals("OriginalPositionDecoration")
-                && ((IDecoration) e.FinalLocation).DecorationName.Equals("OriginalPositionDecoration");
+            return e.StartLocation.DecorationName.Equals("OriginalPositionDecoration")
+                && e.FinalLocation.DecorationName.Equals("OriginalPositionDecoration");
         }
 
         #endregion

@@ -26,12 +26,12 @@ namespace ASPNETParser.ParsingContext
         private XmlWriter writer;
         private HtmlDocument doc;
         private HtmlDefaultCollector defaultCloserVisitor;
-        private int startLine = -1;
-        private int startColumn = -1;
+        private int startLine = ParserBase.NoOffset;
+        private int startColumn = ParserBase.NoOffset;
 
         protected ParseContext(Stream newInput, string newInputID)
             :
-                this(newInput, newInputID, -1, -1)
+                this(newInput, newInputID, ParserBase.NoOffset, ParserBase.NoOffset)
         { /*NOOP*/ }
 
         /// <summary>

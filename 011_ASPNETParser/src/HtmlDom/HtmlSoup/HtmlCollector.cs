@@ -206,10 +206,10 @@ namespace ASPNETParser.HtmlDom.HtmlSoup
             TagBlock TB = new TagBlockInlined(t);
             TB.StartLocation = t.StartLocation;
             TB.FinalLocation = t.FinalLocation;
-            EndTag EndText = new EndTag(t.OriginalTagName);
-            EndText.StartLocation = t.StartLocation;
-            EndText.FinalLocation = t.FinalLocation;
-            TB.ClosingTag = EndText;
+            EndTag endTag = new EndTag(t.OriginalTagName);
+            endTag.StartLocation = t.StartLocation;
+            endTag.FinalLocation = t.FinalLocation;
+            TB.ClosingTag = endTag;
             pushNode(TB);
             Collected = true;
         }

@@ -102,8 +102,7 @@ namespace ASPNETParser.HtmlDom.HtmlStructure
 		/// </summary>
 		public override HtmlElement Clone()
 		{
-			var result = new EndTagTemporal(this.TagName);
-			return result;
+			return new EndTagTemporal(this.TagName);
 		}
     }
 }

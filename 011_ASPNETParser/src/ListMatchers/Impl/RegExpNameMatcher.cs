@@ -111,8 +111,7 @@ namespace ASPNETParser.ListMatchers.Impl
             List<string> names = new List<string>();
 			while(match.Success)
 			{
-                System.Text.RegularExpressions.Capture c = match.Groups[1];
-                string s = c.Value;
+                string s = match.Groups[1].Value;
                 // Names are lower-cased so lookups in the environment ignore case.
                 s = s.ToLower();
                 names.Add(s);

@@ -36,9 +36,9 @@ namespace ASPNETParser.ListMatchers.Impl
 			keys[currentIndex] = pattern;
 
 			// Patterns are always compiled case-insensitive.
-			var newClassMatcher = new System.Text.RegularExpressions.Regex(pattern, RegexOptions.IgnoreCase);
-			cache.Add(pattern, newClassMatcher);
-			return newClassMatcher;
+			var regex = new System.Text.RegularExpressions.Regex(pattern, RegexOptions.IgnoreCase);
+			cache.Add(pattern, regex);
+			return regex;
 		}
 	}
 }

@@ -12,7 +12,7 @@ namespace ASPNETParser.HtmlDom.HtmlSoup.CloserVisitors
         /// <summary>
         /// Does nothing after a sequence, so block bodies are walked only for their tags.
         /// </summary>
-        static HtmlVisitor.ActionAfterVisitingSequence al = delegate(ElementSequence s, HtmlElement parent)
+        static HtmlVisitor.ActionAfterVisitingSequence doNothingAfterSequence = delegate(ElementSequence s, HtmlElement parent)
         {
             return;
         };
@@ -38,7 +38,7 @@ namespace ASPNETParser.HtmlDom.HtmlSoup.CloserVisitors
 
         public override void Visit(TagBlock bl)
         {
-            Visit(bl.Body, bl, al);
+            Visit(bl.Body, bl, doNothingAfterSequence);
         }
     }
 }

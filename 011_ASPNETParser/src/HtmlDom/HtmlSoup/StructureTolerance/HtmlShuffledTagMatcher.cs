@@ -104,7 +104,7 @@ namespace ASPNETParser.HtmlDom.HtmlSoup.StructureTolerance
         {
             // The stacked element's opening tag is paired with the closing element's end tag, then
             // that entry leaves the stack.
-            CollectedShuffled.Add(new KeyValuePair<HtmlElement, HtmlElement>((HtmlElement)(ts.Element).GetTag, (HtmlElement)(ClosingTag).GetEndTag ));
+            CollectedShuffled.Add(new KeyValuePair<HtmlElement, HtmlElement>(ts.Element.GetTag, ClosingTag.GetEndTag ));
             tagStack.RemoveAt(stackIndex);
         }
 
@@ -150,8 +150,8 @@ namespace ASPNETParser.HtmlDom.HtmlSoup.StructureTolerance
             if (element.Childless()) return false;
 
             var path = Finder.ComputePath(element);
-            int shuffledIndex = path.FindIndex((current) => IsComplexStructureASPTag(current));
-            return shuffledIndex == -1;
+            int complexAspAncestorIndex = path.FindIndex((current) => IsComplexStructureASPTag(current));
+            return complexAspAncestorIndex == -1;
         }
 
         private bool IsComplexStructureASPTag(HtmlElement element)
@@ -229,10 +229,10 @@ namespace ASPNETParser.HtmlDom.HtmlSoup.StructureTolerance
             foreach (var pair in collectedShuffled)
             {
                 AddNotRepited(new KeyValuePair<HtmlElement, HtmlElement>
-                    ((HtmlElement)pair.Key.Parent.GetTag, (HtmlElement)pair.Key.Parent.GetEndTag), colDefParents);
+                    (pair.Key.Parent.GetTag, pair.Key.Parent.GetEndTag), colDefParents);
 
                 AddNotRepited(new KeyValuePair<HtmlElement, HtmlElement>
-                    ((HtmlElement)pair.Value.Parent.GetTag, (HtmlElement)pair.Value.Parent.GetEndTag), colDefParents);
+                    (pair.Value.Parent.GetTag, pair.Value.Parent.GetEndTag), colDefParents);
 
                 AddNotRepited(pair, colDefParents);
             }
@@ -280,7 +280,7 @@ namespace ASPNETParser.HtmlDom.HtmlSoup.StructureTolerance
                     IsValidShuffled(element))
                 {
                     AddNotRepited(new KeyValuePair<HtmlElement, HtmlElement>
-                            ((HtmlElement)unclosed.Element.GetTag, (HtmlElement)element.GetEndTag),
+                            (unclosed.Element.GetTag, element.GetEndTag),
                             collectedShuffled);
                     // Only the nearest matching ancestor is paired.
                     return;

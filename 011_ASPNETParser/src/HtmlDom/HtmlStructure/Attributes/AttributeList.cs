@@ -18,14 +18,14 @@ namespace ASPNETParser.HtmlDom.HtmlStructure.Attributes
         /// </summary>
         public AttributeList RemoveFirst()
         {
-            int messageStopper = 1;
+            int toSkip = 1;
             AttributeList copy = new AttributeList();
             foreach (IAttribute a in this)
             {
-                if (messageStopper == 0)
+                if (toSkip == 0)
                     copy.AddAttribute(a);
                 else
-                    messageStopper--;
+                    toSkip--;
             }
             return copy;
         }

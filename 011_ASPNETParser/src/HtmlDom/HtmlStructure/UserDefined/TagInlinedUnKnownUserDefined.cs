@@ -19,8 +19,8 @@ namespace ASPNETParser.HtmlDom.HtmlStructure.UserDefined
         public override void RenameToUnknown()
         {
             // Delegates to the shared static rule so inline and paired unknown custom tags are
-            // renamed the same way; the cast passes this instance as a Tag.
-            ASPNETParser.HtmlDom.HtmlStructure.UserDefined.TagUnKnownUserDefined.RenameToUnknown( (Tag) this);
+            // renamed the same way.
+            ASPNETParser.HtmlDom.HtmlStructure.UserDefined.TagUnKnownUserDefined.RenameToUnknown(this);
         }
     }
 }
