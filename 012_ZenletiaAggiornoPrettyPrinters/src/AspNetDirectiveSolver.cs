@@ -37,9 +37,9 @@ namespace Zenletia.Aggiorno.PrettyPrinters
         /// Lookup behaviour for an unknown name depends on AspNetDirectives' indexer, which is not
         /// defined here.
         /// </summary>
-        public string ResolveDirectiveName(string p)
+        public string ResolveDirectiveName(string nodeName)
         {
-            return directiveNames[p];
+            return directiveNames[nodeName];
         }
     }
 }

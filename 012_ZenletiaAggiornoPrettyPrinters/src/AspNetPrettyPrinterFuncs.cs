@@ -9,8 +9,7 @@ namespace Zenletia.Aggiorno.PrettyPrinters
     {
       XmlDocument doc = new XmlDocument();
       // The element is imported into a fresh document so it can be printed as a document root.
-      XmlNode possibleImportedElement = doc.ImportNode(elementToPrettyPrint, true);
-      doc.AppendChild(possibleImportedElement);
+      doc.AppendChild(doc.ImportNode(elementToPrettyPrint, true));
       return PrettyPrintToString(doc);
     }
 

@@ -208,10 +208,10 @@ namespace Zenletia.Aggiorno.PrettyPrinters
         /// Leaves the declaration open so attributes can follow; a later WriteString, WriteComment
         /// or WriteEndTag closes it with "&gt;".
         /// </summary>
-        public void WriteStartTag(string p)
+        public void WriteStartTag(string tagName)
         {
             this.FireEvent(beforeStartTag);
-            output.Write(string.Format("<{0}", p));
+            output.Write(string.Format("<{0}", tagName));
             DeclarationOpen = true;
         }
 
@@ -220,13 +220,13 @@ namespace Zenletia.Aggiorno.PrettyPrinters
         /// line. Indentation is reduced before the end tag is written, so it lines up with its
         /// start tag.
         /// </summary>
-        public void WriteEndTag(string p)
+        public void WriteEndTag(string tagName)
         {
             this.CloseOpenDeclarationIfRequired();
             this.DecreaseIndentation();
             this.IndentCode();
             FireEvent(beforeEndTag);
-            output.Write(string.Format("</{0}>", p));
+            output.Write(string.Format("</{0}>", tagName));
             FireEvent(afterEndTag);
         }
 
@@ -234,8 +234,7 @@ namespace Zenletia.Aggiorno.PrettyPrinters
         {
             if (!Preformated)
             {
-                int indT = Indentation;
-                WriteIndentation(indT);
+                WriteIndentation(Indentation);
             }
         }
 
@@ -251,23 +250,23 @@ namespace Zenletia.Aggiorno.PrettyPrinters
                 output.WriteLine();
         }
 
-        public void WriteLiteralString(string p)
+        public void WriteLiteralString(string text)
         {
-            p = FixNewLinesInTextLiteral(p);
-            output.Write(p);
+            text = FixNewLinesInTextLiteral(text);
+            output.Write(text);
         }
         /// <summary>
         /// Bare LF endings are converted to the platform newline only if the last '\n' is not
         /// preceded by '\r'. Text whose last newline is CRLF is left alone, even if it contains
         /// mixed endings, and a leading '\n' at index 0 is never converted.
         /// </summary>
-        public static string FixNewLinesInTextLiteral(string p)
+        public static string FixNewLinesInTextLiteral(string text)
         {
-            int lastNewLineIndex = p.LastIndexOf('\n');
+            int lastNewLineIndex = text.LastIndexOf('\n');
             int usedLastNewLineIndex = lastNewLineIndex;
-            if (lastNewLineIndex != -1 && usedLastNewLineIndex > 0 && p[usedLastNewLineIndex - 1] != '\r')
-                p = p.Replace("\n", Environment.NewLine);
-            return p;
+            if (lastNewLineIndex != -1 && usedLastNewLineIndex > 0 && text[usedLastNewLineIndex - 1] != '\r')
+                text = text.Replace("\n", Environment.NewLine);
+            return text;
         }
 
         public void WriteDoctypeString(string value)
@@ -310,27 +309,27 @@ namespace Zenletia.Aggiorno.PrettyPrinters
             output.Write(string.Format("<{1}:{0}", name, prefix));
         }
 
-        public void WriteExpressionCodeBlock(string p)
+        public void WriteExpressionCodeBlock(string code)
         {
             this.FireEvent(BeforeStartTag);
-            output.Write(string.Format("<%= {0} %>", p));
+            output.Write(string.Format("<%= {0} %>", code));
             this.FireEvent(AfterStartTag);
         }
 
-        public void WriteServerSideComment(string p)
+        public void WriteServerSideComment(string comment)
         {
             this.FireEvent(BeforeStartTag);
 
-            output.Write(string.Format("<%-- {0} --%>", p));
+            output.Write(string.Format("<%-- {0} --%>", comment));
             this.FireEvent(AfterStartTag);
         }
 
         /// <summary>
         /// No callbacks are raised here, unlike the other comment and code-block writers.
         /// </summary>
-        public void WriteHtmlComment(string p)
+        public void WriteHtmlComment(string comment)
         {
-            output.Write(string.Format("<!-- {0} -->", p));
+            output.Write(string.Format("<!-- {0} -->", comment));
         }
 
         internal void WriteSimpleEndDeclarationTag()
@@ -350,10 +349,10 @@ namespace Zenletia.Aggiorno.PrettyPrinters
             this.output.WriteStringWithoutTracking (value);
         }
 
-        internal void WriteComment(string p)
+        internal void WriteComment(string comment)
         {
             this.CloseOpenDeclarationIfRequired();
-            output.Write(string.Format("<!--{0}-->", p));
+            output.Write(string.Format("<!--{0}-->", comment));
         }
 
         internal void CloseOpenDeclarationIfRequired()

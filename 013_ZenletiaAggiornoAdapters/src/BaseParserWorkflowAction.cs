@@ -98,7 +98,7 @@ namespace Zenletia.Aggiorno.Adapters
 
             if (externalFileName != null)
             {
-                ((XmlElement)document.DocumentElement).SetAttribute("fileName", originalFileName);
+                document.DocumentElement.SetAttribute("fileName", originalFileName);
                 //Add Decoration
                 AddOriginalFilenameParameter(document, externalFileName);
             }

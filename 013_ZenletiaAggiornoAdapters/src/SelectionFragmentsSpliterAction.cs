@@ -65,7 +65,7 @@ namespace Zenletia.Aggiorno.Adapters
 
         protected void PostProcessParsedDocument(XmlDocument parsedDocument, ISelection selection)
         {
-            IRangeType tmpRange = selection.TheRange;
+            IRangeType range = selection.TheRange;
             XmlElement decs;
             // An existing decs is reused only if the root has more than one child and the first
             // one is decs in urn:xhtml.ais; otherwise a new decs is inserted first, so a root
@@ -91,7 +91,7 @@ namespace Zenletia.Aggiorno.Adapters
             // decoration already exists, the selection's parameters are appended to that existing
             // element, which is already in the tree.
             XmlElement parameters = this.CreateParametersDecorationForSelection(parsedDocument, selection);
-            XmlElement position = CreateOriginalPositionDecoration(parsedDocument, tmpRange.StartLine, tmpRange.StartColumn, tmpRange.EndLine, tmpRange.EndColumn);
+            XmlElement position = CreateOriginalPositionDecoration(parsedDocument, range.StartLine, range.StartColumn, range.EndLine, range.EndColumn);
             decs.AppendChild(position);
 
             // A newly created parameters element is attached only when the tree has none, so the
@@ -148,11 +148,9 @@ namespace Zenletia.Aggiorno.Adapters
 
         public override void Execute(ExecutionState executionState, string elementName)
         {
-            string rangeData = elementName;
-
             // elementName is the storage path of the selected-ranges document; it and each listed
             // source file must exist, as RetrieveRequired is used for both.
-            var rangesItem = Zenletia.Aggiorno.Core.Common.MemoryStorage.MemoryStorageUtils.RetrieveRequired(executionState.Storage, rangeData);
+            var rangesItem = Zenletia.Aggiorno.Core.Common.MemoryStorage.MemoryStorageUtils.RetrieveRequired(executionState.Storage, elementName);
             var ranges = SelectedFileFragmentsType.Read(((IContentItem<string>)rangesItem).Content);
 
             foreach (IFileType file in ranges.FileList)

@@ -143,7 +143,6 @@ namespace Zenletia.Aggiorno.Transformers
 
         private IList<TransformationStyleResult> SingleNodeGenerateStyleDeclaration(XmlNode currentNode, ICollection<XmlNode> nodesToDelete)
         {
-            XmlNode nodeBeingProcessed = currentNode;
             //The first element of the pair indicate the style attributes that was transform to CSS successfully, 
             //The second all attributes that have associated a CSS style.
             var mappingHtmlToCss = ExtractHtmlStyleAttributes(currentNode);
@@ -175,7 +174,7 @@ namespace Zenletia.Aggiorno.Transformers
                 // An InvalidOperationException leaves the node unchanged; it is dropped so no text
                 // change is produced for it, and a message is reported.
                 nodesToDelete.Add(currentNode);
-                ReportExtractStyleErrorMessage(currentNode, nodeBeingProcessed);
+                ReportExtractStyleErrorMessage(currentNode, currentNode);
             }
 
             return new List<TransformationStyleResult> { generatedStyle };
@@ -344,27 +343,27 @@ namespace Zenletia.Aggiorno.Transformers
             return attribute.Key == "class" && attribute.Value == "@@@@AISNullValue";
         }
 
-        private static void ModifyNode(XmlNode node, string className, IEnumerable<string> removedNodes)
+        private static void ModifyNode(XmlNode node, string className, IEnumerable<string> removedAttributeNames)
         {
             if (node.Attributes != null)
             {
-                RemoveExtractedAttributes(node, removedNodes);
-                var attributeName = ExtractStyleUtils.GetAttribute("class", node);
+                RemoveExtractedAttributes(node, removedAttributeNames);
+                var existingClasses = ExtractStyleUtils.GetAttribute("class", node);
                 // The generated class is appended to any existing classes rather than replacing
                 // them.
-                var newAttributeValue = (attributeName == null) ? className : string.Format("{0} {1}", attributeName, className);
+                var newAttributeValue = (existingClasses == null) ? className : string.Format("{0} {1}", existingClasses, className);
 
                 ExtractStyleUtils.SetAttribute("class", newAttributeValue, node);
             }
         }
 
-        private static void RemoveExtractedAttributes(XmlNode node, IEnumerable<string> removedNodes)
+        private static void RemoveExtractedAttributes(XmlNode node, IEnumerable<string> removedAttributeNames)
         {
             // The inline style is always removed because its content has been folded into the
             // generated class.
             ExtractStyleUtils.RemoveAttribute(node, "style");
 
-            foreach (var extractedAttribute in removedNodes)
+            foreach (var extractedAttribute in removedAttributeNames)
             {
                 ExtractStyleUtils.RemoveAttribute(node, extractedAttribute);
             }

@@ -48,7 +48,7 @@ namespace Zenletia.Aggiorno.Services.Interaction
         /// <summary>
         /// Activates the editor window of the given file.
         /// </summary>
-        void ActivateFile(string p);
+        void ActivateFile(string fileName);
         bool IsActiveWindow { get; }
     }
 }

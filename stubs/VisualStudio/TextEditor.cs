@@ -140,7 +140,7 @@ namespace VisualStudio.StandIn
             Console.WriteLine("{0}({1},{2}): ", fileName, startLine + 1, startColumn + 1);
         }
 
-        public void ActivateFile(string p)
+        public void ActivateFile(string fileName)
         {
         }
 

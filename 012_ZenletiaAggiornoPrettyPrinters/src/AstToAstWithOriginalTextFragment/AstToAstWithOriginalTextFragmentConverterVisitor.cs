@@ -94,8 +94,7 @@ namespace Zenletia.Aggiorno.PrettyPrinters.AstToAstWithOriginalTextFragment
     {
       // The synthesized start fragment gets scope + 1 and is then overwritten with the plain scope
       // on the next line, so the added node carries the element's own scope.
-      XmlNode toFragmentWrittenOnClient = GetToBeClosedStartFragment(e);
-      context.CurrentLevel.Add(UpdateElementScopeAttribute(toFragmentWrittenOnClient, xmlDomHelper.CalculateHtmlElementScope(e)));
+      context.CurrentLevel.Add(UpdateElementScopeAttribute(GetToBeClosedStartFragment(e), xmlDomHelper.CalculateHtmlElementScope(e)));
       context.CurrentLevel.AddRange(FilterUnknownAttributes(newChildNodes));
       context.CurrentLevel.Add(CreateNonopenTagFromExistingTag(e));
     }

@@ -339,23 +339,23 @@ namespace Zenletia.Aggiorno.Transformers.WebSlices
         public int[] GetInsertionBoundaries(IList<BaseHtmlElement> elems)
         {
             
-            int[] Context = elems.GetElementListBoundaries();
+            int[] boundaries = elems.GetElementListBoundaries();
 
             
-            string inputTagtype = "";
+            string templateText = "";
             if (CURRENT_CONTAINER_TAG_TYPE == TagType.BlockTag)
-                inputTagtype = WS_TEMPLATE[BLOCK_TAG_TYPE];
+                templateText = WS_TEMPLATE[BLOCK_TAG_TYPE];
             else
-                inputTagtype = WS_TEMPLATE[INLINE_TAG_TYPE];
+                templateText = WS_TEMPLATE[INLINE_TAG_TYPE];
 
 
-            MatchCollection tagCollection = System.Text.RegularExpressions.Regex.Matches(inputTagtype, @"<\$CONTAINER ([^>]*)>");
+            MatchCollection tagCollection = System.Text.RegularExpressions.Regex.Matches(templateText, @"<\$CONTAINER ([^>]*)>");
             if (tagCollection.Count != 0)
             {
-                Context = elems.GetElementContentListBoundaries();
+                boundaries = elems.GetElementContentListBoundaries();
             }   
 
-            return Context;
+            return boundaries;
         }
 
         public IDictionary<string, string> Template
@@ -392,8 +392,7 @@ namespace Zenletia.Aggiorno.Transformers.WebSlices
 
         public MicroformatTemplate GetTemplate(string name)
         {
-            XmlDocument xmlTemplate = templates[name];
-            return Deserialize(xmlTemplate);
+            return Deserialize(templates[name]);
         }
 
         private static MicroformatTemplate Deserialize(XmlDocument doc)
@@ -430,7 +429,7 @@ namespace Zenletia.Aggiorno.Transformers.WebSlices
             {
                 // Every declared parameter starts as an empty string, so unset ones remove their
                 // "$name" markers during Generate.
-                microFormatTemplate.SetParameter((string)node.Attributes["name"].Value, "");
+                microFormatTemplate.SetParameter(node.Attributes["name"].Value, "");
             }
             return microFormatTemplate;
         }

@@ -65,8 +65,7 @@ namespace Zenletia.Aggiorno.Transformers
             allChanges.Sort(new StartingPositionComparer().Compare);
 
             // The same name is given as both the source and the target of the change set.
-            TextChangeSet changeSet = new TextChangeSet(fileName, fileName, allChanges);
-            return changeSet;
+            return new TextChangeSet(fileName, fileName, allChanges);
         }
     }
 }

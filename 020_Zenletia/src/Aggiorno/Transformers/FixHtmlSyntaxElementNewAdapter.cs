@@ -99,8 +99,7 @@ namespace Zenletia.Aggiorno.Transformers
             // Changes are sorted by where they start in the text, so the order of the steps above
             // does not affect the result.
             textChanges.Sort(new StartingPositionComparer().Compare);
-            TextChangeSet result = new TextChangeSet(docName, docName, textChanges);
-            return result;
+            return new TextChangeSet(docName, docName, textChanges);
         }
 
         public static void ApplyLiteralTextNodeOperations(AspNetElement document, TidyArgs arguments,

@@ -77,8 +77,7 @@ namespace Zenletia.Aggiorno.Transformers
             {
                 docElement.WriteTo(xw);
             }
-			string x = MemoryStorageUtils.ItemName(elementName);
-			MemoryStorageUtils.CreateContentItemWithPath("/intermediate/astgen/" + x, sw.ToString(), executionState.Storage);
+			MemoryStorageUtils.CreateContentItemWithPath("/intermediate/astgen/" + MemoryStorageUtils.ItemName(elementName), sw.ToString(), executionState.Storage);
         }
     }
 }

@@ -64,8 +64,8 @@ namespace Zenletia.Aggiorno.Transformers
                         // We need to change line to fix the indentation, unless the fragment's
                         // own text has ended its line.
                         ChangeLineIfRequired();
-                        // Indentation is the scope depth times IndentFactor; depth 2 with factor 4
-                        // gives 4 * 2 = 8 columns.
+                        // Indentation is the scope depth times IndentFactor; depth 2 with factor 3
+                        // gives 3 * 2 = 6 columns.
                         Output.Indentation = xmlDomHelper.GetElementScopeAttributeValue(e) * Output.IndentFactor;
                     }
                 }

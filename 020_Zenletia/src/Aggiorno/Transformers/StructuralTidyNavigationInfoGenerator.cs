@@ -193,14 +193,14 @@ namespace Zenletia.Aggiorno.Transformers
         {
             IRangeType inputPosition = GetInsertionInputPosition(decoration);
 
-            // These are output coordinates of the printed closing part, despite the input names;
+            // These are output coordinates of the printed closing part;
             // one is added to each column as in the other output ranges.
-            int inputInitialLine = info.TargetFinalStartPosition.First;
-            int inputInitialCol = info.TargetFinalStartPosition.Second;
-            int inputFinalLine = info.TargetFinalEndPosition.First;
-            int inputFinalCol = info.TargetFinalEndPosition.Second;
+            int outputInitialLine = info.TargetFinalStartPosition.First;
+            int outputInitialCol = info.TargetFinalStartPosition.Second;
+            int outputFinalLine = info.TargetFinalEndPosition.First;
+            int outputFinalCol = info.TargetFinalEndPosition.Second;
 
-            var outputPosition = NavigationTrackerFactory.CreateRange(inputInitialLine, inputInitialCol + 1, inputFinalLine, inputFinalCol + 1);
+            var outputPosition = NavigationTrackerFactory.CreateRange(outputInitialLine, outputInitialCol + 1, outputFinalLine, outputFinalCol + 1);
 
 
             return new[]{
@@ -227,7 +227,7 @@ namespace Zenletia.Aggiorno.Transformers
         }
 
         /// <summary>
-        /// Create the navigation information for an inserted akkdiff-new element.
+        /// Create the navigation information for an inserted element carrying a NewInsertedElementDecoration.
         /// </summary>
         /// <param name="info"></param>
         /// <param name="decoration"></param>
@@ -287,9 +287,7 @@ namespace Zenletia.Aggiorno.Transformers
             var column = XmlDomFileLocationUtils.GetInitialStartColumn(position);
             // Insertions have no source text, so the input is an empty range at the original start
             // point.
-            var inputInitialPosition = NavigationTrackerFactory.CreateRange(line, column, line, column);
-
-            return inputInitialPosition;
+            return NavigationTrackerFactory.CreateRange(line, column, line, column);
         }
 
         /// <summary>

@@ -15,15 +15,12 @@ namespace Zenletia.Aggiorno.Transformers
         /// </summary>
         public IWorkflowCombinator CreateWorkflow()
         {
-            IWorkflowCombinator workflow = new SequenceCombinator(
+            return new SequenceCombinator(
                 new ForEachCombinator("/Source/", new Zenletia.Aggiorno.Adapters.AstGenerationAction(true)),
                 new ForEachCombinator("/intermediate/input/", new FixHtmlTagContainmentAdapter()),
                 new ForEachCombinator("/intermediate/astgen/", new Zenletia.Aggiorno.Adapters.AstToAstWithOriginalFileFragmentsAdapter()),
 				new ForEachCombinator("/intermediate/textresults/", new Zenletia.Aggiorno.Adapters.ExplainPrettyPrintingAdapter(new StructuralTidyNavigationInfoGenerator(), typeof(StructuralTidyOutputMarkersGenerator), typeof(FlattenedAspNetDomPrettyPrinter)))
                 );
-
-
-            return workflow;
         }
         #endregion
     }

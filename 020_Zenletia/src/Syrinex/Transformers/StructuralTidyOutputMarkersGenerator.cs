@@ -107,7 +107,7 @@ namespace Zenletia.Aggiorno.Transformers
             // The placeholder is serialized and reparsed so that it becomes an XmlElement the base
             // visitor can walk.
             XmlWriter writer = XmlWriter.Create(builder);
-            ((AbstractSyntaxNode)spaces).WriteTo(writer);
+            spaces.WriteTo(writer);
             writer.Flush();
             document.LoadXml(builder.ToString());
             return (XmlElement)document.SelectSingleNode("//*[local-name(.) = 'Spaces']");

@@ -26,15 +26,15 @@ namespace Zenletia.Aggiorno.Transformers.Containment
             return delegate (BaseHtmlElement child)
             {
                 // Stays empty for non-HtmlElement nodes, so no child name can match them.
-                List<string> newNames = new List<string>();
+                List<string> validChildNames = new List<string>();
                 if (child is HtmlElement)
                 {
-                    newNames = new List<string>(containmentInfo.GetValidChildrenForTag(((HtmlElement)child).Name));
+                    validChildNames = new List<string>(containmentInfo.GetValidChildrenForTag(((HtmlElement)child).Name));
                 }
 
                 return isElement(child) &&
                        ((HtmlElement)child).ChildNodes.Count > 0 &&
-                       IEnumerableUtils.FindFirst(((HtmlElement)child).ChildNodes, SimpleAstUtils.IsHtmlElementWithANameInP(newNames.ToArray())).Found &&
+                       IEnumerableUtils.FindFirst(((HtmlElement)child).ChildNodes, SimpleAstUtils.IsHtmlElementWithANameInP(validChildNames.ToArray())).Found &&
                        !((HtmlElement)child).ChildNodes.TrueForAll(IsHtmlCommentOrSpacesElement());
             };
         }
@@ -432,8 +432,7 @@ namespace Zenletia.Aggiorno.Transformers.Containment
         {
             if (node.ChildNodes.Find(IsRemovedHtmlElement) != null)
             {
-                List<BaseHtmlElement> resList = FlattenRemovedElements(node.ChildNodes);
-                node.ChildNodes = resList;
+                node.ChildNodes = FlattenRemovedElements(node.ChildNodes);
                 return true;
             }
             return false;
@@ -444,8 +443,7 @@ namespace Zenletia.Aggiorno.Transformers.Containment
             // The cast assumes the content is a List; any other IList type throws here.
             if (((List<BaseHtmlElement>)node.BaseHtmlElement).Find(IsRemovedHtmlElement) != null)
             {
-                List<BaseHtmlElement> resList = FlattenRemovedElements(node.BaseHtmlElement);
-                node.BaseHtmlElement = resList;
+                node.BaseHtmlElement = FlattenRemovedElements(node.BaseHtmlElement);
 
                 return true;
             }
@@ -454,22 +452,18 @@ namespace Zenletia.Aggiorno.Transformers.Containment
 
         public static bool CleanRemoved(AspNetControl node)
         {
-            List<BaseHtmlElement> aux = (List<BaseHtmlElement>)node.Content;
-            if (aux.Find(IsRemovedHtmlElement) != null)
+            if (((List<BaseHtmlElement>)node.Content).Find(IsRemovedHtmlElement) != null)
             {
-                List<BaseHtmlElement> resList = FlattenRemovedElements(node.Content);
-                node.Content = resList;
+                node.Content = FlattenRemovedElements(node.Content);
                 return true;
             }
             return false;
         }
         public static bool CleanRemoved(AspNetElement node)
         {
-            List<BaseHtmlElement> aux = (List<BaseHtmlElement>)node.Content;
-            if (aux.Find(IsRemovedHtmlElement) != null)
+            if (((List<BaseHtmlElement>)node.Content).Find(IsRemovedHtmlElement) != null)
             {
-                List<BaseHtmlElement> resList = FlattenRemovedElements(node.Content);
-                node.Content = resList;
+                node.Content = FlattenRemovedElements(node.Content);
                 return true;
             }
             return false;

@@ -6,7 +6,6 @@ using Zenletia.Aggiorno.XHtml;
 using Zenletia.Aggiorno.Core.Common.Utils;
 using Zenletia.Aggiorno.SharedCommon.Logging;
 using Zenletia.Aggiorno.Decorations;
-using Remove = Zenletia.Aggiorno.Transformers.Containment.ContainmentUtils;
 
 namespace Zenletia.Aggiorno.Transformers.Containment
 {
@@ -46,7 +45,7 @@ namespace Zenletia.Aggiorno.Transformers.Containment
             }
             else
             {// There is not a page where the Doctype can be added
-                if (!AlreadyHasValidDoctype(document))
+                if (!AlreadyHasDoctype(document))
                 {
                     MsgManager.WriteUserMessage("DoctypeCouldNotBeAddedToThisFile");
                 }
@@ -78,7 +77,7 @@ namespace Zenletia.Aggiorno.Transformers.Containment
             // not disturb the search; the list length never changes here.
             foreach (var index in new List<int>(htmlElement.ChildNodes.FindSequencePositions(e => e is Doctype)))
             {
-                htmlElement.ChildNodes[index] = Remove.CreateRemoveElementMarkForDeletedBaseElement(
+                htmlElement.ChildNodes[index] = ContainmentUtils.CreateRemoveElementMarkForDeletedBaseElement(
                     htmlElement.ChildNodes[index]);
             }
 
@@ -106,8 +105,8 @@ namespace Zenletia.Aggiorno.Transformers.Containment
                     // The message carries a row and column only when position data was available.
                     if (originalPosition != null)
                     {
-                        int row = Convert.ToInt32(originalPosition.PositionDecoration.InitialStartRow);
-                        int col = Convert.ToInt32(originalPosition.PositionDecoration.InitialStartCol);
+                        int row = originalPosition.PositionDecoration.InitialStartRow;
+                        int col = originalPosition.PositionDecoration.InitialStartCol;
                         MsgManager.WriteUserMessage(row, col, "DoctypeChanged");
                     }
                     else
@@ -121,24 +120,24 @@ namespace Zenletia.Aggiorno.Transformers.Containment
             else
             {
                 //Create the new doctype
-                var newDoc = new Doctype(DoctypeString);
+                var newDoctype = new Doctype(DoctypeString);
                 // Prefers the current position and falls back to the original one; if the element
                 // has neither decoration, no position is used.
                 var positionDecoration =
-                    ((HtmlElement)htmlElement).Decorations.GetDecorationOfType<PositionDecoration>();
+                    htmlElement.Decorations.GetDecorationOfType<PositionDecoration>();
                 if (positionDecoration == null)
                 {
-                    var originalPositionDecoration = ((HtmlElement) htmlElement).Decorations.GetDecorationOfType<OriginalPositionDecoration>();
+                    var originalPositionDecoration = htmlElement.Decorations.GetDecorationOfType<OriginalPositionDecoration>();
                     if (originalPositionDecoration != null)
                         positionDecoration = originalPositionDecoration.PositionDecoration;
                 }
                 if (positionDecoration != null)
                 {
-                    if (newDoc.Decs == null)
+                    if (newDoctype.Decs == null)
                     {
-                        newDoc.Decs = new Decs("", new List<XHtml.Dec>());
+                        newDoctype.Decs = new Decs("", new List<XHtml.Dec>());
                     }
-                    newDoc.Decs.Dec.Add(new NewInsertedElementDecoration(positionDecoration));
+                    newDoctype.Decs.Dec.Add(new NewInsertedElementDecoration(positionDecoration));
                 }
                 // Inserting at the index of html puts the new doctype just before it; this assumes
                 // html is a direct child of the content list, otherwise the index is -1.
@@ -146,7 +145,7 @@ namespace Zenletia.Aggiorno.Transformers.Containment
                 // We checked first, so its premise that the page has an html node 
                 var htmlNodeIndex = currentAspNetContent.IndexOf(htmlNodeResult.Element);
                 // Insert it in the ast
-                currentAspNetContent.Insert(htmlNodeIndex, newDoc);
+                currentAspNetContent.Insert(htmlNodeIndex, newDoctype);
                 // Without position data the message is reported at row 0, column 0.
                 MsgManager.WriteUserMessage(positionDecoration != null ? positionDecoration.InitialStartRow : 0,
                     positionDecoration != null ? positionDecoration.InitialStartCol : 0,
@@ -157,10 +156,9 @@ namespace Zenletia.Aggiorno.Transformers.Containment
         /// <summary>
         /// Reports only whether some doctype is present; its value is not checked.
         /// </summary>
-        static bool AlreadyHasValidDoctype(AspNetElement document)
+        static bool AlreadyHasDoctype(AspNetElement document)
         {
-            var doctypeNode = document.Content.FindFirst(e => e is Doctype);
-            return doctypeNode.Found;
+            return document.Content.FindFirst(e => e is Doctype).Found;
         }
 
         static void AddXHtmlNamespace(SearchResult<BaseHtmlElement> htmlNodeResult)

@@ -46,26 +46,26 @@ namespace Zenletia.Aggiorno.Transformers.Containment
 			}
 		}
 
-        private static bool IsDeprecatedTag(string p)
+        private static bool IsDeprecatedTag(string tagName)
 		{
             // The comparison ignores case, so "IFRAME" and "iframe" both match.
-            return String.Compare(p, "iframe", true) == 0||
-                String.Compare(p, "basefont", true) == 0||
-                String.Compare(p, "isindex", true) == 0||
-                String.Compare(p, "layer", true) == 0||
-                String.Compare(p, "noindex", true) == 0||
-                String.Compare(p, "plaintext", true) == 0||
-                String.Compare(p, "xmp", true) == 0||
-                String.Compare(p, "wbr", true) == 0||
-                String.Compare(p, "fragmentinstance", true) == 0||
-                String.Compare(p, "marque", true) == 0||
-                String.Compare(p, "noembed", true) == 0||
-                String.Compare(p, "region", true) == 0||
-                String.Compare(p, "image", true) == 0||
-                String.Compare(p, "nobr", true) == 0||
-                String.Compare(p, "s", true) == 0||
-                String.Compare(p, "frameset", true) == 0||
-                String.Compare(p, "blink", true) == 0;
+            return String.Compare(tagName, "iframe", true) == 0||
+                String.Compare(tagName, "basefont", true) == 0||
+                String.Compare(tagName, "isindex", true) == 0||
+                String.Compare(tagName, "layer", true) == 0||
+                String.Compare(tagName, "noindex", true) == 0||
+                String.Compare(tagName, "plaintext", true) == 0||
+                String.Compare(tagName, "xmp", true) == 0||
+                String.Compare(tagName, "wbr", true) == 0||
+                String.Compare(tagName, "fragmentinstance", true) == 0||
+                String.Compare(tagName, "marque", true) == 0||
+                String.Compare(tagName, "noembed", true) == 0||
+                String.Compare(tagName, "region", true) == 0||
+                String.Compare(tagName, "image", true) == 0||
+                String.Compare(tagName, "nobr", true) == 0||
+                String.Compare(tagName, "s", true) == 0||
+                String.Compare(tagName, "frameset", true) == 0||
+                String.Compare(tagName, "blink", true) == 0;
 
 		}
 

@@ -155,7 +155,7 @@ namespace Zenletia.Aggiorno.Transformers.Containment
 		{
 			// A new list is built instead of removing items in place, so the sibling scan below
 			// always sees the original, unchanged indices.
-			var taskList = new List<BaseHtmlElement>();
+			var newChildNodes = new List<BaseHtmlElement>();
             for(int i=0; i< htmlElement.ChildNodes.Count; i++)
             {
                 var current = htmlElement.ChildNodes[i];
@@ -165,14 +165,14 @@ namespace Zenletia.Aggiorno.Transformers.Containment
                 {
                     // The br is replaced with a removal mark rather than dropped, which keeps the
                     // markup it came from traceable.
-                    taskList.Add(ContainmentUtils.CreateRemoveElementMarkForDeletedElement(current as HtmlElement));
+                    newChildNodes.Add(ContainmentUtils.CreateRemoveElementMarkForDeletedElement(current as HtmlElement));
                 }
                 else
                 {
-                    taskList.Add(htmlElement.ChildNodes[i]);
+                    newChildNodes.Add(htmlElement.ChildNodes[i]);
                 }
             }
-			htmlElement.ChildNodes = taskList;			
+			htmlElement.ChildNodes = newChildNodes;			
 		}
 
         /// <summary>
@@ -388,7 +388,7 @@ namespace Zenletia.Aggiorno.Transformers.Containment
 		/// A PositionDecoration is preferred over an OriginalPositionDecoration. A plain position
 		/// is wrapped as an original position, and an original position is reused as it is.
 		/// </summary>
-		private static void AddOriginalPositionDecorationFromElement(HtmlElement htmlElement, HtmlElement newWrapperLiElement) {
+		private static void AddOriginalPositionDecorationFromElement(HtmlElement htmlElement, HtmlElement newWrapperElement) {
 			Dec positionDecoration = SimpleAstUtils.GetPositionDecoration(htmlElement);
             if (positionDecoration == null) {
                 positionDecoration = SimpleAstUtils.GetDecorationOfType<OriginalPositionDecoration>(htmlElement.Decorations);
@@ -396,11 +396,11 @@ namespace Zenletia.Aggiorno.Transformers.Containment
 
 			if (positionDecoration is PositionDecoration)
             {
-				newWrapperLiElement.Decorations.Add(new OriginalPositionDecoration((PositionDecoration) positionDecoration));
+				newWrapperElement.Decorations.Add(new OriginalPositionDecoration((PositionDecoration) positionDecoration));
             }
 			else if (positionDecoration != null)
 			{
-				newWrapperLiElement.Decorations.Add(positionDecoration);
+				newWrapperElement.Decorations.Add(positionDecoration);
 			}
 		}
 
@@ -451,7 +451,7 @@ namespace Zenletia.Aggiorno.Transformers.Containment
 				// The head gets a zero-width position at the end of the html element's range. For
 				// example, a range from row 1, col 1 to row 40, col 8 becomes row 40, col 8 to row
 				// 40, col 8.
-				AddNewPositionDecorationToNewElement_Fixed(htmlElement, headElement);
+				AddEndPositionDecorationToNewElement(htmlElement, headElement);
 
 				foreach (var child in htmlElement.ChildNodes)
 				{
@@ -475,7 +475,7 @@ namespace Zenletia.Aggiorno.Transformers.Containment
 			List<BaseHtmlElement> newList = new List<BaseHtmlElement>();
 			// Only children after the head move into the new body, which is appended last. With no
 			// head, FindIndex returns -1, so every child moves into the body.
-			var bodyIndex = htmlElement.ChildNodes.FindIndex(e => SimpleAstUtils.IsHtmlElementWithName(e, "head"));
+			var headIndex = htmlElement.ChildNodes.FindIndex(e => SimpleAstUtils.IsHtmlElementWithName(e, "head"));
 			var index = 0;
 			var bodyElement = new HtmlElement();
 			bodyElement.Name = "body";
@@ -485,7 +485,7 @@ namespace Zenletia.Aggiorno.Transformers.Containment
 
 			foreach (var child in htmlElement.ChildNodes)
 			{
-				if (index > bodyIndex)
+				if (index > headIndex)
 				{
 					bodyList.Add(child);
 				}
@@ -500,16 +500,16 @@ namespace Zenletia.Aggiorno.Transformers.Containment
 			htmlElement.ChildNodes = newList;
 		}
 
-        private static void AddNewPositionDecorationToNewElement_Fixed(HtmlElement referenceElement, HtmlElement newElement)
+        private static void AddEndPositionDecorationToNewElement(HtmlElement referenceElement, HtmlElement newElement)
         {
             var position = GetPositionDecoration(referenceElement);
             if (position != null)
             {
                 // The copy is taken so the reference element's own position is not changed.
-                var reversePosition = new PositionDecoration(GetPositionDecoration(referenceElement));
-                reversePosition.InitialStartRow = reversePosition.InitialEndRow;
-                reversePosition.InitialStartCol = reversePosition.InitialEndCol;
-                newElement.Decorations.Add(new NewInsertedElementDecoration(reversePosition));
+                var endPosition = new PositionDecoration(GetPositionDecoration(referenceElement));
+                endPosition.InitialStartRow = endPosition.InitialEndRow;
+                endPosition.InitialStartCol = endPosition.InitialEndCol;
+                newElement.Decorations.Add(new NewInsertedElementDecoration(endPosition));
             }
         }
 
@@ -624,7 +624,7 @@ namespace Zenletia.Aggiorno.Transformers.Containment
 			// Decorations.
 			var decorations = baseHtmlElement is HtmlElement
 				? ((HtmlElement)baseHtmlElement).Decorations
-				: ((BaseHtmlElement)baseHtmlElement).Decs.Dec;
+				: baseHtmlElement.Decs.Dec;
 
 			var result = decorations.FindFirst(d => d is PositionDecoration);
 			if (result.Found)
@@ -633,10 +633,10 @@ namespace Zenletia.Aggiorno.Transformers.Containment
 			}
 			else
 			{
-				var newPositionResult = decorations.FindFirst(d => d is OriginalPositionDecoration);
-				if (newPositionResult.Found)
+				var originalPositionResult = decorations.FindFirst(d => d is OriginalPositionDecoration);
+				if (originalPositionResult.Found)
 				{
-					positionDecoration = ((OriginalPositionDecoration)newPositionResult.Element).PositionDecoration;
+					positionDecoration = ((OriginalPositionDecoration)originalPositionResult.Element).PositionDecoration;
 				}
 			}
 			return positionDecoration;

@@ -64,7 +64,7 @@ namespace Zenletia.Aggiorno.Transformers.Containment
 					HtmlElement li = (HtmlElement)e;
 					// Each matching list item gets exactly one child: a copy of the parent tag
 					// wrapping all of its former children.
-					li.ChildNodes = new List<BaseHtmlElement>() { (BaseHtmlElement)WrapElementsWithCopy(parent, ((HtmlElement)e).ChildNodes)};
+					li.ChildNodes = new List<BaseHtmlElement>() { WrapElementsWithCopy(parent, li.ChildNodes)};
 					resultChildNodes.Add(li);
 				}
 				else 
@@ -195,8 +195,8 @@ namespace Zenletia.Aggiorno.Transformers.Containment
 			var htmlChild = (HtmlElement)e;
 			// The copy takes over the child's former children list directly, and the child is then
 			// given a new list holding only the copy.
-			var newListChildren = htmlChild.ChildNodes;
-			var newNode = new HtmlElement(node.Name, new List<Dec>(node.Decorations), new List<AttributeData>(node.Attributes), new List<AttributeData>(node.UnknownAttributes), newListChildren);
+			var formerChildren = htmlChild.ChildNodes;
+			var newNode = new HtmlElement(node.Name, new List<Dec>(node.Decorations), new List<AttributeData>(node.Attributes), new List<AttributeData>(node.UnknownAttributes), formerChildren);
 			htmlChild.ChildNodes = new List<BaseHtmlElement>();
 			htmlChild.ChildNodes.Add(newNode);
 			ContainmentUtils.AddOriginalPositionDecoration(newNode.Decorations);
@@ -314,13 +314,10 @@ namespace Zenletia.Aggiorno.Transformers.Containment
                     return ((e is HtmlElement && containmentHelper.IsValidContainment(node.Name, ((HtmlElement)e).Name)) || !(e is HtmlElement));
                 };
 
-			// Gives the anonymous method below its own variable for the node.
-			HtmlElement htmlNode = node;
-
             //New child list
             List<BaseHtmlElement> newChildList = ContainmentUtils.WrapAndTransform<BaseHtmlElement>(FilterF, WrapElemenstIfNecesaryD(node), delegate(BaseHtmlElement element)
 			{
-			  return PropagateToChild(htmlNode, element); 
+			  return PropagateToChild(node, element); 
 			}, node.ChildNodes);
 
             //Replace node child list with new one

@@ -106,7 +106,7 @@ namespace Zenletia.Aggiorno.Transformers.Containment
         private void CheckAndFixFormWithSingleColumn(Zenletia.Aggiorno.SimpleHtml.HtmlElement trElement)
         {
             // Cover the common case where there's only form element and it's containing a td --> 
-            // the form should be changed to a td to avoid errors in XSLT generation (issue 5789)
+            // the form should be changed to a td to avoid errors in XSLT generation
             if (trElement.ChildNodes.Find(SimpleAstUtils.IsHtmlElementWithNameP("form")) != null)
             {
                 foreach (var oneNode in trElement.ChildNodes)
@@ -202,16 +202,16 @@ namespace Zenletia.Aggiorno.Transformers.Containment
 
         private static void CheckForMisplacedTableTag(Zenletia.Aggiorno.SimpleHtml.HtmlElement htmlElement, string tagName)
         {
-            int tfootIndex = htmlElement.ChildNodes.FindIndex(SimpleAstUtils.IsHtmlElementWithNameP(tagName));
+            int tagIndex = htmlElement.ChildNodes.FindIndex(SimpleAstUtils.IsHtmlElementWithNameP(tagName));
             // Index 0 already counts as in place, and -1 means the tag was not found, so both are
             // skipped.
-            if (tfootIndex >= 1)
+            if (tagIndex >= 1)
             {
                 // Remove it from its current posistion
-                var element = htmlElement.ChildNodes[tfootIndex] as Zenletia.Aggiorno.SimpleHtml.HtmlElement;
+                var element = htmlElement.ChildNodes[tagIndex] as Zenletia.Aggiorno.SimpleHtml.HtmlElement;
                 // A removal mark is put at the old index instead of deleting the node. The insert
                 // below shifts everything by one, so the list grows by one node.
-                htmlElement.ChildNodes[tfootIndex] = ContainmentUtils.CreateRemovedElementMark();
+                htmlElement.ChildNodes[tagIndex] = ContainmentUtils.CreateRemovedElementMark();
                 ContainmentUtils.AddOriginalPositionDecoration(element.Decorations);
                 // add it as the first child node
                 htmlElement.ChildNodes.Insert(0, element);

@@ -24,7 +24,7 @@ namespace Zenletia.Aggiorno.Transformers.Containment
 				return;
 
 			HtmlElement htmlElement = (HtmlElement)document.Content[htmlIndex];
-			int bodyIndex = ( (HtmlElement)document.Content[htmlIndex]).ChildNodes.FindSequencePosition(SimpleAstUtils.IsHtmlElementWithNameP("body"));
+			int bodyIndex = htmlElement.ChildNodes.FindSequencePosition(SimpleAstUtils.IsHtmlElementWithNameP("body"));
 			if(bodyIndex == -1)
 				return;
 
@@ -313,10 +313,9 @@ namespace Zenletia.Aggiorno.Transformers.Containment
 				BaseHtmlElement lastChild = scriptBlock.ChildNodes[scriptBlock.ChildNodes.Count - 1];
 				if (lastChild is LiteralTextNode)
 				{
-					Dec decoration = SimpleAstUtils.GetPositionDecoration(lastChild);
-					if (decoration != null)
+					PositionDecoration position = SimpleAstUtils.GetPositionDecoration(lastChild);
+					if (position != null)
 					{
-						PositionDecoration position = (PositionDecoration)decoration;
 						// Moves the end column of the last text node back by one character.
 						position.InitialEndCol -= 1;
 					}

@@ -85,8 +85,7 @@ namespace Zenletia.Aggiorno.Transformers.Containment
         {
             // Returns null when no solver matches; the caller then only recurses into the
             // children.
-            ContainmentSolver match = solvers.Find(solver => solver.Match(element));
-            return match;
+            return solvers.Find(solver => solver.Match(element));
         }
         #endregion
 
@@ -161,7 +160,7 @@ namespace Zenletia.Aggiorno.Transformers.Containment
                 // made to this element.
                 hasChanges |= solver.Solve(node);
             }
-            foreach (BaseHtmlElement item in ((HtmlElement)node).ChildNodes)
+            foreach (BaseHtmlElement item in node.ChildNodes)
             {
                 hasChanges |= ProcessElement(item, context);
             }

@@ -50,18 +50,18 @@ namespace Zenletia.Aggiorno.Transformers.Deprecated
 			deprecatedElementToMap["nobr"] = "span";
 		}
 
-		static public bool IsDeprecatedElementToFix(this string attributeName)
+		static public bool IsDeprecatedElementToFix(this string elementName)
 		{
-			return deprecatedElementToMap.ContainsKey(attributeName.ToLower());
+			return deprecatedElementToMap.ContainsKey(elementName.ToLower());
 		}
 
 		/// <summary>
 		/// Throws KeyNotFoundException for a name not in the map; call IsDeprecatedElementToFix
 		/// first.
 		/// </summary>
-		static public string MapDeprecatedElement(this string attributeName)
+		static public string MapDeprecatedElement(this string elementName)
 		{
-			return deprecatedElementToMap[attributeName.ToLower()];
+			return deprecatedElementToMap[elementName.ToLower()];
 		}
 
 		/// <summary>

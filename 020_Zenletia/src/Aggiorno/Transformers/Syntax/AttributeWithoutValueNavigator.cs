@@ -74,9 +74,9 @@ namespace Zenletia.Aggiorno.Transformers.Syntax
             }
         }
 
-        private String GetDefaultValue(String p)
+        private String GetDefaultValue(String attributeName)
         {
-            return attributeHelper.GetDefaultValue(p);
+            return attributeHelper.GetDefaultValue(attributeName);
         }
     }
 }

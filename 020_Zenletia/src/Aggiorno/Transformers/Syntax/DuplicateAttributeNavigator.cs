@@ -36,13 +36,12 @@ namespace Zenletia.Aggiorno.Transformers.Syntax
 			foreach (var currentAttribute in attributeInfo.AttributePosition)
 			{
 				int nextStart = currentPosition + 1;
-				var elements = attributeInfo.AttributePosition;
 				Predicate<AttributePosition> predicate = delegate(AttributePosition otherAttribute)
 					{
 						// Ids are compared ignoring case, as the removal passes compare them.
 						return string.Compare(otherAttribute.Id, currentAttribute.Id, true) == 0;
 					};
-				int result = IEnumerableUtils.Count<AttributePosition>(IEnumerableUtils.FindAllFrom<AttributePosition>(nextStart, elements, predicate));
+				int result = IEnumerableUtils.Count<AttributePosition>(IEnumerableUtils.FindAllFrom<AttributePosition>(nextStart, attributeInfo.AttributePosition, predicate));
 				if (result > 0)
 				{
 					found = true;
@@ -156,7 +155,7 @@ namespace Zenletia.Aggiorno.Transformers.Syntax
 		/// </summary>
 		private void GenerateChangesToRemoveDuplicatedNoValueStyle(List<AttributePosition> attributePositions, List<AttributeData> unknownAttributes, int position1, int position2)
 		{
-			List<AttributePosition> removedAttributes = new List<AttributePosition>(attributePositions.Count);
+			List<AttributePosition> keptAttributes = new List<AttributePosition>(attributePositions.Count);
 			foreach (var attributePosition in attributePositions)
 			{
 				if (string.Compare(attributePosition.Id, "style", true) == 0 
@@ -166,10 +165,10 @@ namespace Zenletia.Aggiorno.Transformers.Syntax
 					this.Changes.Add(new TextChanges.DeleteChange(attributePosition.IdLine.Value, attributePosition.IdColumn.Value, attributePosition.IdLine.Value, attributePosition.IdColumn.Value + ("style").Length - 1));
 					continue;
 				}
-				removedAttributes.Add(attributePosition);
+				keptAttributes.Add(attributePosition);
 			}
 			attributePositions.Clear();
-			attributePositions.AddRange(removedAttributes);
+			attributePositions.AddRange(keptAttributes);
 			unknownAttributes.RemoveAll(delegate(AttributeData data)
 				{
 					return string.Compare(data.Name, "style", true) == 0 && data.IsNonValuedAttribute();
@@ -233,8 +232,7 @@ namespace Zenletia.Aggiorno.Transformers.Syntax
 			foreach (var attribute in attributePositions)
 			{
 				int nextAttribute = currentPosition + 1;
-				List<T> list = attributePositions;
-                int siblingPosition = IEnumerableUtils.FindOneSequencePositionFrom<T>(nextAttribute, list, delegate(T rightSibling)
+                int siblingPosition = IEnumerableUtils.FindOneSequencePositionFrom<T>(nextAttribute, attributePositions, delegate(T rightSibling)
 				{
 					return predicate(attribute, rightSibling);
 				});

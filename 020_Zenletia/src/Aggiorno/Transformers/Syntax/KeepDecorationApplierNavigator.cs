@@ -34,10 +34,10 @@ namespace Zenletia.Aggiorno.Transformers.Syntax
                             {
                                 // Only the first KeepDecoration found is removed, so each add
                                 // should be paired with one removal run.
-                                int found = literal.Decs.Dec.FindSequencePosition(e => e is KeepDecoration);
-                                if (found != -1)
+                                int keepIndex = literal.Decs.Dec.FindSequencePosition(e => e is KeepDecoration);
+                                if (keepIndex != -1)
                                 {
-                                    child.Decs.Dec.RemoveAt(found);
+                                    child.Decs.Dec.RemoveAt(keepIndex);
                                 }
                             }
 	                    }

@@ -87,28 +87,28 @@ namespace Zenletia.Aggiorno.Transformers.Syntax
         private void AddCaseClosingNameChange(HtmlElement element, string closingName)
         {
             PositionDecoration positionDec = element.Decorations.GetDecorationOfType<PositionDecoration>();
-            int initStartCol = positionDec.FinalStartCol;
-            int initStartRow = positionDec.FinalStartRow;
-            int initEndCol = positionDec.FinalEndCol;
-            int initEndRow = positionDec.FinalEndRow;
+            int endTagStartCol = positionDec.FinalStartCol;
+            int endTagStartRow = positionDec.FinalStartRow;
+            int endTagEndCol = positionDec.FinalEndCol;
+            int endTagEndRow = positionDec.FinalEndRow;
 
             //if last position of row, tag is in the next to last row
-            if (initEndCol == 1 && initStartRow < initEndRow)
+            if (endTagEndCol == 1 && endTagStartRow < endTagEndRow)
             {
-                initStartCol++;
-                initEndRow--;
-                initEndCol = int.MaxValue;
+                endTagStartCol++;
+                endTagEndRow--;
+                endTagEndCol = int.MaxValue;
             }
             else
             {
                 // Trims one column at each end, so for "</DIV>" only "/DIV" is replaced by "/div".
-                initStartCol++;
-                initEndCol--; 
+                endTagStartCol++;
+                endTagEndCol--; 
             }
             //the positions exclude the '<' and '>' starts and ends of every tag
-            Changes.Add(new ReplaceChange(initStartRow,
-                initStartCol, initEndRow,
-                initEndCol, "/" + closingName.ToLower()));
+            Changes.Add(new ReplaceChange(endTagStartRow,
+                endTagStartCol, endTagEndRow,
+                endTagEndCol, "/" + closingName.ToLower()));
         }
 
         #endregion

@@ -37,10 +37,9 @@ namespace Zenletia.Aggiorno.Transformers.Containment
         /// <returns></returns>
         private static bool IsValidElementForHeadTag(BaseHtmlElement e)
         {
-            bool validStyleOrLinkOrScriptElement = e.IsHtmlElementWithName("style") || e.IsHtmlElementWithName("base") ||
-                                                    e.IsHtmlElementWithName("title") || e.IsHtmlElementWithName("link") ||
-                                                    e.IsHtmlElementWithName("meta");
-            return validStyleOrLinkOrScriptElement;
+            return e.IsHtmlElementWithName("style") || e.IsHtmlElementWithName("base") ||
+                   e.IsHtmlElementWithName("title") || e.IsHtmlElementWithName("link") ||
+                   e.IsHtmlElementWithName("meta");
         }
         #endregion
 
@@ -80,8 +79,7 @@ namespace Zenletia.Aggiorno.Transformers.Containment
                 //collect the specified elements.
                 if (htmlElement == this.headTag)
                     insideHeadTag = true;
-                IList<BaseHtmlElement> childNodes = htmlElement.ChildNodes;
-                ProcessChildElements(htmlElement, childNodes);
+                ProcessChildElements(htmlElement, htmlElement.ChildNodes);
                 //we are done processing the head tag. Unset the flag
                 if (htmlElement == this.headTag)
                     insideHeadTag = false;
@@ -147,7 +145,7 @@ namespace Zenletia.Aggiorno.Transformers.Containment
             }
             // Traversal must run after the head is known, since the head reference decides what
             // counts as inside the head.
-            AspNetElement result1 = base.Process(document);
+            AspNetElement processedDocument = base.Process(document);
 
             if (this.headTag != null && collectedElements.Count > 0)
             {
@@ -179,7 +177,7 @@ namespace Zenletia.Aggiorno.Transformers.Containment
                 ProcessHeadElementsOutsideHtml(document, result.Element, headTag);
             }
 
-            return result1;
+            return processedDocument;
         }
 
         #endregion

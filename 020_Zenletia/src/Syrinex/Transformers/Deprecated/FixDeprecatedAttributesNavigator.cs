@@ -176,13 +176,13 @@ namespace Zenletia.Aggiorno.Transformers.Deprecated
         /// An attribute needs mapping only when it is invalid for the tag, present, and free of
         /// inline server code, since a value built at run time cannot be turned into fixed CSS.
         /// </summary>
-        private bool NeedsToMap(HtmlElement element, string tagName, string attributeName, AttributeData attributeValue)
+        private bool NeedsToMap(HtmlElement element, string tagName, string attributeName, AttributeData attribute)
         {
             // The validator receives the tag name in lower case, while the attribute name is
             // passed unchanged.
             tagName = tagName.ToLower();
             return !AttributeValidator.isValidAttibuteForElement(tagName, attributeName)
-                && attributeValue != null && !ContainsAspInlineCode(attributeValue.Value);
+                && attribute != null && !ContainsAspInlineCode(attribute.Value);
         }
 
         private bool ContainsAspInlineCode(string value)

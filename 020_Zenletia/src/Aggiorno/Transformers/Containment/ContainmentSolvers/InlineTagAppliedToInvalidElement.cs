@@ -36,7 +36,7 @@ namespace Zenletia.Aggiorno.Transformers.Containment.ContainmentSolvers
 
 		private bool CheckMatchCriteria(HtmlElement parent)
 		{
-			bool isSecondCondition = false;
+			bool matches = false;
 			// Only a lone element child qualifies; a wrapper holding text or several nodes is left
 			// alone.
 			if (parent.ChildNodes.Count == 1 && parent.ChildNodes[0] is HtmlElement)
@@ -50,12 +50,12 @@ namespace Zenletia.Aggiorno.Transformers.Containment.ContainmentSolvers
 						{
 							// Only these three block children trigger the fix; other invalid
 							// children are left to other solvers.
-							isSecondCondition = child.Name == "table" || child.Name == "tr" || child.Name == "hr";
+							matches = child.Name == "table" || child.Name == "tr" || child.Name == "hr";
 						}
 					}
 				}
 			}
-			return isSecondCondition;
+			return matches;
 		}
 
 		public override bool Solve(HtmlElement parent)
@@ -126,14 +126,14 @@ namespace Zenletia.Aggiorno.Transformers.Containment.ContainmentSolvers
 			return new Pair<int, int>(line, column);
 		}
 
-		private static bool IsStyleElement(string p)
+		private static bool IsStyleElement(string tagName)
 		{
-			return p == "b" || 
-				p == "i" ||
-				p == "u" || 
-				p == "font" ||
-				p == "span" ||
-				p == "s";
+			return tagName == "b" || 
+				tagName == "i" ||
+				tagName == "u" || 
+				tagName == "font" ||
+				tagName == "span" ||
+				tagName == "s";
 		}
 
 	}
