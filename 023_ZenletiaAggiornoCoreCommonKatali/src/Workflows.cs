@@ -12,13 +12,13 @@ namespace Zenletia.Aggiorno.Core.Common.Katalight
 			this.sequenceActions = sequenceActions;
 		}
 
-		public void Execute(ExecutionState context)
+		public void Execute(ExecutionState state)
 		{
 			// Steps run in the given order on the same state, so later steps see what earlier ones
 			// stored; a failing step stops the rest.
 			foreach (IWorkflowCombinator workflow in this.sequenceActions)
 			{
-				workflow.Execute(context);
+				workflow.Execute(state);
 			}
 		}
 	}

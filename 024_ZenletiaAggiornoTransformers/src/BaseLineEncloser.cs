@@ -80,8 +80,7 @@ namespace Zenletia.Aggiorno.Transformers
             }
             foreach (var htmlElement in line.LineSeparators)
             {
-                var decorationNode = htmlElement;
-                var positionDecoration = SimpleAstUtils.GetPositionDecoration(decorationNode);
+                var positionDecoration = SimpleAstUtils.GetPositionDecoration(htmlElement);
                 changes.Add(TextChangesFactory.CreateDeleteChange(positionDecoration.InitialStartRow,
                                                                 positionDecoration.InitialStartCol,
                                                                 positionDecoration.InitialEndRow,
@@ -139,10 +138,10 @@ namespace Zenletia.Aggiorno.Transformers
         /// The result can be null when no CSS was produced. In that case the class attribute is
         /// left out.
         /// </summary>
-        private static string GetClassDeclaration(TransformationStyleResult ageneratedEncloserStyleResult)
+        private static string GetClassDeclaration(TransformationStyleResult styleResult)
         {
-            return ageneratedEncloserStyleResult != null
-                       ? string.Format(" class=\"{0}\"", ageneratedEncloserStyleResult.ClassName)
+            return styleResult != null
+                       ? string.Format(" class=\"{0}\"", styleResult.ClassName)
                        : string.Empty;
         }
 

@@ -31,12 +31,12 @@ namespace Zenletia.Aggiorno.Transformers
 			// sees a separate row per piece.
 			IEnumerable<BaseHtmlElement> filteredSelection = FilterSelection(selection);
 			List<LineInfo> partialResult = new List<LineInfo>();
-			IEnumerator<BaseHtmlElement> q = filteredSelection.GetEnumerator();
-			if (q.MoveNext())
+			IEnumerator<BaseHtmlElement> enumerator = filteredSelection.GetEnumerator();
+			if (enumerator.MoveNext())
 			{
-				SplittingByLineBreak(q, partialResult);
+				SplittingByLineBreak(enumerator, partialResult);
 			}
-			q.Dispose();
+			enumerator.Dispose();
 			return partialResult;
 		}
 
@@ -64,9 +64,9 @@ namespace Zenletia.Aggiorno.Transformers
 				lineNodes.Add(selection.Current);
 			}
 
-			LineInfo lineNode = new LineInfo(lineNodes, leadingSpaces, new List<BaseHtmlElement>() { });
+			LineInfo lineInfo = new LineInfo(lineNodes, leadingSpaces, new List<BaseHtmlElement>() { });
 
-			partialResults.Add(lineNode);
+			partialResults.Add(lineInfo);
 			if (moveNext)
 			{
 				SplittingByLineBreak(selection, partialResults);
@@ -163,10 +163,10 @@ namespace Zenletia.Aggiorno.Transformers
 		private static List<LineInfo> SplitByBr(IEnumerable<BaseHtmlElement> selection)
 		{
 			List<LineInfo> partialResult = new List<LineInfo>();
-			IEnumerator<BaseHtmlElement> q = selection.GetEnumerator();
-			if (q.MoveNext())
+			IEnumerator<BaseHtmlElement> enumerator = selection.GetEnumerator();
+			if (enumerator.MoveNext())
 			{
-				SplittingByBr(q, partialResult);
+				SplittingByBr(enumerator, partialResult);
 			}
 
 			return partialResult;
@@ -199,10 +199,10 @@ namespace Zenletia.Aggiorno.Transformers
 				lineSeparators.Add(selection.Current);
 			}
 
-			LineInfo lineNode = new LineInfo(lineNodes, leadingSpaces, lineSeparators);
+			LineInfo lineInfo = new LineInfo(lineNodes, leadingSpaces, lineSeparators);
 			// A run that produced neither content nor separators is not recorded.
-			if (lineNode.LineNodes.Count > 0 || lineNode.LineSeparators.Count > 0)
-				partialResults.Add(lineNode);
+			if (lineInfo.LineNodes.Count > 0 || lineInfo.LineSeparators.Count > 0)
+				partialResults.Add(lineInfo);
 			if (moveNext)
 			{
 				SplittingByBr(selection, partialResults);

@@ -18,13 +18,12 @@ namespace Zenletia.Aggiorno.Transformers
 
             // This is the same pipeline as the paragraph workflow. It differs only in the adapter
             // flag, so changes to step order should be made in both.
-            var main = new SequenceCombinator(
+            return new SequenceCombinator(
             new ForEachCombinator("/Ranges/", splitFragmentAdapter),
             new ForEachCombinator("/intermediate/selection/", lineEncloser),
             new ForEachCombinator("/intermediate/changes/", mergeChangesAdapter),
             new ForEachCombinator("/MergedDocuments", printAdapter),
             new ForEachCombinator("/Ranges", new StyleInsertionAdapter()));
-            return main;
         }
 
         #endregion

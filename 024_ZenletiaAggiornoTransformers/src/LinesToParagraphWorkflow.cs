@@ -18,13 +18,12 @@ namespace Zenletia.Aggiorno.Transformers
             // The steps run in order. Ranges are split into selections, lines are enclosed and
             // turned into changes, changes are merged per document, then printed, and styles are
             // inserted last.
-            var main = new SequenceCombinator(
+            return new SequenceCombinator(
             new ForEachCombinator("/Ranges/", splitFragmentAdapter),
             new ForEachCombinator("/intermediate/selection/", lineEncloser),
             new ForEachCombinator("/intermediate/changes/", mergeChangesAdapter),
             new ForEachCombinator("/MergedDocuments", printAdapter),
             new ForEachCombinator("/Ranges",new StyleInsertionAdapter()));
-            return main;
         }
 	}
 }

@@ -54,8 +54,7 @@ namespace Zenletia.Aggiorno.Transformers
 			// The source document must carry a fileName attribute on its root, which is used as
 			// both source and target of the changes.
 			fileName = doc.DocumentElement.Attributes["fileName"].Value;
-			TextChangeSet changesSet = new TextChangeSet(fileName, fileName, lineEncloser.Changes);
-			return changesSet;
+			return new TextChangeSet(fileName, fileName, lineEncloser.Changes);
 		}
         private static IEnumerable<BaseHtmlElement> FilterComments(IList<BaseHtmlElement> nodes)
         {

@@ -36,10 +36,10 @@ namespace Zenletia.Aggiorno.Transformers
 			return this.allowedTags;
 		}
 
-		public bool IsAllowedTag(string p)
+		public bool IsAllowedTag(string tagName)
 		{
 			Dictionary<string, bool> dict = this.GetAllowedTags();
-			return dict.ContainsKey(p);
+			return dict.ContainsKey(tagName);
 		}
 	}
 

@@ -120,7 +120,7 @@ namespace Zenletia.Aggiorno.Transformers
             IEnumerable<CssAttribute> bulletsStyle = GenerateListBulletsStyle(lines);
             // The bullets sequence is lazy and gets enumerated twice, once for this test and again
             // in AddRange. The image path is recomputed each time.
-            if (GeneratedBulletStyle(bulletsStyle))
+            if (HasBulletStyle(bulletsStyle))
             {
                 GeneratedEncloserStyle.AddRange(bulletsStyle);
                 // When every line starts with the same image, that image becomes the
@@ -136,7 +136,7 @@ namespace Zenletia.Aggiorno.Transformers
             }
         }
 
-        private static bool GeneratedBulletStyle(IEnumerable<CssAttribute> bulletsStyle)
+        private static bool HasBulletStyle(IEnumerable<CssAttribute> bulletsStyle)
         {
             using (IEnumerator<CssAttribute> enumerator = bulletsStyle.GetEnumerator())
             {

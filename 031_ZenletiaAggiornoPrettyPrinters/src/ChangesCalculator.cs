@@ -32,7 +32,7 @@ namespace Zenletia.Aggiorno.PrettyPrinters
     	public bool IsFirstChange
     	{
     		// True until the first GetNextChange call stores a change.
-    		get { return (object)LastChange == null; }
+    		get { return LastChange == null; }
     	}
 
         private static bool RangeSpansOneLine(Services.Interaction.Engine.IRangeType inputRange)

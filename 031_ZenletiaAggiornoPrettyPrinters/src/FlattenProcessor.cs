@@ -228,11 +228,9 @@ namespace Zenletia.Aggiorno.PrettyPrinters
              var endPosition = PreviousVersionCurrentChange.GetEndPosition();
             var startPosition = change.GetStartPosition();
 
-            OnRange<object> updateRange = null;
-             OnPoint<object> updatePoint = null;
              if (endPosition.First == startPosition.First)
             {
-                newChange.ApplyFunctionOnTextChange(updateRange ?? (updateRange = theRangeChange =>
+                newChange.ApplyFunctionOnTextChange<object>(theRangeChange =>
                     { 
                         theRangeChange.StartColumn = theRangeChange.StartColumn - changeEffect.Second;
                         if (theRangeChange.StartLine == theRangeChange.EndLine)
@@ -240,12 +238,12 @@ namespace Zenletia.Aggiorno.PrettyPrinters
                             theRangeChange.EndColumn = theRangeChange.EndColumn - changeEffect.Second;
                         }
                         return null;
-                    }), 
-                    updatePoint ?? (updatePoint = theInsertChange => 
+                    }, 
+                    theInsertChange => 
                     { 
                         theInsertChange.Column = theInsertChange.Column - changeEffect.Second;
                         return null;
-                    }));
+                    });
             } 
         }
 

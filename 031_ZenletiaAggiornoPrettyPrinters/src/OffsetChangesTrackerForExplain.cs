@@ -38,8 +38,7 @@ namespace Zenletia.Aggiorno.PrettyPrinters
                     currentChange.Output.StartColumn,
                     currentChange.Output.EndLine,
                     FixFinalColumn((AbstractRangeChange)textChange, currentChange.Output));
-                ChangeType filteredChange = NavigationTrackerFactory.CreateChange(inputRange, outputRange, currentChange.Category);
-                return filteredChange;
+                return NavigationTrackerFactory.CreateChange(inputRange, outputRange, currentChange.Category);
             }
             return currentChange;
         }

@@ -8,6 +8,6 @@ namespace Zenletia.Aggiorno.PrettyPrinters
     public delegate T OnPoint<T>(AbstractPointChange pointChange);
     public delegate T OnRange<T>(AbstractRangeChange rangeChange);
     public delegate T OnInsert<T>(InsertChange pointChange);
-    public delegate T OnDelete<T>(DeleteChange pointChange);
-    public delegate T OnReplace<T>(ReplaceChange pointChange);
+    public delegate T OnDelete<T>(DeleteChange deleteChange);
+    public delegate T OnReplace<T>(ReplaceChange replaceChange);
 }

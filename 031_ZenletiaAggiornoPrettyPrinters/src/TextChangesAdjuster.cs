@@ -21,8 +21,7 @@ namespace Zenletia.Aggiorno.PrettyPrinters
         /// </summary>
         private static InsertChange ShiftInsertRight(InsertChange insert)
         {
-            int? line = insert.Line;
-            return TextChangesFactory.CreateInsertChange(line.Value, insert.Column.Value + 1, insert.Content);
+            return TextChangesFactory.CreateInsertChange(insert.Line.Value, insert.Column.Value + 1, insert.Content);
         }
 
         /// <summary>

@@ -37,7 +37,7 @@ namespace Zenletia.Aggiorno.PrettyPrinters
         /// confused with real input. It is written back as "\r\n".
         /// </summary>
         private const int LFCRCHAR = 2147483647;
-        private const char CarrierReturn = '\n';
+        private const char LineFeed = '\n';
 
         public TextChangesApplier(TextChangeSet changes, TextReader input, TextWriter output)
         {
@@ -296,10 +296,10 @@ namespace Zenletia.Aggiorno.PrettyPrinters
                 // a lone CR is pushed back to be read again.
                 if (c != -1 && c == '\r')
                 {
-                    int l = ReadFromReader();
-                    if (l != '\n')
+                    int next = ReadFromReader();
+                    if (next != '\n')
                     {
-                        UnRead(l);
+                        UnRead(next);
                     }
                     c = LFCRCHAR; // transform in something rare enough
                 }
@@ -368,7 +368,7 @@ namespace Zenletia.Aggiorno.PrettyPrinters
                 lastColumn = currentColumn++;
             }
 
-            lastCharIsNewLine = theChar == CarrierReturn || theChar == LFCRCHAR;
+            lastCharIsNewLine = theChar == LineFeed || theChar == LFCRCHAR;
         }
 
         /// <summary>

@@ -39,8 +39,7 @@ namespace Zenletia.Aggiorno.PrettyPrinters
                 changes.Add(beginningPart);
             changes.Add(endPart);
 
-            var changeSet = new TextChangeSet(originalFileName, originalFileName, changes);
-            return changeSet;
+            return new TextChangeSet(originalFileName, originalFileName, changes);
         }
 
         public static string ExtractStringFromString(long startColumn, long startLine, long endColumn, long endLine, string originalFileName, string content)

@@ -321,16 +321,16 @@ namespace Zenletia.Aggiorno.Core.Common.CodeContext {
         }
 
         private void CollectData(string cssResourceFileName, List<IRulesetResource> styleContexts, LocationKind locationKind, Stream dataToRead, MessagingManager messagingManager) {
-            XmlDocument temp;
-            temp = ParseCss(dataToRead);
+            XmlDocument cssXml;
+            cssXml = ParseCss(dataToRead);
             
             // collect <class> ids and element ids
-            CollectClassIds(temp);
-            CollectElementIds(temp);
+            CollectClassIds(cssXml);
+            CollectElementIds(cssXml);
 
             // The imports found while building this resource are appended before it, because
             // CreateRulesetResource recurses into them first.
-            styleContexts.Add(CreateRulesetResource(CreateCssAst(temp), cssResourceFileName, locationKind, styleContexts, messagingManager));
+            styleContexts.Add(CreateRulesetResource(CreateCssAst(cssXml), cssResourceFileName, locationKind, styleContexts, messagingManager));
         }
 
         #region CSS Helpers
@@ -361,14 +361,14 @@ namespace Zenletia.Aggiorno.Core.Common.CodeContext {
         // builds a CSS AST from the parsed CSS document, falling back
         // to an empty stylesheet when it cannot be read
         internal static AbstractSyntaxNode CreateCssAst(XmlDocument domDocument) {
-            AbstractSyntaxNode temp = null;
+            AbstractSyntaxNode ast = null;
             try {
-                temp = Zenletia.Aggiorno.CSS.Css.ReadFrom(domDocument.DocumentElement);
+                ast = Zenletia.Aggiorno.CSS.Css.ReadFrom(domDocument.DocumentElement);
             } catch (Exception) {
-                temp = new Zenletia.Aggiorno.CSS.Css();
+                ast = new Zenletia.Aggiorno.CSS.Css();
             }
 
-            return temp;
+            return ast;
         }
 
         /// <summary>
@@ -380,9 +380,9 @@ namespace Zenletia.Aggiorno.Core.Common.CodeContext {
             List<Ruleset> rulesets = new List<Ruleset>();
 
             if (ast is Css) {
-                Css temp = (Css)ast;
-                if (temp.StylesheetContent != null) {
-                    foreach (StylesheetContent contentRule in temp.StylesheetContent) {
+                Css stylesheet = (Css)ast;
+                if (stylesheet.StylesheetContent != null) {
+                    foreach (StylesheetContent contentRule in stylesheet.StylesheetContent) {
                         // we first collect the css rules of this ast
                         if (contentRule is Ruleset) {
                             rulesets.Add((Ruleset)contentRule);

@@ -368,8 +368,7 @@ namespace Zenletia.Aggiorno.Core.Common.GlobalState
                     if (item is XmlElement) 
                         rulesetList.Add((Ruleset)Ruleset.ReadFrom((XmlElement)item));
                 }
-                BasicRulesetResource rs = new BasicRulesetResource(locat,rulesetList, resourceName);            
-                result.Add(rs);
+                result.Add(new BasicRulesetResource(locat,rulesetList, resourceName));
             }
             return result;
         }

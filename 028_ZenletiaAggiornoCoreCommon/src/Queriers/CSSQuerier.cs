@@ -187,9 +187,7 @@ namespace Zenletia.Aggiorno.Core.Common.Queriers
             Ruleset input = (Ruleset)Ruleset.ReadFrom(xDoc.DocumentElement);
             List<Declaration> declarations = new List<Declaration>(input.Declarations);
 
-            var result = this.GetEquivalentClass(declarations);
-
-            return result;
+            return this.GetEquivalentClass(declarations);
         }
 
         /// <summary>
@@ -247,8 +245,7 @@ namespace Zenletia.Aggiorno.Core.Common.Queriers
                         // can make these two tests disagree with true set equality.
                         if (rulesetDeclaration.Count == declarations.Count)
                         {
-                            var rulesetClasses = rulesetDeclaration;
-                            foundMatch = rulesetClasses.TrueForAll(delegate(Declaration d)
+                            foundMatch = rulesetDeclaration.TrueForAll(delegate(Declaration d)
                             {
                                 return declarations.Find(delegate(Declaration cd)
                                 {
@@ -367,9 +364,7 @@ namespace Zenletia.Aggiorno.Core.Common.Queriers
 
         private bool MatchesTagSelector(SimpleSelector selector, IASPElement element)
         {
-            SimpleSelectorContent selectorCont = selector.SimpleSelectorContent[0];
-
-            return MatchesTagSelector(selectorCont, element);
+            return MatchesTagSelector(selector.SimpleSelectorContent[0], element);
         }
 
         private bool IsIdSelector(Object selector)
@@ -483,10 +478,10 @@ namespace Zenletia.Aggiorno.Core.Common.Queriers
         private bool MatchesClassSelector(SimpleSelector selector, IASPElement element)
         {
             List<SimpleSelectorContent> contents = new List<SimpleSelectorContent>(selector.SimpleSelectorContent);
-            SimpleSelectorContent i = contents[0];
+            SimpleSelectorContent first = contents[0];
             SimplSelectType c1 = null;
-            if (i.SimplSelectType.Count > 0)
-                c1 = i.SimplSelectType[0];
+            if (first.SimplSelectType.Count > 0)
+                c1 = first.SimplSelectType[0];
 
             String attrVal = "";
 
@@ -500,7 +495,7 @@ namespace Zenletia.Aggiorno.Core.Common.Queriers
             }
 
             // Chequea que si tiene un nombre de elemento establecido, sea igual al nombre del elemento.
-            if (i.ElementName != null && i.ElementName.Trim().ToLower() != element.TagName.Trim().ToLower())
+            if (first.ElementName != null && first.ElementName.Trim().ToLower() != element.TagName.Trim().ToLower())
             {
                 return false;
             }
@@ -640,9 +635,7 @@ namespace Zenletia.Aggiorno.Core.Common.Queriers
             {
                 SimpleSelector mainSel = selectors[0];
                 selectors.RemoveAt(0);
-                bool result = this.IsApplicableToCombination(mainSel, selectors, element);
-
-                return result;
+                return this.IsApplicableToCombination(mainSel, selectors, element);
             }
             return false;
         }

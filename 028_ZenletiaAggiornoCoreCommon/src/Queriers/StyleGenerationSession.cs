@@ -98,8 +98,7 @@ namespace Zenletia.Aggiorno.Core.Common.Queriers
             {
                 throw (new InvalidOperationException("Css could not be processed"));
             }
-            var provider = serviceProvider;
-            return provider.GetCSSQuerier().GetEquivalentClassWithResource(codeDOM.SelectSingleNode("//*[name()='ruleset']").OuterXml);
+            return serviceProvider.GetCSSQuerier().GetEquivalentClassWithResource(codeDOM.SelectSingleNode("//*[name()='ruleset']").OuterXml);
         }
 
         /// <summary>

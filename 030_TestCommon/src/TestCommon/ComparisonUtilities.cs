@@ -19,19 +19,16 @@ namespace TestCommon
         /// </summary>
         public static bool CompareReaders(StreamReader output, StreamReader expected)
         {
-            StreamReader streamReader1 = output;
-            StreamReader streamReader2 = expected;
-
-            string content1 = streamReader1.ReadToEnd();
-            string content2 = streamReader2.ReadToEnd();
+            string content1 = output.ReadToEnd();
+            string content2 = expected.ReadToEnd();
 
             // Only leading and trailing whitespace is ignored; inner whitespace and line endings
             // must match. Empty and whitespace-only contents count as equal.
             bool result = content1.Trim() == content2.Trim();
 
             // Closing a reader also closes its underlying stream.
-            streamReader1.Close();
-            streamReader2.Close();
+            output.Close();
+            expected.Close();
             return result;
         }
 

@@ -16,9 +16,7 @@ namespace TestCommon
             // repeated on each call.
             Zenletia.Aggiorno.SimpleHtml.SimpleHtmlRepresentationReadCodeReg.RegisterElements();
             // The cast throws if the root read back is not an AspNetElement.
-            AspNetElement elem = (AspNetElement)AspNetElement.ReadFrom(doc.DocumentElement);
-
-            return elem;
+            return (AspNetElement)AspNetElement.ReadFrom(doc.DocumentElement);
         }
 
         public static AspNetElement GetDocumentFromString(string documentText)

@@ -93,7 +93,7 @@ namespace Zenletia.Aggiorno.PrettyPrinters
 
 			// The output name comes from OutputFileName when set, otherwise from the source path,
 			// so both outputs keep the same item name.
-			string outputDocumentsDirectoryName = MemoryStorageUtils.ItemName(changeSet.OutputFileName ?? changeSet.FilePath);
+			string outputItemName = MemoryStorageUtils.ItemName(changeSet.OutputFileName ?? changeSet.FilePath);
 
 			// Relative paths are resolved under baseInputPath; a path starting with "/" is used as
 			// it stands.
@@ -104,12 +104,12 @@ namespace Zenletia.Aggiorno.PrettyPrinters
 
 			string fileChangesDirectoryPath = MemoryStorageUtils.PathCombine(BaseOutputPath, FileChangesDirectoryName);
 
-			string outputFile = MemoryStorageUtils.PathCombine(BaseOutputPath, outputDocumentsDirectoryName);
+			string outputFile = MemoryStorageUtils.PathCombine(BaseOutputPath, outputItemName);
 
 			// For an item named "a.aspx" this gives "/Output/FileChanges/a.aspx.Changes.Out" and
 			// "/Output/FileChanges/a.aspx.nav.xml" with the default output path.
-			string outputChangesOutputFile = MemoryStorageUtils.PathCombine(fileChangesDirectoryPath, outputDocumentsDirectoryName + ".Changes.Out");
-			string outputTrackingFile = MemoryStorageUtils.PathCombine(fileChangesDirectoryPath, outputDocumentsDirectoryName + ".nav.xml");
+			string outputChangesOutputFile = MemoryStorageUtils.PathCombine(fileChangesDirectoryPath, outputItemName + ".Changes.Out");
+			string outputTrackingFile = MemoryStorageUtils.PathCombine(fileChangesDirectoryPath, outputItemName + ".nav.xml");
 
 			// Fails when the source item is missing, before any output is written.
 			IStorageItem inputStorageItem = MemoryStorageUtils.RetrieveRequired(executionState.Storage, inputFile);
@@ -134,7 +134,7 @@ namespace Zenletia.Aggiorno.PrettyPrinters
 		
 		public TextChangeSet GenerateMarkersChanges(TextChangeSet changeSet)
 		{
-			TextChangeSet delChSet = new TextChangeSet();
+			TextChangeSet markerChangeSet = new TextChangeSet();
 			// Adjusting happens first, so the filter sees the adjusted changes, not the raw ones.
 			TextChangeSet adjustedChangeSet = adjuster.Adjust(changeSet);
 
@@ -142,10 +142,10 @@ namespace Zenletia.Aggiorno.PrettyPrinters
 			{
 				if(!(change is DeleteChange))
 				{
-					delChSet.Changes.Add(change);
+					markerChangeSet.Changes.Add(change);
 				}
 			}
-			return delChSet;
+			return markerChangeSet;
 		}
 	}
 }

@@ -300,16 +300,16 @@ namespace Zenletia.Aggiorno.Adapters
         /// </summary>
         private static T GetKeyValueFromContext<T>(IContext context, string contextKey, T defaultValue)
         {
-            T styleSheetName;
+            T value;
             if (context.GenAttributes.ContainsKey(contextKey))
             {
-                styleSheetName = (T)context.GetAttribute(contextKey);
+                value = (T)context.GetAttribute(contextKey);
             }
             else
             {
-                styleSheetName = defaultValue;
+                value = defaultValue;
             }
-            return styleSheetName;
+            return value;
         }
 
         private static StyleInsertionResult InsertTextInFile(int column, int line, string fileName, string textToInsert, IStorageFolder outputFolder)
@@ -422,11 +422,11 @@ namespace Zenletia.Aggiorno.Adapters
         /// <summary>
         /// The preview helper writes no user messages.
         /// </summary>
-        protected override void DisplayWarningsForLinkToExternalCss(StyleInsertionInfo insertionInfo, MessagingManager m)
+        protected override void DisplayWarningsForLinkToExternalCss(StyleInsertionInfo insertionInfo, MessagingManager messagingManager)
         {
         }
 
-        protected override void DisplayWarningsForInsertionFailure(StyleInsertionInfo insertionInfo, MessagingManager m)
+        protected override void DisplayWarningsForInsertionFailure(StyleInsertionInfo insertionInfo, MessagingManager messagingManager)
         {
         }
 

@@ -180,7 +180,7 @@ namespace Zenletia.Aggiorno.Adapters
                 // The custom generator is registered as an observer on the explain printer. It
                 // must therefore run after GenerateOutputFileForExplain, since it builds its
                 // result from what it observed there.
-                return ((ICustomNavigationInfoGenerator)navigationInfoGeneratorObserver).CreateNavigationInfo();
+                return navigationInfoGeneratorObserver.CreateNavigationInfo();
             }
             else
             {

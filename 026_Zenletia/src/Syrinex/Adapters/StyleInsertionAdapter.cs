@@ -186,7 +186,6 @@ namespace Zenletia.Aggiorno.Adapters
 		/// </summary>
 		public override void Execute ( ExecutionState executionState, string elementName )
 		{
-			string stylesFragmentPath = elementName;
 			SearchResult<IStorageItem> stylesFolderSearch = executionState.Storage.Retrieve ( stylesFolder );
 			SearchResult<IStorageItem> outputFolderSearch = executionState.Storage.Retrieve ( baseOutputPath );
 			SearchResult<IStorageItem> extraFilesFolderSearch = executionState.Storage.Retrieve ( extraFilesPath );
@@ -205,7 +204,7 @@ namespace Zenletia.Aggiorno.Adapters
 			if ( outputFolderSearch.Found && extraFilesFolderSearch.Found )
 			{
 				//Create document fragment
-				IContentItem<string> xmlSelectedFragments = ( IContentItem<string> ) MemoryStorageUtils.RetrieveRequired ( executionState.Storage, stylesFragmentPath );
+				IContentItem<string> xmlSelectedFragments = ( IContentItem<string> ) MemoryStorageUtils.RetrieveRequired ( executionState.Storage, elementName );
 				ISelectedFileFragmentsType selectedFragments = SelectedFileFragmentsType.Read ( xmlSelectedFragments.Content );
 				ProcessRanges ( selectedFragments, ( IStorageFolder ) stylesFolderSearch.Element, ( IStorageFolder ) extraFilesFolderSearch.Element, ( IStorageFolder ) outputFolderSearch.Element, executionState );
 			}

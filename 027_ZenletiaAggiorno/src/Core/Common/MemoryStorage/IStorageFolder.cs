@@ -17,7 +17,7 @@ namespace Zenletia.Aggiorno.Core.Common.MemoryStorage
         IEnumerable<IStorageItem> ListItems();
         IStorageItem GetByName(string name);
         List<IStorageItem> AllItemsList();
-        void AddChild(IStorageItem result);
+        void AddChild(IStorageItem child);
 
         /// <summary>
         /// The storage that owns this folder, used to create new items inside it.

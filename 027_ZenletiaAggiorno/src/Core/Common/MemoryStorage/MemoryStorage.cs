@@ -108,10 +108,10 @@ namespace Zenletia.Aggiorno.Core.Common.MemoryStorage
             get { return rootStorage; }
         }
 
-        public void AddChild(IStorageItem result)
+        public void AddChild(IStorageItem child)
         {
-            children.Add(result);
-            result.Parent = this;
+            children.Add(child);
+            child.Parent = this;
         }
 
         public void RemoveChild(IStorageItem child)

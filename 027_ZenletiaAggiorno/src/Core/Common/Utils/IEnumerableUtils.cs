@@ -20,7 +20,7 @@ namespace Zenletia.Aggiorno.Core.Common.Utils
         {
             foreach (T element in sequence)
                 if (element is S)
-                    return new SearchResult<S>((S)(object)element);
+                    return new SearchResult<S>((S)element);
             return new SearchResult<S>();
         }
 

@@ -21,7 +21,7 @@ namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.Compiler
 		public AttributesMatcher GenerateAttributesMatcher (CompilerContext context, IEnumerable<AttributeData> attributes)
 		{
 			List<IAttributeMatcher> attributesMatcher = new List<IAttributeMatcher> ();
-			string elementName = "";
+			string attributeSetName = "";
 			foreach (AttributeData currentAttribute in attributes) {
 				Regex regex = SearchReplaceVariableUtils.GetVariablesRegex ();
 				Match match = regex.Match (currentAttribute.Value);
@@ -39,8 +39,8 @@ namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.Compiler
 				else if (IsAttributeSBinderVariable (currentAttribute)) {
 					// Only the last such attribute is kept as the set name; for "aggiorno:rest",
 					// the name becomes "$rest" after cleanup.
-					elementName = "$" + SearchReplaceVariableUtils.CleanupVariableName (currentAttribute.Name.Substring ("aggiorno:".Length));
-					TryBindVariable (context, elementName);
+					attributeSetName = "$" + SearchReplaceVariableUtils.CleanupVariableName (currentAttribute.Name.Substring ("aggiorno:".Length));
+					TryBindVariable (context, attributeSetName);
 				}
 				else 
 				{
@@ -50,7 +50,7 @@ namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.Compiler
 				}
 			}
 			
-			return new AttributesMatcher (elementName, attributesMatcher);
+			return new AttributesMatcher (attributeSetName, attributesMatcher);
 		}
 	              
 		/// <summary>

@@ -255,7 +255,7 @@ namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.Compiler
             // enumerator, so nested placeholders stay inside the control.
             SingleAspControlElementMatcher matcher = new SingleAspControlElementMatcher(aspNetControlElement.Name,
                 aspNetControlElement.Prefix,
-                attributeCompiler.GenerateAttributesMatcher(context, SimpleAstUtils.GetUnknownElementAttributesData(((BaseHtmlElement)aspNetControlElement).UnknownAttributes)),
+                attributeCompiler.GenerateAttributesMatcher(context, SimpleAstUtils.GetUnknownElementAttributesData(aspNetControlElement.UnknownAttributes)),
 				Compile(FlattenElements(aspNetControlElement.Content).GetEnumerator()));
 			return new CompositionSequenceMatcher<BaseHtmlElement>(matcher, Compile(elements)); 
 		}
@@ -266,7 +266,7 @@ namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.Compiler
 			UnknownTag unknownElement = (UnknownTag) currentElement;
 			
             SingleUnknownElementMatcher matcher = new SingleUnknownElementMatcher(unknownElement.Name,
-                attributeCompiler.GenerateAttributesMatcher(context, SimpleAstUtils.GetUnknownElementAttributesData(((BaseHtmlElement)unknownElement).UnknownAttributes)),
+                attributeCompiler.GenerateAttributesMatcher(context, SimpleAstUtils.GetUnknownElementAttributesData(unknownElement.UnknownAttributes)),
 				Compile(FlattenElements(unknownElement.BaseHtmlElement).GetEnumerator()));
 			return new CompositionSequenceMatcher<BaseHtmlElement>(matcher, Compile(elements)); 
 		}

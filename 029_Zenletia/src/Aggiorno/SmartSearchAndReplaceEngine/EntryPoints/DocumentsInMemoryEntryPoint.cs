@@ -99,9 +99,9 @@ namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.EntryPoints
 				// aplicar el textChangeSet a un TextChangesApplier
 				StringReader originalReader = new StringReader (documents [fileName]);
 				StringWriter newWriter = new StringWriter ();
-				Zenletia.Aggiorno.PrettyPrinters.TextChangesApplier applierT = new Zenletia.Aggiorno.PrettyPrinters.TextChangesApplier (changeSet, originalReader, newWriter);
+				Zenletia.Aggiorno.PrettyPrinters.TextChangesApplier textChangesApplier = new Zenletia.Aggiorno.PrettyPrinters.TextChangesApplier (changeSet, originalReader, newWriter);
 				
-				applierT.ApplyChanges ();
+				textChangesApplier.ApplyChanges ();
 				
 				OffsetChangesTrackerForExplain tracker = new OffsetChangesTrackerForExplain ();
 				// Navigation tracking is derived from the same change set, so offsets agree with
@@ -131,9 +131,7 @@ namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.EntryPoints
 			Decorations.ReadCodeReg.RegisterElements ();
 			SimpleHtml.SimpleHtmlRepresentationReadCodeReg.RegisterElements ();
 			
-			AspNetElement ast_ = (AspNetElement)AspNetElement.ReadFrom (xmlAspFile.DocumentElement);
-			
-			return ast_;
+			return (AspNetElement)AspNetElement.ReadFrom (xmlAspFile.DocumentElement);
 		}
 	}
 }

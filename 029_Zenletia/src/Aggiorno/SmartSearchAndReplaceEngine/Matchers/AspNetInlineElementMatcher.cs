@@ -9,9 +9,9 @@ namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.Matchers
 		private readonly string content;
 		private readonly string kind;
 
-		public AspNetInlineElementMatcher(string commentContent, string kind)
+		public AspNetInlineElementMatcher(string codeContent, string kind)
 		{
-			content = commentContent.Trim();
+			content = codeContent.Trim();
 			this.kind = kind;
 		}
 

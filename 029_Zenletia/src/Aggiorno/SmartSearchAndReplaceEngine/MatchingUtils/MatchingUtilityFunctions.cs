@@ -14,7 +14,7 @@ namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.MatchingUtils
 		/// </summary>
 		internal static List<AttributeData> GetAttributeDataFromProperties (Directive current)
 		{
-			List<AttributeData> attributesData = new List<AttributeData> (
+			return new List<AttributeData> (
 				IEnumerableUtils.Map<AttributeData, PropertyInfo> (
 					IEnumerableUtils.FindAll<PropertyInfo> (current.GetType ().GetProperties (), delegate (PropertyInfo property) {
 						return property.PropertyType == typeof(string) && property.GetValue (current, null) != null;
@@ -22,8 +22,6 @@ namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.MatchingUtils
 					delegate (PropertyInfo property) {
 						return new AttributeData (property.Name, (string)property.GetValue (current, null));
 					}));
-			
-			return attributesData;
 		}
 	}
 }

@@ -13,7 +13,7 @@ namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.MatchingUtils
 
 		private const string SingleNodeWildcardSymbol = "$_";
 
-		private static readonly Regex parenthesisStriper = new Regex(@"^\$\[(.*)\]$");
+		private static readonly Regex bracketStripper = new Regex(@"^\$\[(.*)\]$");
 
 		private static Regex compiledRegex;
 		public static Regex GetVariablesRegex()
@@ -31,10 +31,10 @@ namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.MatchingUtils
 		/// </summary>
 		public static string CleanupVariableName(string matchedVariable)
 		{
-			var parenthesisMatch = parenthesisStriper.Match(matchedVariable);
-			if (parenthesisMatch.Success)
+			var bracketMatch = bracketStripper.Match(matchedVariable);
+			if (bracketMatch.Success)
 			{
-				matchedVariable = "$" + parenthesisMatch.Groups[1];
+				matchedVariable = "$" + bracketMatch.Groups[1];
 			}
 			if (matchedVariable.EndsWith("...") && matchedVariable != "$...")
 			{

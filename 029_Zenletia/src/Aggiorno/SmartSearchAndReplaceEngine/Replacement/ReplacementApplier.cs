@@ -52,32 +52,32 @@ namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.Replacement
 			return GetReplacementText(result.Element.Value);
 		}
 
-		private string GetReplacementText(object p)
+		private string GetReplacementText(object value)
 		{
 			// An empty node list yields an empty string. A non-empty list is cut from the original
 			// document, so its source formatting is kept.
-			if (p is List<BaseHtmlElement>)
+			if (value is List<BaseHtmlElement>)
 			{
-				var listValue = (List<BaseHtmlElement>) p;
+				var listValue = (List<BaseHtmlElement>) value;
 				if (listValue.Count != 0)
 				{
 					return ExtractTextFromBoundaries(listValue);
 				}
 				return string.Empty;
 			}
-			if (p is string)
+			if (value is string)
 			{
 				// The special marker value is turned into an empty string. Any other string is
 				// inserted as is.
-				return CleanSpecialValues((string) p);
+				return CleanSpecialValues((string) value);
 			}
-			if (p is BaseHtmlElement)
+			if (value is BaseHtmlElement)
 			{
-				return ExtractTextFromElementBoundaries((BaseHtmlElement) p);
+				return ExtractTextFromElementBoundaries((BaseHtmlElement) value);
 			}
-			if (p is List<AttributeData>)
+			if (value is List<AttributeData>)
 			{
-				return String.Join(" ", ((List<AttributeData>) p).ConvertAll(
+				return String.Join(" ", ((List<AttributeData>) value).ConvertAll(
 					(aData) =>
 					{
 						return CreateResultingAttributeString(aData);
@@ -86,7 +86,7 @@ namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.Replacement
 			}
             // Any other value type makes the whole replacement fail rather than emit partial
             // output.
-            throw new NotImplementedException(String.Format("Replacement for {0} could not be generated", p.GetType()));
+            throw new NotImplementedException(String.Format("Replacement for {0} could not be generated", value.GetType()));
 		}
 
 		private static string CleanSpecialValues(string strValue)
@@ -145,9 +145,8 @@ namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.Replacement
 			var boundaries = SimpleAstUtils.GetElementListBoundaries(new List<BaseHtmlElement> {element});
 			// The boundary array is passed in the order 1, 0, 3, 2, which differs from how it is
 			// stored.
-			var text = TextExtractionUtilities.ExtractStringFromString(boundaries[1], boundaries[0], boundaries[3],
+			return TextExtractionUtilities.ExtractStringFromString(boundaries[1], boundaries[0], boundaries[3],
 				boundaries[2], String.Empty, originalDocument);
-			return text;
 		}
 
 		private string ExtractTextFromBoundaries(List<BaseHtmlElement> list)
@@ -158,9 +157,8 @@ namespace Zenletia.Aggiorno.SmartSearchAndReplaceEngine.Replacement
 			}
 			int[] boundaries = SimpleAstUtils.GetElementListBoundaries(list);
 
-			var text = TextExtractionUtilities.ExtractStringFromString(boundaries[1], boundaries[0], boundaries[3],
+			return TextExtractionUtilities.ExtractStringFromString(boundaries[1], boundaries[0], boundaries[3],
 				boundaries[2], String.Empty, originalDocument);
-			return text;
 		}
 
 		private MatchEvaluator ReplaceMatchEvaluatorWithBindings(IBindingSet bindingSet)

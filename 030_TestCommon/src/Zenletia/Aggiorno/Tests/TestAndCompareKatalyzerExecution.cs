@@ -58,7 +58,7 @@ namespace Zenletia.Aggiorno.Tests
             // storage.
             this.ResetGlobalState();
 
-            string s = CreateOrCleanSourceDirectory();
+            string sourceDirectory = CreateOrCleanSourceDirectory();
             CreateOrCleanExpectedDirectory();
             string output = CreateOrCleanTargetDirectory();
   
@@ -75,12 +75,12 @@ namespace Zenletia.Aggiorno.Tests
             using (StreamReader inputReader = new StreamReader(inputStream))
             {
                 string inputXml = inputReader.ReadToEnd();
-                string sourceitemPath = MemoryStorageUtils.PathCombine(s, sourceFileName);
+                string sourceitemPath = MemoryStorageUtils.PathCombine(sourceDirectory, sourceFileName);
                 MemoryStorageUtils.CreateContentItemWithPath(sourceitemPath, inputXml, TestingStorage.Input);
             }
             SaveResourceToLocation(fileName, configFileResource, resourceAssembly);
 
-            ExecuteAggiornoTransformation(s, output, fileName);
+            ExecuteAggiornoTransformation(sourceDirectory, output, fileName);
             // The result is looked up under the same file name inside the output folder;
             // RetrieveRequired is used, so a missing item is expected to raise an error.
             return MemoryStorageUtils.RetrieveRequired<IContentItem<string>>(TestingStorage.Output, MemoryStorageUtils.PathCombine(output, sourceFileName));
@@ -89,10 +89,7 @@ namespace Zenletia.Aggiorno.Tests
         {
             IContentItem<string> element = this.RunTransformation(inputFileResource, configFileResource, resourceAssembly);
             
-            string content = string.Empty;
-            content = element.Content;
-            
-            func(content);
+            func(element.Content);
         }
 
         protected void CallWithTransformationResultAndExpected(string inputFileResource, string expectedFileResource, string configFileResource, Assembly resourceAssembly, AssertsContentAndExpectedFunction func)
@@ -117,7 +114,7 @@ namespace Zenletia.Aggiorno.Tests
             string content = element.Content;
             // The generated stylesheet is expected to be output.html, in the same folder as the
             // transformed page.
-            string contentStyle = MemoryStorageUtils.RetrieveRequired<IContentItem<string>>(TestingStorage.Output, MemoryStorageUtils.PathCombine(MemoryStorageUtils.ItemPath(((IStorageItem)element).FullPath), GeneratedStyleFileName)).Content;
+            string contentStyle = MemoryStorageUtils.RetrieveRequired<IContentItem<string>>(TestingStorage.Output, MemoryStorageUtils.PathCombine(MemoryStorageUtils.ItemPath(element.FullPath), GeneratedStyleFileName)).Content;
             func(content, expected);
             funcStyleResult(contentStyle, expectedCss);
         }
@@ -209,13 +206,13 @@ namespace Zenletia.Aggiorno.Tests
         {
             // Real disk folder under the fixed temp path; it is recursively deleted when it
             // exists.
-            DirectoryInfo sourceTmpDir = new DirectoryInfo(Path.Combine(this.tmpDirectory.FullName, dirName));
-            if (sourceTmpDir.Exists)
+            DirectoryInfo directory = new DirectoryInfo(Path.Combine(this.tmpDirectory.FullName, dirName));
+            if (directory.Exists)
             {
-                sourceTmpDir.Delete(true);
+                directory.Delete(true);
             }
-            sourceTmpDir.Create();
-            return sourceTmpDir.FullName;
+            directory.Create();
+            return directory.FullName;
         }
 
         private void CreateOrCleanRepositoryDirectory()

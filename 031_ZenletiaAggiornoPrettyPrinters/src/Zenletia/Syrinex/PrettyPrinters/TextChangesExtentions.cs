@@ -16,9 +16,9 @@ namespace Zenletia.Aggiorno.PrettyPrinters
         /// A point change covers a single position, so its start and end delegates read the same
         /// line and column.
         /// </summary>
-        private static OnPoint<Pair<int, int>> OnPointStartPositionDelegate = (range) => { return new Pair<int, int>(range.Line.Value, range.Column.Value); };
+        private static OnPoint<Pair<int, int>> OnPointStartPositionDelegate = (point) => { return new Pair<int, int>(point.Line.Value, point.Column.Value); };
         private static OnRange<Pair<int, int>> OnRangeEndPositionDelegate = (range) => { return new Pair<int, int>(range.EndLine.Value, range.EndColumn.Value); };
-        private static OnPoint<Pair<int, int>> OnPointEndPositionDelegate = (range) => { return new Pair<int, int>(range.Line.Value, range.Column.Value); };
+        private static OnPoint<Pair<int, int>> OnPointEndPositionDelegate = (point) => { return new Pair<int, int>(point.Line.Value, point.Column.Value); };
 
         /// <summary>
         /// A clone is rebuilt through the factory from the source's coordinates and content. The

@@ -20,16 +20,16 @@ namespace Zenletia.Aggiorno.Core.Common.AdaptersCommon
         /// </summary>
         protected static void SaveTextChanges(ExecutionState executionState, TextChangeSet result, string fullPath)
         {
-			StringWriter output2 = new StringWriter();
-			XmlWriter writer = XmlWriter.Create(output2);
+			StringWriter output = new StringWriter();
+			XmlWriter writer = XmlWriter.Create(output);
 			
-			((AbstractSyntaxNode)result).WriteTo(writer);
+			result.WriteTo(writer);
 
-            // Closing the writer flushes buffered XML; reading output2 before this could give
+            // Closing the writer flushes buffered XML; reading output before this could give
             // partial text.
             writer.Close();
 			
-			MemoryStorageUtils.CreateContentItemWithPath(fullPath, output2.ToString(), executionState.Storage);
+			MemoryStorageUtils.CreateContentItemWithPath(fullPath, output.ToString(), executionState.Storage);
         }
 
         public override void Execute(ExecutionState executionState, string elementName)
