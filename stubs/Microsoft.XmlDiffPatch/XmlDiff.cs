@@ -1,5 +1,5 @@
 // Stands in for Microsoft.XmlDiffPatch (the XML Diff and Patch library), which no package
-// serves: XmlDiff with the members 005 XmlComparer calls. The comparison is handed on to the
+// serves: XmlDiff with the members XmlComparer calls. The comparison is handed on to the
 // XMLUnit.Core package; as XmlDiff with its default options, any difference counts, namespace
 // prefixes, comments and child order included.
 using System.Xml;

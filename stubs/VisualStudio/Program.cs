@@ -21,7 +21,7 @@ namespace VisualStudio.StandIn
         public static int Main(string[] args)
         {
             // devenv.com /rt HIVE /setup and AggiornoShell.exe /setup /installvstemplates, as the
-            // setup (004) runs them: the IDE takes in the add-in's registration, here with nothing to do.
+            // setup (AggiornoSetup) runs them: the IDE takes in the add-in's registration, here with nothing to do.
             if (Array.IndexOf(args, "/setup") >= 0)
             {
                 Console.WriteLine("Visual Studio stand-in: setup done ({0}).", string.Join(" ", args));

@@ -25,7 +25,7 @@ using Zenletia.UI.Graphics.Highlight_VB6;
 namespace Zenletia.Aggiorno.Tests
 {
     /// <summary>
-    /// The dialogs of 007, each built from the project's own classes and shown (not modally,
+    /// The dialogs of Zenletia.UI.Graphics.Forms, each built from the project's own classes and shown (not modally,
     /// under xvfb-run); what they show and return is read from their controls.
     /// </summary>
     [TestClass]

@@ -18,7 +18,7 @@ using Zenletia.UI.Graphics.Classes.TransformationDetection;
 namespace Zenletia.Aggiorno.Tests
 {
     /// <summary>
-    /// The page transformations of 020 and 021 (Tidy Html, Selection Syntax Tidy, Fix Deprecated
+    /// The page transformations (Tidy Html, Selection Syntax Tidy, Fix Deprecated
     /// Html Elements, IE8 Compatibility Tag, Web Slice), each run as the registry joins it over a
     /// page in the memory storage; then the rules they rest on.
     /// </summary>

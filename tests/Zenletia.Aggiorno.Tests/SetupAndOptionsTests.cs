@@ -144,7 +144,7 @@ namespace Zenletia.Aggiorno.Tests
     }
 
     /// <summary>
-    /// The test helper of 030 running the transformation its config lists on an embedded page.
+    /// The test helper of TestCommon running the transformation its config lists on an embedded page.
     /// </summary>
     [TestClass]
     public class KatalyzerExecutionTests : TestAndCompareKatalyzerExecution

@@ -10,9 +10,9 @@ using Zenletia.Aggiorno.SharedCommon.Logging;
 namespace Zenletia.Aggiorno.Tests
 {
     /// <summary>
-    /// Structural Tidy (020 StructurialTidyWorkflow) run as the registry joins it over pages in the
+    /// Structural Tidy (StructurialTidyWorkflow) run as the registry joins it over pages in the
     /// memory storage: the containment repairs, then the page re-printed from the fragments of its
-    /// original text (012 printer, 026 adapters).
+    /// original text (the pretty printers and the adapters).
     /// </summary>
     [TestClass]
     public class StructuralTidyTests
