@@ -156,6 +156,20 @@ public static class MyUtils
         return o1 == o2 || (o1 != null && o2 != null && o1.Equals(o2));
     }
 
+    /// <summary>
+    /// Combines the hashes of the values, a null counting as 0, so nodes whose values are equal by
+    /// CheckEqualObjects hash alike.
+    /// </summary>
+    public static int HashOf(params string[] values)
+    {
+        int hash = 17;
+        foreach (string value in values)
+        {
+            hash = unchecked(hash * 31 + (value == null ? 0 : value.GetHashCode()));
+        }
+        return hash;
+    }
+
     internal static bool CheckEqualStrings(string first, string second, bool ignoreCase)
     {
         // A case-insensitive compare uses the current culture. If either string is null it falls

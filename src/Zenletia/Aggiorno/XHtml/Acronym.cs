@@ -328,12 +328,7 @@ namespace Zenletia.Aggiorno.XHtml
 		/// Returns a hash of the sixteen attribute fields compared in Equals.
 		/// </summary>
 		public override int GetHashCode(){
-			unchecked {
-				int h = 17;
-				foreach (string s in new string[] { _id, _class, _style, _title, _lang, _dir, _onclick, _ondblclick, _onmousedown, _onmouseup, _onmouseover, _onmousemove, _onmouseout, _onkeypress, _onkeydown, _onkeyup })
-					h = h * 31 + (s == null ? 0 : s.GetHashCode());
-				return h;
-			}
+			return MyUtils.HashOf(_id, _class, _style, _title, _lang, _dir, _onclick, _ondblclick, _onmousedown, _onmouseup, _onmouseover, _onmousemove, _onmouseout, _onkeypress, _onkeydown, _onkeyup);
 		}
 	}
 }

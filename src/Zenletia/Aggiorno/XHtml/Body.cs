@@ -208,10 +208,7 @@ namespace Zenletia.Aggiorno.XHtml
         public override int GetHashCode()
         {
             // The hash covers the same twenty-four attribute fields that Equals compares.
-            int hash = 17;
-            foreach (string s in new string[] { _id, _class, _style, _title, _lang, _dir, _onclick, _ondblclick, _onmousedown, _onmouseup, _onmouseover, _onmousemove, _onmouseout, _onkeypress, _onkeydown, _onkeyup, _onload, _onunload, _background, _bgcolor, _text, _link, _vlink, _alink })
-                hash = unchecked(hash * 31 + (s == null ? 0 : s.GetHashCode()));
-            return hash;
+            return MyUtils.HashOf(_id, _class, _style, _title, _lang, _dir, _onclick, _ondblclick, _onmousedown, _onmouseup, _onmouseover, _onmousemove, _onmouseout, _onkeypress, _onkeydown, _onkeyup, _onload, _onunload, _background, _bgcolor, _text, _link, _vlink, _alink);
         }
         #endregion
 

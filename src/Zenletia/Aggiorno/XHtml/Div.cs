@@ -173,10 +173,7 @@ namespace Zenletia.Aggiorno.XHtml
         public override int GetHashCode()
         {
             // Built from the same seventeen attribute fields that Equals compares.
-            int hash = 17;
-            foreach (string s in new string[] { _id, _class, _style, _title, _lang, _dir, _onclick, _ondblclick, _onmousedown, _onmouseup, _onmouseover, _onmousemove, _onmouseout, _onkeypress, _onkeydown, _onkeyup, _align })
-                hash = unchecked(hash * 31 + (s == null ? 0 : s.GetHashCode()));
-            return hash;
+            return MyUtils.HashOf(_id, _class, _style, _title, _lang, _dir, _onclick, _ondblclick, _onmousedown, _onmouseup, _onmouseover, _onmousemove, _onmouseout, _onkeypress, _onkeydown, _onkeyup, _align);
         }
         #endregion
 

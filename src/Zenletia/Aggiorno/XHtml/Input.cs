@@ -762,15 +762,10 @@ namespace Zenletia.Aggiorno.XHtml
 	    /// </summary>
 	    public override int GetHashCode()
 	    {
-	    	int hash = 17;
-	    	foreach (string s in new string[] { _id, _class, _style, _title, _lang, _dir, _onclick, _ondblclick,
+	    	return MyUtils.HashOf(_id, _class, _style, _title, _lang, _dir, _onclick, _ondblclick,
 	    		_onmousedown, _onmouseup, _onmouseover, _onmousemove, _onmouseout, _onkeypress, _onkeydown,
 	    		_onkeyup, _accesskey, _tabindex, _onfocus, _onblur, _type, _name, _value, _checked, _disabled,
-	    		_readonly, _size, _maxlength, _src, _alt, _usemap, _onselect, _onchange, _accept, _align })
-	    	{
-	    		hash = unchecked(hash * 31 + (s == null ? 0 : s.GetHashCode()));
-	    	}
-	    	return hash;
+	    		_readonly, _size, _maxlength, _src, _alt, _usemap, _onselect, _onchange, _accept, _align);
 	    }
 	}
 }

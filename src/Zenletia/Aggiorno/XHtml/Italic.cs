@@ -416,12 +416,7 @@ namespace Zenletia.Aggiorno.XHtml
 		/// </summary>
 		public override int GetHashCode()
 		{
-			int hash = 17;
-			foreach(string s in new string[] { this._id, this._class, this._style, this._title, this._lang, this._dir, this._onclick, this._ondblclick, this._onmousedown, this._onmouseup, this._onmouseover, this._onmousemove, this._onmouseout, this._onkeypress, this._onkeydown, this._onkeyup })
-			{
-				hash = unchecked(hash * 31 + (s == null ? 0 : s.GetHashCode()));
-			}
-			return hash;
+			return MyUtils.HashOf(this._id, this._class, this._style, this._title, this._lang, this._dir, this._onclick, this._ondblclick, this._onmousedown, this._onmouseup, this._onmouseover, this._onmousemove, this._onmouseout, this._onkeypress, this._onkeydown, this._onkeyup);
 		}
 		
 	}

@@ -504,10 +504,7 @@ namespace Zenletia.Aggiorno.XHtml
         public override int GetHashCode()
         {
             // The hash is built from the same eighteen attributes that Equals compares.
-            int hash = 17;
-            foreach (string s in new string[] { _id, _class, _style, _title, _lang, _dir, _onclick, _ondblclick, _onmousedown, _onmouseup, _onmouseover, _onmousemove, _onmouseout, _onkeypress, _onkeydown, _onkeyup, _accesskey, _align })
-                hash = unchecked(hash * 31 + (s == null ? 0 : s.GetHashCode()));
-            return hash;
+            return MyUtils.HashOf(_id, _class, _style, _title, _lang, _dir, _onclick, _ondblclick, _onmousedown, _onmouseup, _onmouseover, _onmousemove, _onmouseout, _onkeypress, _onkeydown, _onkeyup, _accesskey, _align);
         }
     }
 }

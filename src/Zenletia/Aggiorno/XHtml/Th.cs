@@ -565,10 +565,7 @@ namespace Zenletia.Aggiorno.XHtml {
 		/// Combines the hashes of the thirty attribute fields that Equals compares.
 		/// </summary>
 		public override int GetHashCode() {
-			int h = 17;
-			foreach (string s in new string[] { _id, _class, _style, _title, _lang, _dir, _onclick, _ondblclick, _onmousedown, _onmouseup, _onmouseover, _onmousemove, _onmouseout, _onkeypress, _onkeydown, _onkeyup, _abbr, _axis, _headers, _scope, _rowspan, _colspan, _align, _char, _charoff, _valign, _nowrap, _bgcolor, _width, _height })
-				h = unchecked(h * 31 + (s == null ? 0 : s.GetHashCode()));
-			return h;
+			return MyUtils.HashOf(_id, _class, _style, _title, _lang, _dir, _onclick, _ondblclick, _onmousedown, _onmouseup, _onmouseover, _onmousemove, _onmouseout, _onkeypress, _onkeydown, _onkeyup, _abbr, _axis, _headers, _scope, _rowspan, _colspan, _align, _char, _charoff, _valign, _nowrap, _bgcolor, _width, _height);
 		}
 	}
 }
