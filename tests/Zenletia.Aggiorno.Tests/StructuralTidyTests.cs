@@ -106,6 +106,8 @@ namespace Zenletia.Aggiorno.Tests
             Assert.AreEqual("<ul><li>orphan</li></ul>", Tidy("<li>orphan</li>"));
             Assert.AreEqual("<ul><li>a</li><li>b</li></ul>", Tidy("<li>a<li>b"));
             Assert.AreEqual("<dl><dd><p>x</p></dd></dl>", Tidy("<dl><p>x</p></dl>"));
+            // A list of terms becomes a definition list and keeps its attributes.
+            Assert.AreEqual("<dl class=\"terms\"><dt>a</dt><dt>b</dt></dl>", Tidy("<ul class=\"terms\"><dt>a</dt><dt>b</dt></ul>"));
         }
 
         [TestMethod]

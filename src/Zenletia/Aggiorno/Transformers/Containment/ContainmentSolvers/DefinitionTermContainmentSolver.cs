@@ -37,10 +37,10 @@ namespace Zenletia.Aggiorno.Transformers.Containment.ContainmentSolvers
 
         public override bool Solve(HtmlElement ulElement)
         {
-            // The element is renamed in place and keeps its children and attributes. The
-            // RemovedDecoration is then added to it.
+            // The element is renamed in place and keeps its children and attributes; its start
+            // and end tags are printed again under the new name.
             ulElement.Name = "dl";
-            ulElement.Decorations.Add(new RemovedDecoration());
+            ContainmentUtils.AddOriginalPositionDecoration(ulElement.Decorations);
             return true;
         }
     }
