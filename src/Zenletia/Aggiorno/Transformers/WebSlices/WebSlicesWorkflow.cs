@@ -143,6 +143,10 @@ namespace Zenletia.Aggiorno.Transformers.WebSlices
 
             WS_AFTER.Add(INLINE_TAG_TYPE, elements[1]);
 
+            // Attributes are read before the placeholder is replaced, from the template's
+            // content tag.
+            IDictionary<string, string> tagParameters = MicroFormatPatterns.GetAttributes(@"<\$CONTENT (.*)/>", microFormat);
+
             if (WS_CONTENT != null)
             {
                 // WS_CONTENT must contain an "inline" entry here, or the lookup throws.
@@ -150,10 +154,6 @@ namespace Zenletia.Aggiorno.Transformers.WebSlices
             }            
 
             WS_MICRO_FORMAT.Add(INLINE_TAG_TYPE, microFormat);
-            
-            // Attributes are read after the placeholder has been replaced, from the resulting
-            // markup.
-            IDictionary<string, string> tagParameters = MicroFormatPatterns.GetAttributes(@"<\$CONTENT (.*)/>", microFormat);
 
             AddParameters(INLINE_CONTENT_TAG, tagParameters);
             
