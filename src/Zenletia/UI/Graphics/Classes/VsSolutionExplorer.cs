@@ -280,11 +280,8 @@ namespace Zenletia.UI.Graphics.Classes
         /// </summary>
         public void CloseFile(string path)
         {
-            // The frame is closed without entering the recent-files list, and the user is asked to
-            // save if it has unsaved changes.
-            const _VSRDTFLAGS flags =
-                    _VSRDTFLAGS.RDT_DontAddToMRU |
-                    _VSRDTFLAGS.RDT_Unlock_PromptSave;
+            // The user is asked to save if the document has unsaved changes.
+            const __FRAMECLOSE flags = __FRAMECLOSE.FRAMECLOSE_PromptSave;
 
             IVsWindowFrame windowFrame;
             if (this.IsDocumentOpen(path, out windowFrame) && null != windowFrame)
