@@ -38,9 +38,9 @@ namespace Zenletia.Aggiorno.Navigation
             return NavExtensionsUtils.Read<NavigationTrackerType>(IOUtils.StringToUTF8Stream(content));
         }
 
-        public static SelectedFileFragmentsType Read(Stream content)
+        public static NavigationTrackerType Read(Stream content)
         {
-            return NavExtensionsUtils.Read<SelectedFileFragmentsType>(content);
+            return NavExtensionsUtils.Read<NavigationTrackerType>(content);
         }
 
         public void Write(Stream container)
