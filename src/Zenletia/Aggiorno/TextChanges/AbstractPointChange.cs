@@ -59,11 +59,11 @@ namespace Zenletia.Aggiorno.TextChanges
         
 
         /// <summary>
-        /// Position-only equality. InsertChange overrides it and compares content instead.
+        /// Position-only equality. InsertChange overrides it and compares content as well.
         /// </summary>
         public override bool Equals(Object obj)
         {
-             if (typeof(AbstractPointChange).IsAssignableFrom(obj.GetType())
+             if (obj != null && typeof(AbstractPointChange).IsAssignableFrom(obj.GetType())
                 && MyUtils.CheckEqualObjects(_line, ((AbstractPointChange) obj)._line)
                 && MyUtils.CheckEqualObjects(_column, ((AbstractPointChange) obj)._column))
                     

@@ -86,11 +86,12 @@ namespace Zenletia.Aggiorno.TextChanges
         
 
         /// <summary>
-        /// Compares all four bounds, but subclasses override Equals without calling this method.
+        /// Compares all four bounds. ReplaceChange calls it and compares content as well;
+        /// DeleteChange compares the bounds itself.
         /// </summary>
         public override bool Equals(Object obj)
         {
-             if (typeof(AbstractRangeChange).IsAssignableFrom(obj.GetType())
+             if (obj != null && typeof(AbstractRangeChange).IsAssignableFrom(obj.GetType())
                 && MyUtils.CheckEqualObjects(_startLine, ((AbstractRangeChange) obj)._startLine)
                 && MyUtils.CheckEqualObjects(_startColumn, ((AbstractRangeChange) obj)._startColumn)
                 && MyUtils.CheckEqualObjects(_endLine, ((AbstractRangeChange) obj)._endLine)

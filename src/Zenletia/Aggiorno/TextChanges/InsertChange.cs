@@ -72,11 +72,12 @@ namespace Zenletia.Aggiorno.TextChanges
         
 
         /// <summary>
-        /// Compares only content, not position.
+        /// Compares position and content.
         /// </summary>
         public override bool Equals(Object obj)
         {
-             if (typeof(InsertChange).IsAssignableFrom(obj.GetType())
+             if (obj != null && typeof(InsertChange).IsAssignableFrom(obj.GetType())
+                && base.Equals(obj)
                 && MyUtils.CheckEqualObjects(_content, ((InsertChange) obj)._content))
                     
                 return true;

@@ -91,12 +91,12 @@ namespace Zenletia.Aggiorno.TextChanges
         
 
         /// <summary>
-        /// Compares only content, not bounds. Two replacements with the same text at different
-        /// positions are equal.
+        /// Compares bounds and content.
         /// </summary>
         public override bool Equals(Object obj)
         {
-             if (typeof(ReplaceChange).IsAssignableFrom(obj.GetType())
+             if (obj != null && typeof(ReplaceChange).IsAssignableFrom(obj.GetType())
+                && base.Equals(obj)
                 && MyUtils.CheckEqualObjects(_content, ((ReplaceChange) obj)._content))
                     
                 return true;
