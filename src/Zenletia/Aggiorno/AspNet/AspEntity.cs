@@ -118,7 +118,7 @@ public class AspEntity : Directive {
     /// AspNetPageDirective.
     /// </summary>
     public override bool Equals(object obj) {
-        return (typeof(AspEntity).IsAssignableFrom(obj.GetType()) 
+        return (obj != null && typeof(AspEntity).IsAssignableFrom(obj.GetType()) 
                     && MyUtils.CheckEqualObjects(this._Language, ((AspEntity)(obj))._Language) 
                     && MyUtils.CheckEqualObjects(this._AutoEventWireup, ((AspEntity)(obj))._AutoEventWireup) 
                     && MyUtils.CheckEqualObjects(this._CodeFile, ((AspEntity)(obj))._CodeFile) 

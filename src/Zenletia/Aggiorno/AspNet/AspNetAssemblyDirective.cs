@@ -96,7 +96,7 @@ public class AspNetAssemblyDirective : Directive {
     /// test.
     /// </summary>
     public override bool Equals(object obj) {
-        return (typeof(AspNetAssemblyDirective).IsAssignableFrom(obj.GetType()) 
+        return (obj != null && typeof(AspNetAssemblyDirective).IsAssignableFrom(obj.GetType()) 
                     && MyUtils.CheckEqualObjects(this._AName, ((AspNetAssemblyDirective)(obj))._AName) 
                     && MyUtils.CheckEqualObjects(this._Src, ((AspNetAssemblyDirective)(obj))._Src));
     }

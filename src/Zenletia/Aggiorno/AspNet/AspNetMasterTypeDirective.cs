@@ -82,7 +82,7 @@ namespace Zenletia.Aggiorno.AspNet
 		/// </summary>
 		public override bool Equals(Object obj)
 		{
-			if ( typeof(AspNetMasterTypeDirective).IsAssignableFrom(obj.GetType())
+			if ( obj != null && typeof(AspNetMasterTypeDirective).IsAssignableFrom(obj.GetType())
 				&& MyUtils.CheckEqualObjects(_VirtualPath, ((AspNetMasterTypeDirective)obj)._VirtualPath))
 				return true;
 			else 

@@ -114,7 +114,7 @@ public class AspNetOutputCacheDirective : Directive {
     /// IsAssignableFrom, subclasses are accepted as well.
     /// </summary>
     public override bool Equals(object obj) {
-        return (typeof(AspNetOutputCacheDirective).IsAssignableFrom(obj.GetType()) 
+        return (obj != null && typeof(AspNetOutputCacheDirective).IsAssignableFrom(obj.GetType()) 
                     && MyUtils.CheckEqualObjects(this._Src, ((AspNetOutputCacheDirective)(obj))._Src) 
                     && MyUtils.CheckEqualObjects(this._TagName, ((AspNetOutputCacheDirective)(obj))._TagName) 
                     && MyUtils.CheckEqualObjects(this._TagPrefix, ((AspNetOutputCacheDirective)(obj))._TagPrefix));

@@ -82,7 +82,7 @@ public class AspNetPageDirective : AspEntity {
     /// name or children.
     /// </summary>
     public override bool Equals(object obj) {
-        return typeof(AspNetPageDirective).IsAssignableFrom(obj.GetType());
+        return obj != null && typeof(AspNetPageDirective).IsAssignableFrom(obj.GetType());
     }
     
     public override int GetHashCode() { 

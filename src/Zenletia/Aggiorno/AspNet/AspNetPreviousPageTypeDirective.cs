@@ -94,7 +94,7 @@ public class AspNetPreviousPageTypeDirective : Directive {
     /// Name, UnknownAttributes and Decs are not compared, and subclasses pass the type test.
     /// </summary>
     public override bool Equals(object obj) {
-        return (typeof(AspNetPreviousPageTypeDirective).IsAssignableFrom(obj.GetType()) 
+        return (obj != null && typeof(AspNetPreviousPageTypeDirective).IsAssignableFrom(obj.GetType()) 
                     && MyUtils.CheckEqualObjects(this._TypeName, ((AspNetPreviousPageTypeDirective)(obj))._TypeName) 
                     && MyUtils.CheckEqualObjects(this._VirtualPath, ((AspNetPreviousPageTypeDirective)(obj))._VirtualPath));
     }

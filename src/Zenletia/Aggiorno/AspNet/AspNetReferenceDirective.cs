@@ -118,7 +118,7 @@ public class AspNetReferenceDirective : Directive {
     /// Only Page, Control and the virtual path are compared. Subclasses are accepted.
     /// </summary>
     public override bool Equals(object obj) {
-        return (typeof(AspNetReferenceDirective).IsAssignableFrom(obj.GetType()) 
+        return (obj != null && typeof(AspNetReferenceDirective).IsAssignableFrom(obj.GetType()) 
                     && MyUtils.CheckEqualObjects(this._Page, ((AspNetReferenceDirective)(obj))._Page) 
                     && MyUtils.CheckEqualObjects(this._Control, ((AspNetReferenceDirective)(obj))._Control) 
                     && MyUtils.CheckEqualObjects(this._virtualPath, ((AspNetReferenceDirective)(obj))._virtualPath));

@@ -110,7 +110,7 @@ public class AspNetRegisterDirective : Directive {
     /// Name, UnknownAttributes and Decs are not compared, and subclasses pass the type test.
     /// </summary>
     public override bool Equals(object obj) {
-        return (typeof(AspNetRegisterDirective).IsAssignableFrom(obj.GetType()) 
+        return (obj != null && typeof(AspNetRegisterDirective).IsAssignableFrom(obj.GetType()) 
                     && MyUtils.CheckEqualObjects(this._Src, ((AspNetRegisterDirective)(obj))._Src) 
                     && MyUtils.CheckEqualObjects(this._TagName, ((AspNetRegisterDirective)(obj))._TagName) 
                     && MyUtils.CheckEqualObjects(this._TagPrefix, ((AspNetRegisterDirective)(obj))._TagPrefix));

@@ -31,7 +31,7 @@ namespace Zenletia.Aggiorno.AspNet
 		/// </summary>
 		public override bool Equals(Object obj)
 		{
-			if ( typeof(BaseAspNetElement).IsAssignableFrom(obj.GetType()))
+			if ( obj != null && typeof(BaseAspNetElement).IsAssignableFrom(obj.GetType()))
 				return true;
 			else 
 				return false;

@@ -50,7 +50,7 @@ namespace Zenletia.Aggiorno.AspNet
 		/// </summary>
 		public override bool Equals(Object obj)
 		{
-			if ( typeof(Directive).IsAssignableFrom(obj.GetType())
+			if ( obj != null && typeof(Directive).IsAssignableFrom(obj.GetType())
 				&& MyUtils.CheckEqualObjects(_name, ((Directive)obj)._name))
 				return true;
 			else 

@@ -118,7 +118,7 @@ namespace Zenletia.Aggiorno.CSS
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-		   return typeof(Ruleset).IsAssignableFrom(obj.GetType()) && 
+		   return obj != null && typeof(Ruleset).IsAssignableFrom(obj.GetType()) && 
 						MyUtils.CheckEqualObjects(_decs, ((Ruleset)obj)._decs) && 
 						MyUtils.ElementsEquals(selectors, ((Ruleset)obj).selectors) && 
 						MyUtils.ElementsEquals(declarations, ((Ruleset)obj).declarations);
@@ -188,7 +188,7 @@ namespace Zenletia.Aggiorno.CSS
 		
 		public override bool Equals(object obj)
 		{
-		   return typeof(Selector).IsAssignableFrom(obj.GetType()) && 
+		   return obj != null && typeof(Selector).IsAssignableFrom(obj.GetType()) && 
 						MyUtils.ElementsEquals(_simple_selectorCollection, ((Selector)obj)._simple_selectorCollection);
 		}
 		
@@ -265,7 +265,7 @@ namespace Zenletia.Aggiorno.CSS
 		
 		public override bool Equals(object obj)
 		{
-		   return typeof(SimpleSelector).IsAssignableFrom(obj.GetType()) && 
+		   return obj != null && typeof(SimpleSelector).IsAssignableFrom(obj.GetType()) && 
 						MyUtils.CheckEqualObjects(_combinator, ((SimpleSelector)obj)._combinator) && 
 						MyUtils.ElementsEquals(_simple_selector_contentCollection, ((SimpleSelector)obj)._simple_selector_contentCollection);
 		}
@@ -297,7 +297,7 @@ namespace Zenletia.Aggiorno.CSS
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-		   return typeof(SimplSelectType).IsAssignableFrom(obj.GetType());
+		   return obj != null && typeof(SimplSelectType).IsAssignableFrom(obj.GetType());
 		}
 		
 		public override int GetHashCode()
@@ -373,7 +373,7 @@ namespace Zenletia.Aggiorno.CSS
 		
 		public override bool Equals(object obj)
 		{
-		   return typeof(SimpleSelectorContent).IsAssignableFrom(obj.GetType()) && 
+		   return obj != null && typeof(SimpleSelectorContent).IsAssignableFrom(obj.GetType()) && 
 						MyUtils.CheckEqualObjects(_element_name, ((SimpleSelectorContent)obj)._element_name) && 
 						MyUtils.ElementsEquals(_simpl_select_typeCollection, ((SimpleSelectorContent)obj)._simpl_select_typeCollection);
 		}
@@ -436,7 +436,7 @@ namespace Zenletia.Aggiorno.CSS
 		
 		public override bool Equals(object obj)
 		{
-		   return typeof(Class).IsAssignableFrom(obj.GetType()) && 
+		   return obj != null && typeof(Class).IsAssignableFrom(obj.GetType()) && 
 						MyUtils.CheckEqualObjects(_ident, ((Class)obj)._ident);
 		}
 		
@@ -560,7 +560,7 @@ namespace Zenletia.Aggiorno.CSS
 		
 		public override bool Equals(object obj)
 		{
-		   return typeof(AttribExtended).IsAssignableFrom(obj.GetType()) && 
+		   return obj != null && typeof(AttribExtended).IsAssignableFrom(obj.GetType()) && 
 						MyUtils.CheckEqualObjects(_command, ((AttribExtended)obj)._command) && 
 						MyUtils.CheckEqualObjects(_command_type, ((AttribExtended)obj)._command_type) && 
 						MyUtils.CheckEqualObjects(_value, ((AttribExtended)obj)._value) && 
@@ -647,7 +647,7 @@ namespace Zenletia.Aggiorno.CSS
 		
 		public override bool Equals(object obj)
 		{
-		   return typeof(Attrib).IsAssignableFrom(obj.GetType()) && 
+		   return obj != null && typeof(Attrib).IsAssignableFrom(obj.GetType()) && 
 						MyUtils.CheckEqualObjects(_ident, ((Attrib)obj)._ident) && 
 						MyUtils.CheckEqualObjects(_attrib_extended, ((Attrib)obj)._attrib_extended);
 		}
@@ -674,7 +674,7 @@ namespace Zenletia.Aggiorno.CSS
 		
 		public override bool Equals(object obj)
 		{
-		   return typeof(PseudoType).IsAssignableFrom(obj.GetType());
+		   return obj != null && typeof(PseudoType).IsAssignableFrom(obj.GetType());
 		}
 		
 		public override int GetHashCode()
@@ -731,7 +731,7 @@ namespace Zenletia.Aggiorno.CSS
 		
 		public override bool Equals(object obj)
 		{
-		   return typeof(PseudoName).IsAssignableFrom(obj.GetType()) && 
+		   return obj != null && typeof(PseudoName).IsAssignableFrom(obj.GetType()) && 
 						MyUtils.CheckEqualObjects(_ident, ((PseudoName)obj)._ident);
 		}
 		
@@ -812,7 +812,7 @@ namespace Zenletia.Aggiorno.CSS
 		
 		public override bool Equals(object obj)
 		{
-		   return typeof(PseudoFunction).IsAssignableFrom(obj.GetType()) && 
+		   return obj != null && typeof(PseudoFunction).IsAssignableFrom(obj.GetType()) && 
 						MyUtils.CheckEqualObjects(_ident, ((PseudoFunction)obj)._ident) && 
 						MyUtils.CheckEqualObjects(_function_string, ((PseudoFunction)obj)._function_string);
 		}
@@ -877,7 +877,7 @@ namespace Zenletia.Aggiorno.CSS
 		
 		public override bool Equals(object obj)
 		{
-		   return typeof(Pseudo).IsAssignableFrom(obj.GetType()) && 
+		   return obj != null && typeof(Pseudo).IsAssignableFrom(obj.GetType()) && 
 						MyUtils.CheckEqualObjects(_pseudo_type, ((Pseudo)obj)._pseudo_type);
 		}
 		
@@ -982,7 +982,7 @@ namespace Zenletia.Aggiorno.CSS
 		
 		public override bool Equals(object obj)
 		{
-		   return typeof(Declaration).IsAssignableFrom(obj.GetType()) && 
+		   return obj != null && typeof(Declaration).IsAssignableFrom(obj.GetType()) && 
 						MyUtils.CheckEqualObjects(_property, ((Declaration)obj)._property) && 
 						MyUtils.CheckEqualObjects(_expr, ((Declaration)obj)._expr) && 
 						MyUtils.CheckEqualObjects(_prio, ((Declaration)obj)._prio);
@@ -1045,7 +1045,7 @@ namespace Zenletia.Aggiorno.CSS
 		
 		public override bool Equals(object obj)
 		{
-		   return typeof(Prio).IsAssignableFrom(obj.GetType()) && 
+		   return obj != null && typeof(Prio).IsAssignableFrom(obj.GetType()) && 
 						MyUtils.CheckEqualObjects(_important_sym, ((Prio)obj)._important_sym);
 		}
 		
@@ -1106,7 +1106,7 @@ namespace Zenletia.Aggiorno.CSS
 		
 		public override bool Equals(object obj)
 		{
-		   return typeof(Expr).IsAssignableFrom(obj.GetType()) && 
+		   return obj != null && typeof(Expr).IsAssignableFrom(obj.GetType()) && 
 						MyUtils.ElementsEquals(_termCollection, ((Expr)obj)._termCollection);
 		}
 		
@@ -1132,7 +1132,7 @@ namespace Zenletia.Aggiorno.CSS
 		
 		public override bool Equals(object obj)
 		{
-		   return typeof(TermType).IsAssignableFrom(obj.GetType());
+		   return obj != null && typeof(TermType).IsAssignableFrom(obj.GetType());
 		}
 		
 		public override int GetHashCode()
@@ -1250,7 +1250,7 @@ namespace Zenletia.Aggiorno.CSS
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-		   return typeof(TermNumericType).IsAssignableFrom(obj.GetType()) && 
+		   return obj != null && typeof(TermNumericType).IsAssignableFrom(obj.GetType()) && 
 						MyUtils.CheckEqualObjects(_unary_operator, ((TermNumericType)obj)._unary_operator) && 
 						MyUtils.CheckEqualObjects(_term_numeric_type, ((TermNumericType)obj)._term_numeric_type) && 
 						MyUtils.CheckEqualObjects(_term_numeric_value, ((TermNumericType)obj)._term_numeric_value) && 
@@ -1323,7 +1323,7 @@ namespace Zenletia.Aggiorno.CSS
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-		   return typeof(TermStringType).IsAssignableFrom(obj.GetType()) && 
+		   return obj != null && typeof(TermStringType).IsAssignableFrom(obj.GetType()) && 
 						MyUtils.CheckEqualObjects(_term_string_type, ((TermStringType)obj)._term_string_type)  &&
 						MyUtils.CheckEqualStrings(_term_string_value, ((TermStringType)obj)._term_string_value, true);
 		}
@@ -1409,7 +1409,7 @@ namespace Zenletia.Aggiorno.CSS
 		
 		public override bool Equals(object obj)
 		{
-		   return typeof(Term).IsAssignableFrom(obj.GetType()) && 
+		   return obj != null && typeof(Term).IsAssignableFrom(obj.GetType()) && 
 						MyUtils.CheckEqualObjects(_operator, ((Term)obj)._operator) && 
 						MyUtils.CheckEqualObjects(_term_type, ((Term)obj)._term_type);
 		}
@@ -1493,7 +1493,7 @@ namespace Zenletia.Aggiorno.CSS
 		
 		public override bool Equals(object obj)
 		{
-		   return typeof(Function).IsAssignableFrom(obj.GetType()) && 
+		   return obj != null && typeof(Function).IsAssignableFrom(obj.GetType()) && 
 						MyUtils.CheckEqualObjects(_function_string, ((Function)obj)._function_string) && 
 						MyUtils.CheckEqualObjects(_expr, ((Function)obj)._expr);
 		}
@@ -1554,7 +1554,7 @@ namespace Zenletia.Aggiorno.CSS
 		
 		public override bool Equals(object obj)
 		{
-		   return typeof(Hexcolor).IsAssignableFrom(obj.GetType()) && 
+		   return obj != null && typeof(Hexcolor).IsAssignableFrom(obj.GetType()) && 
 						MyUtils.CheckEqualObjects(_hash, ((Hexcolor)obj)._hash);
 		}
 		

@@ -21,7 +21,7 @@ namespace Zenletia.Aggiorno.CSS
 
 		public override bool Equals(object obj)
 		{
-			return typeof(HeaderComment).IsAssignableFrom(obj.GetType());
+			return obj != null && typeof(HeaderComment).IsAssignableFrom(obj.GetType());
 		}
 
 		public override int GetHashCode()
@@ -52,7 +52,7 @@ namespace Zenletia.Aggiorno.CSS
 		{
 			// Because matching uses IsAssignableFrom, this returns true for any subclass instance,
 			// such as an Import or a Page. Subclasses override Equals to add their own fields.
-			return typeof(StylesheetContent).IsAssignableFrom(obj.GetType());
+			return obj != null && typeof(StylesheetContent).IsAssignableFrom(obj.GetType());
 		}
 
 		public override int GetHashCode()
@@ -133,7 +133,7 @@ namespace Zenletia.Aggiorno.CSS
 		public override bool Equals(object obj)
 		{
 			// Items are compared as lists, presumably element by element.
-			return (((typeof(Css).IsAssignableFrom(obj.GetType()) && MyUtils.CheckEqualObjects(_charset_string, ((Css)(obj))._charset_string)) && MyUtils.CheckEqualObjects(_filename, ((Css)(obj))._filename)) && MyUtils.ElementsEquals(_stylesheet_contentCollection, ((Css)(obj))._stylesheet_contentCollection));
+			return (((obj != null && typeof(Css).IsAssignableFrom(obj.GetType()) && MyUtils.CheckEqualObjects(_charset_string, ((Css)(obj))._charset_string)) && MyUtils.CheckEqualObjects(_filename, ((Css)(obj))._filename)) && MyUtils.ElementsEquals(_stylesheet_contentCollection, ((Css)(obj))._stylesheet_contentCollection));
 		}
 
 		public override int GetHashCode()
@@ -210,7 +210,7 @@ namespace Zenletia.Aggiorno.CSS
 
 		public override bool Equals(object obj)
 		{
-			return (((typeof(Import).IsAssignableFrom(obj.GetType()) && MyUtils.CheckEqualObjects(_import_string, ((Import)(obj))._import_string)) && MyUtils.CheckEqualObjects(_import_string_type, ((Import)(obj))._import_string_type)) && MyUtils.ElementsEquals(_mediumCollection, ((Import)(obj))._mediumCollection));
+			return (((obj != null && typeof(Import).IsAssignableFrom(obj.GetType()) && MyUtils.CheckEqualObjects(_import_string, ((Import)(obj))._import_string)) && MyUtils.CheckEqualObjects(_import_string_type, ((Import)(obj))._import_string_type)) && MyUtils.ElementsEquals(_mediumCollection, ((Import)(obj))._mediumCollection));
 		}
 
 		public override int GetHashCode()
@@ -281,7 +281,7 @@ namespace Zenletia.Aggiorno.CSS
 
 		public override bool Equals(object obj)
 		{
-			return ((typeof(Media).IsAssignableFrom(obj.GetType()) && MyUtils.ElementsEquals(mediae, ((Media)(obj)).mediae)) && MyUtils.ElementsEquals(rulesets, ((Media)(obj)).rulesets));
+			return ((obj != null && typeof(Media).IsAssignableFrom(obj.GetType()) && MyUtils.ElementsEquals(mediae, ((Media)(obj)).mediae)) && MyUtils.ElementsEquals(rulesets, ((Media)(obj)).rulesets));
 		}
 
 		public override int GetHashCode()
@@ -333,7 +333,7 @@ namespace Zenletia.Aggiorno.CSS
 
 		public override bool Equals(object obj)
 		{
-			return (typeof(Medium).IsAssignableFrom(obj.GetType()) && MyUtils.CheckEqualObjects(_ident, ((Medium)(obj))._ident));
+			return (obj != null && typeof(Medium).IsAssignableFrom(obj.GetType()) && MyUtils.CheckEqualObjects(_ident, ((Medium)(obj))._ident));
 		}
 
 		public override int GetHashCode()
@@ -404,7 +404,7 @@ namespace Zenletia.Aggiorno.CSS
 
 		public override bool Equals(object obj)
 		{
-			return ((typeof(Page).IsAssignableFrom(obj.GetType()) && MyUtils.CheckEqualObjects(_pseudo_page, ((Page)(obj))._pseudo_page)) && MyUtils.ElementsEquals(_declarationCollection, ((Page)(obj))._declarationCollection));
+			return ((obj != null && typeof(Page).IsAssignableFrom(obj.GetType()) && MyUtils.CheckEqualObjects(_pseudo_page, ((Page)(obj))._pseudo_page)) && MyUtils.ElementsEquals(_declarationCollection, ((Page)(obj))._declarationCollection));
 		}
 
 		public override int GetHashCode()
@@ -456,7 +456,7 @@ namespace Zenletia.Aggiorno.CSS
 
 		public override bool Equals(object obj)
 		{
-			return (typeof(PseudoPage).IsAssignableFrom(obj.GetType()) && MyUtils.CheckEqualObjects(_ident, ((PseudoPage)(obj))._ident));
+			return (obj != null && typeof(PseudoPage).IsAssignableFrom(obj.GetType()) && MyUtils.CheckEqualObjects(_ident, ((PseudoPage)(obj))._ident));
 		}
 
 		public override int GetHashCode()
@@ -511,7 +511,7 @@ namespace Zenletia.Aggiorno.CSS
 			// Unlike the other nodes, the name comparison here goes through CheckEqualStrings with
 			// a true flag, so the strings may match under a different rule than plain object
 			// equality.
-			return (typeof(Property).IsAssignableFrom(obj.GetType()) && MyUtils.CheckEqualStrings(_ident, ((Property)(obj))._ident, true));
+			return (obj != null && typeof(Property).IsAssignableFrom(obj.GetType()) && MyUtils.CheckEqualStrings(_ident, ((Property)(obj))._ident, true));
 		}
 
 		public override int GetHashCode()

@@ -176,11 +176,11 @@ namespace Zenletia.Aggiorno.Decorations
 
 		/// <summary>
 		/// Compares every field one by one. Matching is by assignability, so a subclass instance
-		/// can compare equal to a base instance. A null obj throws on GetType.
+		/// can compare equal to a base instance. A null obj is unequal.
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-			return ((((((((((typeof(AttributePosition).IsAssignableFrom(obj.GetType()) && MyUtils.CheckEqualObjects(_id, ((AttributePosition)(obj))._id)) && MyUtils.CheckEqualObjects(_idLine, ((AttributePosition)(obj))._idLine)) && MyUtils.CheckEqualObjects(_idColumn, ((AttributePosition)(obj))._idColumn)) && MyUtils.CheckEqualObjects(_equalsLine, ((AttributePosition)(obj))._equalsLine)) && MyUtils.CheckEqualObjects(_equalsColumn, ((AttributePosition)(obj))._equalsColumn)) && MyUtils.CheckEqualObjects(_valueStartLine, ((AttributePosition)(obj))._valueStartLine)) && MyUtils.CheckEqualObjects(_valueStartColumn, ((AttributePosition)(obj))._valueStartColumn)) && MyUtils.CheckEqualObjects(_valueEndLine, ((AttributePosition)(obj))._valueEndLine)) && MyUtils.CheckEqualObjects(_valueEndColumn, ((AttributePosition)(obj))._valueEndColumn)) && MyUtils.CheckEqualObjects(_quoteKind, ((AttributePosition)(obj))._quoteKind));
+			return ((((((((((obj != null && typeof(AttributePosition).IsAssignableFrom(obj.GetType()) && MyUtils.CheckEqualObjects(_id, ((AttributePosition)(obj))._id)) && MyUtils.CheckEqualObjects(_idLine, ((AttributePosition)(obj))._idLine)) && MyUtils.CheckEqualObjects(_idColumn, ((AttributePosition)(obj))._idColumn)) && MyUtils.CheckEqualObjects(_equalsLine, ((AttributePosition)(obj))._equalsLine)) && MyUtils.CheckEqualObjects(_equalsColumn, ((AttributePosition)(obj))._equalsColumn)) && MyUtils.CheckEqualObjects(_valueStartLine, ((AttributePosition)(obj))._valueStartLine)) && MyUtils.CheckEqualObjects(_valueStartColumn, ((AttributePosition)(obj))._valueStartColumn)) && MyUtils.CheckEqualObjects(_valueEndLine, ((AttributePosition)(obj))._valueEndLine)) && MyUtils.CheckEqualObjects(_valueEndColumn, ((AttributePosition)(obj))._valueEndColumn)) && MyUtils.CheckEqualObjects(_quoteKind, ((AttributePosition)(obj))._quoteKind));
 		}
 
 		/// <summary>
@@ -240,7 +240,7 @@ namespace Zenletia.Aggiorno.Decorations
 
 		public override bool Equals(object obj)
 		{
-			return (typeof(AttributeInfoDecoration).IsAssignableFrom(obj.GetType()) && MyUtils.ElementsEquals(_AttributePositionCollection, ((AttributeInfoDecoration)(obj))._AttributePositionCollection));
+			return (obj != null && typeof(AttributeInfoDecoration).IsAssignableFrom(obj.GetType()) && MyUtils.ElementsEquals(_AttributePositionCollection, ((AttributeInfoDecoration)(obj))._AttributePositionCollection));
 		}
 
 		public override int GetHashCode()
@@ -293,7 +293,7 @@ namespace Zenletia.Aggiorno.Decorations
 
 		public override bool Equals(object obj)
 		{
-			return (typeof(OriginalPositionDecoration).IsAssignableFrom(obj.GetType()) && MyUtils.CheckEqualObjects(positionDecoration, ((OriginalPositionDecoration)(obj)).positionDecoration));
+			return (obj != null && typeof(OriginalPositionDecoration).IsAssignableFrom(obj.GetType()) && MyUtils.CheckEqualObjects(positionDecoration, ((OriginalPositionDecoration)(obj)).positionDecoration));
 		}
 
 		public override int GetHashCode()
@@ -338,7 +338,7 @@ namespace Zenletia.Aggiorno.Decorations
 
 		public override bool Equals(object obj)
 		{
-			return (typeof(NewInsertedElementDecoration).IsAssignableFrom(obj.GetType()) && MyUtils.CheckEqualObjects(positionDecoration, ((NewInsertedElementDecoration)(obj)).positionDecoration));
+			return (obj != null && typeof(NewInsertedElementDecoration).IsAssignableFrom(obj.GetType()) && MyUtils.CheckEqualObjects(positionDecoration, ((NewInsertedElementDecoration)(obj)).positionDecoration));
 		}
 
 		public override int GetHashCode()

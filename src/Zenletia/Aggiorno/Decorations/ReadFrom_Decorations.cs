@@ -61,7 +61,7 @@ namespace Zenletia.Aggiorno.Decorations
 		public override bool Equals(object obj)
 		{			
 			// Only the opening name takes part. ClosingName is ignored.
-			return typeof(OriginalNameDecoration).IsAssignableFrom(obj.GetType()) &&			
+			return obj != null && typeof(OriginalNameDecoration).IsAssignableFrom(obj.GetType()) &&			
 				MyUtils.CheckEqualObjects(this._name, ((OriginalNameDecoration)obj)._name);
 		}
 		
@@ -115,7 +115,7 @@ namespace Zenletia.Aggiorno.Decorations
 		#region Equals Section
 		public override bool Equals(object obj)
 		{			
-			return typeof(NonClosedTagDecoration).IsAssignableFrom(obj.GetType()) &&			
+			return obj != null && typeof(NonClosedTagDecoration).IsAssignableFrom(obj.GetType()) &&			
 				MyUtils.CheckEqualObjects(this._reason, ((NonClosedTagDecoration)obj)._reason);
 		}
 		
@@ -205,7 +205,7 @@ namespace Zenletia.Aggiorno.Decorations
 		public override bool Equals(object obj)
 		{			
 			// Compares only the section. The start and end positions are not part of equality.
-			return typeof(SectionPositionDecoration).IsAssignableFrom(obj.GetType()) &&			
+			return obj != null && typeof(SectionPositionDecoration).IsAssignableFrom(obj.GetType()) &&			
 				MyUtils.CheckEqualObjects(this._section, ((SectionPositionDecoration)obj)._section);
 		}
 		
@@ -266,9 +266,9 @@ namespace Zenletia.Aggiorno.Decorations
         #region Equals Section
         public override bool Equals(object obj)
         {
-            // A null obj throws. Subclasses of AttributeMalformation compare equal when their
+            // A null obj is unequal. Subclasses of AttributeMalformation compare equal when their
             // reasons match.
-            return typeof(AttributeMalformation).IsAssignableFrom(obj.GetType()) &&
+            return obj != null && typeof(AttributeMalformation).IsAssignableFrom(obj.GetType()) &&
                 MyUtils.CheckEqualObjects(this._reason, ((AttributeMalformation)obj)._reason);
         }
 

@@ -130,12 +130,12 @@ namespace Zenletia.Aggiorno.SpecialNodes
 
 		#region Equals Section
 		/// <summary>
-		/// Compares the file name and the four start/end positions only. A null obj throws, and
+		/// Compares the file name and the four start/end positions only. A null obj is unequal, and
 		/// subclasses count as matches.
 		/// </summary>
 		public override bool Equals(object obj)
 		{			
-			return typeof(OriginalFileFragment).IsAssignableFrom(obj.GetType()) &&			
+			return obj != null && typeof(OriginalFileFragment).IsAssignableFrom(obj.GetType()) &&			
 				MyUtils.CheckEqualObjects(this._fileName, ((OriginalFileFragment)obj)._fileName)
 				&& MyUtils.CheckEqualObjects(this._initialStartCol , ((OriginalFileFragment)obj)._initialStartCol)
 				&& MyUtils.CheckEqualObjects(this._initialStartRow , ((OriginalFileFragment)obj)._initialStartRow)
@@ -202,7 +202,7 @@ namespace Zenletia.Aggiorno.SpecialNodes
 		public override bool Equals(object obj)
 		{			
 			// Any two NonOpenedTag instances are equal whatever their names.
-			return typeof(NonOpenedTag).IsAssignableFrom(obj.GetType());
+			return obj != null && typeof(NonOpenedTag).IsAssignableFrom(obj.GetType());
 		}
 		
 		public override int GetHashCode()

@@ -24,12 +24,12 @@ namespace Zenletia.Aggiorno.TextChanges
         
 
         /// <summary>
-        /// Any AbstractTextChange or subclass counts as equal to this one. Passing a null obj
-        /// throws.
+        /// Any AbstractTextChange or subclass counts as equal to this one; a null obj does
+        /// not.
         /// </summary>
         public override bool Equals(Object obj)
         {
-             if (typeof(AbstractTextChange).IsAssignableFrom(obj.GetType()))
+             if (obj != null && typeof(AbstractTextChange).IsAssignableFrom(obj.GetType()))
                     
                 return true;
             else

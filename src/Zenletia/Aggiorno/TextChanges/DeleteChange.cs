@@ -74,7 +74,7 @@ namespace Zenletia.Aggiorno.TextChanges
         /// </summary>
         public override bool Equals(Object obj)
         {
-             if (typeof(DeleteChange).IsAssignableFrom(obj.GetType()))
+             if (obj != null && typeof(DeleteChange).IsAssignableFrom(obj.GetType()))
                     
                 return StartLine == ((DeleteChange)obj).StartLine
                     && StartColumn == ((DeleteChange)obj).StartColumn

@@ -127,11 +127,11 @@ namespace Zenletia.Aggiorno.TextChanges
 
         /// <summary>
         /// Decorations are not compared, so two sets that differ only in decorations are equal.
-        /// Passing a null obj throws.
+        /// A null obj is unequal.
         /// </summary>
         public override bool Equals(Object obj)
         {
-             if (typeof(TextChangeSet).IsAssignableFrom(obj.GetType())
+             if (obj != null && typeof(TextChangeSet).IsAssignableFrom(obj.GetType())
                 && MyUtils.CheckEqualObjects(_filePath, ((TextChangeSet) obj)._filePath)
                 && MyUtils.CheckEqualObjects(_outputFileName, ((TextChangeSet) obj)._outputFileName)
                 

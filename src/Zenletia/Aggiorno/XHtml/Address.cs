@@ -295,12 +295,12 @@ namespace Zenletia.Aggiorno.XHtml
         /// <summary>
         /// Two nodes are equal when every attribute and the child list match. UnknownAttributes and
         /// Decs take no part in the comparison. The type test accepts subclasses of Address, so the
-        /// check is not symmetric between a base node and a derived one. A null obj throws
-        /// NullReferenceException at obj.GetType().
+        /// check is not symmetric between a base node and a derived one. A null obj is
+        /// unequal.
         /// </summary>
         public override bool Equals(object obj)
         {
-            return ((typeof(Address).IsAssignableFrom(obj.GetType()))
+            return ((obj != null && typeof(Address).IsAssignableFrom(obj.GetType()))
                         && MyUtils.CheckEqualObjects(_id, ((Address)obj)._id)
                         && MyUtils.CheckEqualObjects(_class, ((Address)obj)._class)
                         && MyUtils.CheckEqualObjects(_style, ((Address)obj)._style)

@@ -329,7 +329,7 @@ namespace Zenletia.Aggiorno.XHtml {
         public override bool Equals(object obj) {
             // IsAssignableFrom also accepts instances of subclasses of Menu. Only the fields
             // checked here take part; other members of the base class are not compared.
-            return typeof(Menu).IsAssignableFrom(obj.GetType()) &&
+            return obj != null && typeof(Menu).IsAssignableFrom(obj.GetType()) &&
             MyUtils.CheckEqualObjects(_id, ((Menu)obj)._id) &&
             MyUtils.CheckEqualObjects(_class, ((Menu)obj)._class) &&
             MyUtils.CheckEqualObjects(_style, ((Menu)obj)._style) &&
@@ -660,7 +660,7 @@ namespace Zenletia.Aggiorno.XHtml {
 
         public override bool Equals(object obj) {
             // Instances of subclasses of Dir also pass this type test.
-            return typeof(Dir).IsAssignableFrom(obj.GetType()) &&
+            return obj != null && typeof(Dir).IsAssignableFrom(obj.GetType()) &&
             MyUtils.CheckEqualObjects(_id, ((Dir)obj)._id) &&
             MyUtils.CheckEqualObjects(_class, ((Dir)obj)._class) &&
             MyUtils.CheckEqualObjects(_style, ((Dir)obj)._style) &&
@@ -995,7 +995,7 @@ namespace Zenletia.Aggiorno.XHtml {
         public override bool Equals(object obj) {
             // Instances of subclasses of ListItem also pass this type test. Only the attribute
             // fields listed here are compared.
-            return typeof(ListItem).IsAssignableFrom(obj.GetType()) &&
+            return obj != null && typeof(ListItem).IsAssignableFrom(obj.GetType()) &&
             MyUtils.CheckEqualObjects(_id, ((ListItem)obj)._id) &&
             MyUtils.CheckEqualObjects(_class, ((ListItem)obj)._class) &&
             MyUtils.CheckEqualObjects(_style, ((ListItem)obj)._style) &&

@@ -384,7 +384,7 @@ namespace Zenletia.Aggiorno.XHtml
                 /// </summary>
                 public override bool Equals(object obj)
                 {
-                        return typeof(Caption).IsAssignableFrom(obj.GetType())
+                        return obj != null && typeof(Caption).IsAssignableFrom(obj.GetType())
                         && MyUtils.CheckEqualObjects(this._id, ((Caption)obj)._id)
 
                         && MyUtils.CheckEqualObjects(this._class, ((Caption)obj)._class)

@@ -319,11 +319,11 @@ namespace Zenletia.Aggiorno.XHtml
 
         /// <summary>
         /// Compares all twenty attributes. UnknownAttributes and Decs are ignored. Subclasses of Hr
-        /// pass the type test. A null obj throws NullReferenceException at obj.GetType().
+        /// pass the type test. A null obj is unequal.
         /// </summary>
         public override bool Equals(object obj)
         {
-            return ((typeof(Hr).IsAssignableFrom(obj.GetType()))
+            return ((obj != null && typeof(Hr).IsAssignableFrom(obj.GetType()))
                         && MyUtils.CheckEqualObjects(_id, ((Hr)obj)._id)
                         && MyUtils.CheckEqualObjects(_class, ((Hr)obj)._class)
                         && MyUtils.CheckEqualObjects(_style, ((Hr)obj)._style)

@@ -57,7 +57,7 @@ namespace Zenletia.Aggiorno.XHtml
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-			return (typeof(UnknownAttribute).IsAssignableFrom(obj.GetType()) && MyUtils.CheckEqualObjects(_name,((UnknownAttribute)obj)._name) && MyUtils.CheckEqualObjects(_value,((UnknownAttribute)obj)._value));
+			return (obj != null && typeof(UnknownAttribute).IsAssignableFrom(obj.GetType()) && MyUtils.CheckEqualObjects(_name,((UnknownAttribute)obj)._name) && MyUtils.CheckEqualObjects(_value,((UnknownAttribute)obj)._value));
 		}
 		
 		
@@ -139,7 +139,7 @@ namespace Zenletia.Aggiorno.XHtml
 		{
 			// The lists are compared through MyUtils.ElementsEquals, so the order of the entries
 			// may matter to the result.
-			return (typeof(UnknownAttributes).IsAssignableFrom(obj.GetType()) && MyUtils.ElementsEquals(_unknownAttributeCollection, ((UnknownAttributes)obj)._unknownAttributeCollection));
+			return (obj != null && typeof(UnknownAttributes).IsAssignableFrom(obj.GetType()) && MyUtils.ElementsEquals(_unknownAttributeCollection, ((UnknownAttributes)obj)._unknownAttributeCollection));
 		}
 		
 		
@@ -207,7 +207,7 @@ namespace Zenletia.Aggiorno.XHtml
 			// Equality depends only on type. Because IsAssignableFrom accepts subclasses,
 			// Dec.Equals(positionDecoration) is true, while the reverse call is true only when the
 			// argument is also a PositionDecoration.
-			return (typeof(Dec).IsAssignableFrom(obj.GetType()));
+			return (obj != null && typeof(Dec).IsAssignableFrom(obj.GetType()));
 		}
 		
 		
@@ -263,7 +263,7 @@ namespace Zenletia.Aggiorno.XHtml
 		
 		public override bool Equals(object obj)
 		{
-			return (typeof(Decs).IsAssignableFrom(obj.GetType()) && MyUtils.CheckEqualObjects(_name,((Decs)obj)._name) && MyUtils.ElementsEquals(_decCollection, ((Decs)obj)._decCollection));
+			return (obj != null && typeof(Decs).IsAssignableFrom(obj.GetType()) && MyUtils.CheckEqualObjects(_name,((Decs)obj)._name) && MyUtils.ElementsEquals(_decCollection, ((Decs)obj)._decCollection));
 		}
 		
 		
@@ -410,7 +410,7 @@ namespace Zenletia.Aggiorno.XHtml
 		{
 			// All eight coordinates must match. A Dec or Decs object is not assignable to
 			// PositionDecoration, so comparing against one returns false.
-			return (typeof(PositionDecoration).IsAssignableFrom(obj.GetType()) && MyUtils.CheckEqualObjects(_initialStartCol,((PositionDecoration)obj)._initialStartCol) && MyUtils.CheckEqualObjects(_initialStartRow,((PositionDecoration)obj)._initialStartRow) && MyUtils.CheckEqualObjects(_initialEndCol,((PositionDecoration)obj)._initialEndCol) && MyUtils.CheckEqualObjects(_initialEndRow,((PositionDecoration)obj)._initialEndRow) && MyUtils.CheckEqualObjects(_finalStartCol,((PositionDecoration)obj)._finalStartCol) && MyUtils.CheckEqualObjects(_finalStartRow,((PositionDecoration)obj)._finalStartRow) && MyUtils.CheckEqualObjects(_finalEndCol,((PositionDecoration)obj)._finalEndCol) && MyUtils.CheckEqualObjects(_finalEndRow,((PositionDecoration)obj)._finalEndRow));
+			return (obj != null && typeof(PositionDecoration).IsAssignableFrom(obj.GetType()) && MyUtils.CheckEqualObjects(_initialStartCol,((PositionDecoration)obj)._initialStartCol) && MyUtils.CheckEqualObjects(_initialStartRow,((PositionDecoration)obj)._initialStartRow) && MyUtils.CheckEqualObjects(_initialEndCol,((PositionDecoration)obj)._initialEndCol) && MyUtils.CheckEqualObjects(_initialEndRow,((PositionDecoration)obj)._initialEndRow) && MyUtils.CheckEqualObjects(_finalStartCol,((PositionDecoration)obj)._finalStartCol) && MyUtils.CheckEqualObjects(_finalStartRow,((PositionDecoration)obj)._finalStartRow) && MyUtils.CheckEqualObjects(_finalEndCol,((PositionDecoration)obj)._finalEndCol) && MyUtils.CheckEqualObjects(_finalEndRow,((PositionDecoration)obj)._finalEndRow));
 		}
 		
 		
@@ -595,7 +595,7 @@ namespace Zenletia.Aggiorno.XHtml
 		{
 			// Compares only the two optional parts, using MyUtils.CheckEqualObjects. Subclasses
 			// with content compare their own fields instead and do not call this method.
-			return (typeof(BaseHtmlElement).IsAssignableFrom(obj.GetType()) && MyUtils.CheckEqualObjects(_unknownAttributes,((BaseHtmlElement)obj)._unknownAttributes) && MyUtils.CheckEqualObjects(_decs,((BaseHtmlElement)obj)._decs));
+			return (obj != null && typeof(BaseHtmlElement).IsAssignableFrom(obj.GetType()) && MyUtils.CheckEqualObjects(_unknownAttributes,((BaseHtmlElement)obj)._unknownAttributes) && MyUtils.CheckEqualObjects(_decs,((BaseHtmlElement)obj)._decs));
 		}
 		
 		
@@ -706,7 +706,7 @@ namespace Zenletia.Aggiorno.XHtml
 		{
 			// Only Content takes part in equality. Comments that differ only in unknown attributes
 			// or decorations compare equal.
-			return (typeof(Comment).IsAssignableFrom(obj.GetType()) && MyUtils.CheckEqualObjects(_content,((Comment)obj)._content));
+			return (obj != null && typeof(Comment).IsAssignableFrom(obj.GetType()) && MyUtils.CheckEqualObjects(_content,((Comment)obj)._content));
 		}
 		
 		
@@ -795,7 +795,7 @@ namespace Zenletia.Aggiorno.XHtml
 		public override bool Equals(object obj)
 		{
 			// Only Count takes part in equality. Unknown attributes and decorations are ignored.
-			return (typeof(Spaces).IsAssignableFrom(obj.GetType()) && MyUtils.CheckEqualObjects(_count,((Spaces)obj)._count));
+			return (obj != null && typeof(Spaces).IsAssignableFrom(obj.GetType()) && MyUtils.CheckEqualObjects(_count,((Spaces)obj)._count));
 		}
 		
 		
@@ -886,7 +886,7 @@ namespace Zenletia.Aggiorno.XHtml
 		public override bool Equals(object obj)
 		{
 			// Only Content takes part in equality.
-			return (typeof(LiteralTextNode).IsAssignableFrom(obj.GetType()) && MyUtils.CheckEqualObjects(_content,((LiteralTextNode)obj)._content));
+			return (obj != null && typeof(LiteralTextNode).IsAssignableFrom(obj.GetType()) && MyUtils.CheckEqualObjects(_content,((LiteralTextNode)obj)._content));
 		}
 		
 		
@@ -983,7 +983,7 @@ namespace Zenletia.Aggiorno.XHtml
 		{
 			// Equality covers the name and the child list. Unknown attributes and decorations are
 			// not compared.
-			return (typeof(UnknownTag).IsAssignableFrom(obj.GetType()) && MyUtils.CheckEqualObjects(_name,((UnknownTag)obj)._name) && MyUtils.ElementsEquals(_BaseHtmlElementCollection, ((UnknownTag)obj)._BaseHtmlElementCollection));
+			return (obj != null && typeof(UnknownTag).IsAssignableFrom(obj.GetType()) && MyUtils.CheckEqualObjects(_name,((UnknownTag)obj)._name) && MyUtils.ElementsEquals(_BaseHtmlElementCollection, ((UnknownTag)obj)._BaseHtmlElementCollection));
 		}
 		
 		
@@ -1065,7 +1065,7 @@ namespace Zenletia.Aggiorno.XHtml
 		public override bool Equals(object obj)
 		{
 			// Only the child list takes part in equality, compared with MyUtils.ElementsEquals.
-			return (typeof(BaseInlineElement).IsAssignableFrom(obj.GetType()) && MyUtils.ElementsEquals(_BaseHtmlElementCollection, ((BaseInlineElement)obj)._BaseHtmlElementCollection));
+			return (obj != null && typeof(BaseInlineElement).IsAssignableFrom(obj.GetType()) && MyUtils.ElementsEquals(_BaseHtmlElementCollection, ((BaseInlineElement)obj)._BaseHtmlElementCollection));
 		}
 		
 		
@@ -1133,7 +1133,7 @@ namespace Zenletia.Aggiorno.XHtml
 		public override bool Equals(object obj)
 		{
 			// Only the child list takes part in equality.
-			return (typeof(Flow).IsAssignableFrom(obj.GetType()) && MyUtils.ElementsEquals(_BaseHtmlElementCollection, ((Flow)obj)._BaseHtmlElementCollection));
+			return (obj != null && typeof(Flow).IsAssignableFrom(obj.GetType()) && MyUtils.ElementsEquals(_BaseHtmlElementCollection, ((Flow)obj)._BaseHtmlElementCollection));
 		}
 		
 		
@@ -1198,7 +1198,7 @@ namespace Zenletia.Aggiorno.XHtml
 		public override bool Equals(object obj)
 		{
 			// Only the child list takes part in equality.
-			return (typeof(AContent).IsAssignableFrom(obj.GetType()) && MyUtils.ElementsEquals(_BaseHtmlElementCollection, ((AContent)obj)._BaseHtmlElementCollection));
+			return (obj != null && typeof(AContent).IsAssignableFrom(obj.GetType()) && MyUtils.ElementsEquals(_BaseHtmlElementCollection, ((AContent)obj)._BaseHtmlElementCollection));
 		}
 		
 		
@@ -1264,7 +1264,7 @@ namespace Zenletia.Aggiorno.XHtml
 		public override bool Equals(object obj)
 		{
 			// Only the child list takes part in equality.
-			return (typeof(BasePre).IsAssignableFrom(obj.GetType()) && MyUtils.ElementsEquals(_BaseHtmlElementCollection, ((BasePre)obj)._BaseHtmlElementCollection));
+			return (obj != null && typeof(BasePre).IsAssignableFrom(obj.GetType()) && MyUtils.ElementsEquals(_BaseHtmlElementCollection, ((BasePre)obj)._BaseHtmlElementCollection));
 		}
 		
 		
@@ -1329,7 +1329,7 @@ namespace Zenletia.Aggiorno.XHtml
 		public override bool Equals(object obj)
 		{
 			// Only the child list takes part in equality.
-			return (typeof(FormContent).IsAssignableFrom(obj.GetType()) && MyUtils.ElementsEquals(_BaseHtmlElementCollection, ((FormContent)obj)._BaseHtmlElementCollection));
+			return (obj != null && typeof(FormContent).IsAssignableFrom(obj.GetType()) && MyUtils.ElementsEquals(_BaseHtmlElementCollection, ((FormContent)obj)._BaseHtmlElementCollection));
 		}
 		
 		

@@ -122,7 +122,7 @@ namespace Zenletia.Aggiorno.XHtml {
 		public override bool Equals(object obj)
 		{
 			 // Compares only the five attribute fields. A subclass instance passes the type check.
-			 return typeof(Param).IsAssignableFrom(obj.GetType()) && MyUtils.CheckEqualObjects(_id, ((Param)obj)._id) && MyUtils.CheckEqualObjects(_name, ((Param)obj)._name) && MyUtils.CheckEqualObjects(_value, ((Param)obj)._value) && MyUtils.CheckEqualObjects(_valuetype, ((Param)obj)._valuetype) && MyUtils.CheckEqualObjects(_type, ((Param)obj)._type);
+			 return obj != null && typeof(Param).IsAssignableFrom(obj.GetType()) && MyUtils.CheckEqualObjects(_id, ((Param)obj)._id) && MyUtils.CheckEqualObjects(_name, ((Param)obj)._name) && MyUtils.CheckEqualObjects(_value, ((Param)obj)._value) && MyUtils.CheckEqualObjects(_valuetype, ((Param)obj)._valuetype) && MyUtils.CheckEqualObjects(_type, ((Param)obj)._type);
 		}
 
 		public override int GetHashCode()

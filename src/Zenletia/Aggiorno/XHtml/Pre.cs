@@ -281,12 +281,12 @@ namespace Zenletia.Aggiorno.XHtml
 
         /// <summary>
         /// Equality covers the attributes only. Child content, UnknownAttributes and Decs are not
-        /// compared, so two pre nodes with different text can compare equal. A null obj throws
-        /// NullReferenceException at obj.GetType().
+        /// compared, so two pre nodes with different text can compare equal. A null obj is
+        /// unequal.
         /// </summary>
         public override bool Equals(object obj)
         {
-            return ((typeof(Pre).IsAssignableFrom(obj.GetType()))
+            return ((obj != null && typeof(Pre).IsAssignableFrom(obj.GetType()))
                         && MyUtils.CheckEqualObjects(_id, ((Pre)obj)._id)
                         && MyUtils.CheckEqualObjects(_class, ((Pre)obj)._class)
                         && MyUtils.CheckEqualObjects(_style, ((Pre)obj)._style)

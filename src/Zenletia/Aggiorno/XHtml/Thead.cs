@@ -450,7 +450,7 @@ namespace Zenletia.Aggiorno.XHtml
                 /// </summary>
                 public override bool Equals(object obj)
                 {
-                        return typeof(Thead).IsAssignableFrom(obj.GetType())
+                        return obj != null && typeof(Thead).IsAssignableFrom(obj.GetType())
                         && MyUtils.CheckEqualObjects(this._id, ((Thead)obj)._id)
 
                         && MyUtils.CheckEqualObjects(this._class, ((Thead)obj)._class)

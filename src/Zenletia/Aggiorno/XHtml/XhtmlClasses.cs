@@ -213,7 +213,7 @@ namespace Zenletia.Aggiorno.XHtml
             // IsAssignableFrom lets an instance of any subclass of Style compare equal when the
             // listed fields match. Only the attributes and the text node take part;
             // UnknownAttributes and Decs are not compared.
-            return typeof(Style).IsAssignableFrom(obj.GetType())
+            return obj != null && typeof(Style).IsAssignableFrom(obj.GetType())
             && MyUtils.CheckEqualObjects(_lang,((Style)obj)._lang)
             &&MyUtils.CheckEqualObjects(_dir,((Style)obj)._dir)
             &&MyUtils.CheckEqualObjects(_id,((Style)obj)._id)
@@ -429,7 +429,7 @@ namespace Zenletia.Aggiorno.XHtml
         {
             // Subclass instances of Script can compare equal; only the six attributes and the text
             // node are compared.
-            return typeof(Script).IsAssignableFrom(obj.GetType())
+            return obj != null && typeof(Script).IsAssignableFrom(obj.GetType())
             && MyUtils.CheckEqualObjects(_id,((Script)obj)._id)
             &&MyUtils.CheckEqualObjects(_charset,((Script)obj)._charset)
             &&MyUtils.CheckEqualObjects(_type,((Script)obj)._type)
@@ -820,7 +820,7 @@ namespace Zenletia.Aggiorno.XHtml
         {
             // Subclass instances can compare equal. Only the sixteen attributes are compared;
             // content children, UnknownAttributes and Decs are not.
-            return typeof(Noscript).IsAssignableFrom(obj.GetType())
+            return obj != null && typeof(Noscript).IsAssignableFrom(obj.GetType())
             && MyUtils.CheckEqualObjects(_id,((Noscript)obj)._id)
             &&MyUtils.CheckEqualObjects(_class,((Noscript)obj)._class)
             &&MyUtils.CheckEqualObjects(_style,((Noscript)obj)._style)
@@ -1181,7 +1181,7 @@ namespace Zenletia.Aggiorno.XHtml
         {
             // Subclass instances can compare equal. Only the fourteen attributes are compared;
             // content children, UnknownAttributes and Decs are not.
-            return typeof(Iframe).IsAssignableFrom(obj.GetType())
+            return obj != null && typeof(Iframe).IsAssignableFrom(obj.GetType())
             && MyUtils.CheckEqualObjects(_id,((Iframe)obj)._id)
             &&MyUtils.CheckEqualObjects(_class,((Iframe)obj)._class)
             &&MyUtils.CheckEqualObjects(_style,((Iframe)obj)._style)
